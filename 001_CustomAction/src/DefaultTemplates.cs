@@ -76,7 +76,12 @@ namespace CustomAction
             
             StringDictionary paramStringDictionary = new StringDictionary();
 
-            paramStringDictionary = Parent.Context.Parameters;
+            // Mono's installutil creates this installer with no parent and no context: then the
+            // assembly path is this assembly's own, as given to installutil.
+            if (Parent != null)
+                paramStringDictionary = Parent.Context.Parameters;
+            else
+                paramStringDictionary["assemblypath"] = GetType().Assembly.Location;
 
             // Strips the file name from the installer assembly path to get its folder, e.g.
             // "C:\App\CustomAction.dll" becomes "C:\App". This runs before the try, so an

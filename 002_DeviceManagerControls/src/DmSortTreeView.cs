@@ -449,7 +449,7 @@ namespace DeviceManager.Controls
 			return string.Compare(str1, str2, true);
 		}
 
-		protected short IpCompare(string strIP1, string strIP2)
+		protected internal static short IpCompare(string strIP1, string strIP2)
 		{
 			while (true)
 			{		

@@ -8,7 +8,7 @@ namespace ALDAREX.Controls
 	/// Derives from FolderNameEditor only to reach its protected nested FolderBrowser type and the
 	/// enums used below.
 	/// </summary>
-	public class DirBrowser : FolderNameEditor
+	public partial class DirBrowser : FolderNameEditor
 	{
 		public DirBrowser()
 		{

@@ -8,14 +8,9 @@ using System.Management;
 using System.Windows.Forms;
 using System.Xml;
 
-using GsmComm.PduConverter.SmartMessaging;
-using GsmComm.GsmCommunication;
 
-using ZGsmLink;
-using ZGsmLinkAdvertisement;
 
 using DeviceManager.UI.modules;
-using DeviceManager.UI.Dialog;
 
 
 namespace DeviceManager.UI

@@ -841,7 +841,7 @@ namespace DeviceManager.UI
 		{
 			try
 			{
-				string appPath=Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"));
+				string appPath=Application.StartupPath;
 				int startPos=0;
 				string flag="";
 				if (Convert.ToInt32(DmMainFrame.LogFlag)==0)
@@ -851,7 +851,7 @@ namespace DeviceManager.UI
 						// Creating the folder first keeps GetFiles from throwing on a first run.
 						Directory.CreateDirectory(appPath+"\\Logs\\sms\\");
 					}
-					strTempLogFiles = Directory.GetFiles(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\Logs\\sms");
+					strTempLogFiles = Directory.GetFiles(Application.StartupPath+"\\Logs\\sms");
 					flag=DmFlash.Rm.GetString("CodeNo:Txt40");
 					// 10 is the length of "\Logs\sms\", used by the name cut below.
 					startPos=10;
@@ -862,7 +862,7 @@ namespace DeviceManager.UI
 					{
 						Directory.CreateDirectory(appPath+"\\Logs\\import\\");
 					}
-					strTempLogFiles = Directory.GetFiles(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\Logs\\import");
+					strTempLogFiles = Directory.GetFiles(Application.StartupPath+"\\Logs\\import");
 					flag=DmFlash.Rm.GetString("CodeNo:Txt41");
 					// 13 is the length of "\Logs\import\".
 					startPos=13;
@@ -879,7 +879,7 @@ namespace DeviceManager.UI
 					// folder, so cutting at that folder's last backslash plus startPos leaves only
 					// the file name. Example: exe at C:\App\dm.exe gives index 6; 6 + 10 = 16, and
 					// "C:\App\Logs\sms\a.txt".Substring(16) is "a.txt".
-					array[i]= strTempLogFiles[i].ToString().Substring(Application.ExecutablePath.LastIndexOf("\\")+startPos);
+					array[i]= strTempLogFiles[i].ToString().Substring(Application.StartupPath.Length+startPos);
 
 					FileInfo f = new FileInfo(strTempLogFiles[i].ToString());
 
@@ -967,11 +967,11 @@ namespace DeviceManager.UI
 					// Only LogFlag values 0 and 1 open a file; any other value does nothing.
 					if(lstViewImpExp.SelectedItems[0].SubItems[0].Text!=""&&Convert.ToInt32(DmMainFrame.LogFlag)==0)
 					{
-						System.Diagnostics.Process.Start("notepad", Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\")+1)+"logs\\sms\\"+lstViewImpExp.SelectedItems[0].SubItems[0].Text.ToString());
+						System.Diagnostics.Process.Start("notepad", Application.StartupPath+"\\"+"logs\\sms\\"+lstViewImpExp.SelectedItems[0].SubItems[0].Text.ToString());
 					}
 					else if(lstViewImpExp.SelectedItems[0].SubItems[0].Text!=""&&Convert.ToInt32(DmMainFrame.LogFlag)==1)
 					{
-						System.Diagnostics.Process.Start("notepad", Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\")+1)+"logs\\import\\"+lstViewImpExp.SelectedItems[0].SubItems[0].Text.ToString());
+						System.Diagnostics.Process.Start("notepad", Application.StartupPath+"\\"+"logs\\import\\"+lstViewImpExp.SelectedItems[0].SubItems[0].Text.ToString());
 					}
 				}
 				else
@@ -1007,11 +1007,11 @@ namespace DeviceManager.UI
 				{
 					if (Convert.ToInt32(DmMainFrame.LogFlag)==0)
 					{
-						OpenAs(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\")+1)+"\\logs\\sms\\" + lstViewImpExp.SelectedItems[0].SubItems[0].Text.ToString());
+						OpenAs(Application.StartupPath+"\\"+"\\logs\\sms\\" + lstViewImpExp.SelectedItems[0].SubItems[0].Text.ToString());
 					}
 					else
 					{
-						OpenAs(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\")+1)+"\\logs\\import\\" + lstViewImpExp.SelectedItems[0].SubItems[0].Text.ToString());
+						OpenAs(Application.StartupPath+"\\"+"\\logs\\import\\" + lstViewImpExp.SelectedItems[0].SubItems[0].Text.ToString());
 					}
 				}
 				else

@@ -1163,7 +1163,7 @@ namespace DeviceManager.UI
             if (bScheduleEdit)
             {
                 dsSchedules = new DataSet();
-                dsSchedules.ReadXml(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\Schedules.xml");
+                dsSchedules.ReadXml(Application.StartupPath  + "\\Schedules.xml");
                 for (int row = 0; row < dsSchedules.Tables[0].Rows.Count; row++)
                 {
                     DataRow schedule = dsSchedules.Tables[0].Rows[row];
@@ -1464,7 +1464,7 @@ namespace DeviceManager.UI
         private void UpdateSchedule(string strTempscheduleName)
         {
             DataSet dsSchedule = new DataSet();
-            dsSchedule.ReadXml(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\Schedules.xml");
+            dsSchedule.ReadXml(Application.StartupPath  + "\\Schedules.xml");
             // Nothing is written when the file has no schedule rows. Otherwise the whole file is
             // rewritten, whether or not a row matched.
             if (dsSchedule.Tables.Count > 0 && dsSchedule.Tables[0].Rows.Count > 0)
@@ -1515,7 +1515,7 @@ namespace DeviceManager.UI
                         break;
                     }
                 }
-                dsSchedule.WriteXml(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\Schedules.xml");
+                dsSchedule.WriteXml(Application.StartupPath  + "\\Schedules.xml");
             }
         }
 

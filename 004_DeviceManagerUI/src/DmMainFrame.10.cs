@@ -10,11 +10,8 @@ namespace DeviceManager.UI
 	using System.Data.OleDb;
 	using GsmLink;
 	using DeviceManager.UI.modules;
-	using DmControls;
 	using Janus.Windows.UI.CommandBars;
-	using aHyperTree;
 	using AxSHDocVw;
-	using Objects.Connections;
 	 #endregion
 	/// <summary>
 	/// Summary description for DmMainFrame.

@@ -7,11 +7,8 @@ using System.Diagnostics;
 using System.Xml.XPath;
 using TemplatWizard;
 using System.Web.Services;
-using FrameworkControls;
-using DataGridLabel;
 using DeviceManager.UI.modules;
 using DeviceManager.Controls;
-using DeviceManager.UI.dialogs;
 using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Dock;
 using Microsoft.Win32;
@@ -138,9 +135,9 @@ namespace DeviceManager.UI
                             // Schedules.xml is read from the folder of the running executable; if
                             // it is absent the DataSet has no tables and the generic heading is
                             // shown.
-                            if (File.Exists(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\Schedules.xml"))
+                            if (File.Exists(Application.StartupPath  + "\\Schedules.xml"))
                             {
-                                scheduleDs.ReadXml(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\Schedules.xml");
+                                scheduleDs.ReadXml(Application.StartupPath  + "\\Schedules.xml");
                             }
                             if (scheduleDs.Tables.Count > 0)
                             {
@@ -192,7 +189,7 @@ namespace DeviceManager.UI
                         if (tvGroups.SelectedNode.Text == DmFlash.Rm.GetString("CodeNo:Txt235"))
                         {
                             ChangeColumnsForInboxView();
-                            DBUtilities objdb = new DBUtilities();
+                            DeviceManager.UI.modules.DBUtilities objdb = new DeviceManager.UI.modules.DBUtilities();
                             entities.AddInboxListViewItems(objdb.GetSentItems());
 
 
@@ -224,7 +221,7 @@ namespace DeviceManager.UI
                             lvDeviceInfo.Items.Clear();
                             pnlProps.Text = tvGroups.SelectedNode.Text;
                             mnuSelectAll.Enabled = Janus.Windows.UI.InheritableBoolean.False;
-                            DBUtilities objdbutilities = new DBUtilities();
+                            DeviceManager.UI.modules.DBUtilities objdbutilities = new DeviceManager.UI.modules.DBUtilities();
                             // Export depends on the stored outbox count, not the list, because the
                             // list is cleared and the outbox opens in its own dialog.
                             if (objdbutilities.GetOutBoxItemsCount() > 0)

@@ -7,10 +7,9 @@ using System.IO;
 using System.Xml;
 using TemplatWizard;
 using GsmLink;
-using SmsEnums;
+using SMSEnums;
 using Janus.Windows.UI;
 using Janus.Windows.UI.CommandBars;
-using Janus.Windows.UI.StatusBar;
 using Janus.Windows.UI.Tab;
 using OfficeNavBar;
 namespace DeviceManager.UI
@@ -36,7 +35,7 @@ namespace DeviceManager.UI
 			else{
 				sLogFile =new StreamWriter(strLogFile);
 			}
-			DeviceManager.Modules.SmsManager objSMSManager=(DeviceManager.Modules.SmsManager)obj;
+			DeviceManager.Modules.SmsManagerDemo objSMSManager=(DeviceManager.Modules.SmsManagerDemo)obj;
 			string strErr=string.Empty;
 			System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("en-US");
 			string strDateFormat = "MM/dd/yyyy hh:mm:ss tt";
@@ -166,12 +165,12 @@ namespace DeviceManager.UI
 
                     System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("en-US");
 					string strSentDate="";
-					foreach (SmsMessage sms in device.GetMessages(MessageStatus.Received,false))
+					foreach (SmsMessage sms in device.GetMessages(MessageStatus.Unread,false))
 					{
 						try{
 						strSentDate=String.Format("{0:yyyy/MM/dd hh:mm:ss tt}",sms.TimeStamp);
 						if(IsUniqueMessage(dsDeviceInbox,strSentDate)){
-							if (sms.EncodingScheme==EncodingScheme.Default7Bit)
+							if (sms.EncodingScheme==EncodingScheme.Text)
 							{
 								szMessage=(string)sms.Body;
 							}					
@@ -254,7 +253,7 @@ namespace DeviceManager.UI
 				for(int j = 0; j < iSMSCount; j++)
 				{
 					
-					if (e.Messages[j].EncodingScheme==EncodingScheme.Default7Bit)
+					if (e.Messages[j].EncodingScheme==EncodingScheme.Text)
 						szMessage=(string)e.Messages[j].Body;						
 
 					else{
@@ -266,7 +265,7 @@ namespace DeviceManager.UI
 					XmlReaderSettings xrsTemplates=new XmlReaderSettings();
 					xrsTemplates.DtdProcessing=DtdProcessing.Ignore;
 					xrsTemplates.XmlResolver=null;
-					using(XmlReader xrTemplates=XmlReader.Create(System.Windows.Forms.Application.ExecutablePath.Substring(0,System.Windows.Forms.Application.ExecutablePath.LastIndexOf(@"\"))+@"\Templates.xml",xrsTemplates))
+					using(XmlReader xrTemplates=XmlReader.Create(System.Windows.Forms.Application.StartupPath+@"\Templates.xml",xrsTemplates))
 					{
 						dsTemp.ReadXml(xrTemplates);
 					}

@@ -11,20 +11,15 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Threading;
 using Janus.Windows.UI.CommandBars;
-using Janus.Windows.UI.StatusBar;
 using Janus.Windows.UI.Dock;
-using Janus.Windows.GridEX;
 using Janus.Windows.UI;
 using Janus.Windows.UI.Tab;
-using Janus.Windows.ExplorerBar;
 using GsmLink;
-using ICSharpCode.SharpDevelop.Gui;
 using EventScheduler;
 using DeviceManager.UI.modules;
 using DeviceManager.Controls;
 using OfficeNavBar;
 using eZSMSManager.Modules;
-using elControls;
 using DeviceManager.Modules;
 using TemplatWizard;
 using System.Web.Mail;
@@ -103,11 +98,11 @@ namespace DeviceManager.UI
         /// </summary>
         private void DeleteInboxItems()
         {
-            DBUtilities db = null;
+            DeviceManager.UI.modules.DBUtilities db = null;
             DataSet dsGetInbox = null;
             try
             {
-                db = new DBUtilities();
+                db = new DeviceManager.UI.modules.DBUtilities();
                 dsGetInbox = new DataSet();
                 TreeView tvInbox = (TreeView)this.pnlTopGroups.Controls[0];
                 if (this.lvDeviceInfo.SelectedItems.Count > 0)
@@ -145,7 +140,7 @@ namespace DeviceManager.UI
                         // stored inbox.
                         db = null;
                         dsGetInbox = null;
-                        db = new DBUtilities();
+                        db = new DeviceManager.UI.modules.DBUtilities();
                         dsGetInbox = db.GetInboxItems();
                         this.lvDeviceInfo.Items.Clear();
                         this.entities.AddInboxListViewItems1(dsGetInbox);
@@ -196,11 +191,11 @@ namespace DeviceManager.UI
             {
                 // The schedule file is expected beside the executable, and a missing file leaves
                 // the tree empty without an error.
-                if (System.IO.File.Exists(Application.ExecutablePath.Substring(0,
-                Application.ExecutablePath.LastIndexOf("\\")) + @"\Schedules.xml"))
+                if (System.IO.File.Exists(Application.StartupPath
+                 + @"\Schedules.xml"))
                 {
-                    dsSource.ReadXml(Application.ExecutablePath.Substring(0,
-                         Application.ExecutablePath.LastIndexOf("\\")) + @"\Schedules.xml");
+                    dsSource.ReadXml(Application.StartupPath
+                          + @"\Schedules.xml");
                     if (dsSource.Tables.Count > 0)
                     {
                         int MaxValue = Convert.ToInt32(dsSource.Tables[0].Rows.Count);
@@ -294,7 +289,7 @@ namespace DeviceManager.UI
                 smsProcess.Name = "ezSms Outbox" + callcount;
                 callcount = callcount + 1;
                 smsmngr.NotifyError += new NotifyErrorProcessDemo(ProcessError);
-                smsmngr.NotifyProcess += new NotifyStatusProcessDemo(SMSStatus);
+                smsmngr.NotifyProcess += new NotifyStatusProcessDemo(delegate(SmsManagerDemo s) { SMSStatus(s, null); });
                 smsmngr.EventUpdateCredits += new UpdateCredits(smsmngr_EventUpdateCredits);
                 IsThreadStarted = true;
                 smsProcess.Start();
@@ -322,19 +317,19 @@ namespace DeviceManager.UI
             try
             {
                 ds = new DataSet();
-                if (System.IO.File.Exists(Application.ExecutablePath.Substring(0,
-                    Application.ExecutablePath.LastIndexOf("\\")) + "\\Schedules.xml"))
+                if (System.IO.File.Exists(Application.StartupPath
+                     + "\\Schedules.xml"))
                 {
 
-                    ds.ReadXml(Application.ExecutablePath.Substring(0,
-                        Application.ExecutablePath.LastIndexOf("\\")) + "\\Schedules.xml");
+                    ds.ReadXml(Application.StartupPath
+                         + "\\Schedules.xml");
                     // The next invoke times are advanced and saved first. The tables are then
                     // cleared and the file read again, so that the schedules below are built from
                     // the updated times rather than the stale ones.
                     this.SetSchedulesNextInvokeTime(ds);
                     ds.Tables.Clear();
-                    ds.ReadXml(Application.ExecutablePath.Substring(0,
-                        Application.ExecutablePath.LastIndexOf("\\")) + "\\Schedules.xml");
+                    ds.ReadXml(Application.StartupPath
+                         + "\\Schedules.xml");
                     string s = string.Empty;
                     string currentmessagectr = System.Threading.Thread.CurrentThread.CurrentCulture.Name;
                     if (ds.Tables.Count > 0)
@@ -528,8 +523,8 @@ namespace DeviceManager.UI
                         }
                         // The whole file is rewritten, with rows that were not advanced included,
                         // so that StartSchedules rereads times that are already moved forward.
-                        DsTempSchedules.WriteXml(Application.ExecutablePath.Substring(0,
-                            Application.ExecutablePath.LastIndexOf("\\")) + "\\Schedules.xml");
+                        DsTempSchedules.WriteXml(Application.StartupPath
+                             + "\\Schedules.xml");
                     }
                 }
                 // This restores the thread culture that was active before the loop. If an
@@ -713,8 +708,8 @@ namespace DeviceManager.UI
                 bool blnIsUniCode = false;
                 string strBitmapPath = string.Empty;
                 string strGroupName = string.Empty;
-                dsSchedules.ReadXml(Application.ExecutablePath.Substring(0,
-                        Application.ExecutablePath.LastIndexOf("\\")) + @"\Schedules.xml");
+                dsSchedules.ReadXml(Application.StartupPath
+                         + @"\Schedules.xml");
 
                 if (dsSchedules.Tables.Count > 0)
                 {
@@ -812,11 +807,11 @@ namespace DeviceManager.UI
                         outbx.SMSMessage = strMessage;
                         if (strCheckFlash == DmFlash.Rm.GetString("CodeNo:Txt347"))
                         {
-                            outbx.SMSMessageType = eZSMSManager.Modules.MessageType.Normal;
+                            outbx.SMSMessageType = MessageType.Normal;
                         }
                         else
                         {
-                            outbx.SMSMessageType = eZSMSManager.Modules.MessageType.Flash;
+                            outbx.SMSMessageType = MessageType.Flash;
                         }
                         if (blnIsUniCode == true)
                         {
@@ -856,7 +851,7 @@ namespace DeviceManager.UI
                         thdr = new Thread(new ThreadStart(outbx.InsertIntoOutBox));
                         thdr.Start();
                         CultureInfo ci = new CultureInfo("en-US");
-                        DBUtilities db = new DBUtilities();
+                        DeviceManager.UI.modules.DBUtilities db = new DeviceManager.UI.modules.DBUtilities();
                         // The timestamp uses a fixed pattern with a 12-hour clock and an AM/PM
                         // marker, for example "2024/01/05 03:07:09 PM". Separators and the marker
                         // still come from the current culture, because the ci created above is not

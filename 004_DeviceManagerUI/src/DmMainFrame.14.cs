@@ -31,7 +31,7 @@ namespace DeviceManager.UI
 		{
 			DataSet dsTemplate=new DataSet();
 			bool TemplateExist=false;
-			dsTemplate.ReadXml(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"))+@"\Templates.xml");
+			dsTemplate.ReadXml(Application.StartupPath +@"\Templates.xml");
 			if(dsTemplate.Tables.Count>0)
 			{
 				if(dsTemplate.Tables[0].Rows.Count>0)
@@ -359,7 +359,7 @@ namespace DeviceManager.UI
 									// The file is saved before the scheduler entry and tree node
 									// are removed, so the saved list already excludes this
 									// schedule.
-									dsSchedules.WriteXml(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"))+@"\Schedules.xml");
+									dsSchedules.WriteXml(Application.StartupPath +@"\Schedules.xml");
 									EventScheduler.Scheduler.RemoveSchedule(tView.SelectedNode.Text);
 									TreeNode nds=tView.SelectedNode;
 									nds.Remove();
@@ -384,7 +384,7 @@ namespace DeviceManager.UI
 									if(dsSchedules.Tables[0].Rows[i]["ScheduleName"].ToString()==lvDeviceInfo.SelectedItems[a].Text)
 									{  
 										dsSchedules.Tables[0].Rows[i].Delete();
-										dsSchedules.WriteXml(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"))+@"\Schedules.xml");
+										dsSchedules.WriteXml(Application.StartupPath +@"\Schedules.xml");
 										break; 
 									}
 								}

@@ -16,11 +16,8 @@ using Janus.Windows.UI.Dock;
 using DeviceManager.Controls;
 using DeviceManager.UI.modules;
 using OfficeNavBar;
-using DmControls;
 using AxSHDocVw;
 
-using DmFlash;
-using DmDataLayer;
 
 namespace DeviceManager.UI
 {
@@ -346,9 +343,9 @@ namespace DeviceManager.UI
 					// Schedules.xml is read from the folder that holds the executable. When the
 					// file or a matching row is missing, typeSchedule stays empty and the group
 					// branch runs with an empty TemplateName, which Convert.ToInt32 rejects.
-					if(System.IO.File.Exists(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\")) + "\\" + "Schedules.xml"))
+					if(System.IO.File.Exists(Application.StartupPath + "\\" + "Schedules.xml"))
 					{
-						DSchedules.ReadXml(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\"+"Schedules.xml");
+						DSchedules.ReadXml(Application.StartupPath+"\\"+"Schedules.xml");
 						if(DSchedules.Tables.Count>0 && DSchedules.Tables[0].Rows.Count>0)
 						{															
 							for(int i=0;i<DSchedules.Tables[0].Rows.Count;i++)
@@ -439,9 +436,9 @@ namespace DeviceManager.UI
 
 			DataSet DSchedules=new DataSet();
 						
-			if(System.IO.File.Exists(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\")) + "\\" + "Schedules.xml"))
+			if(System.IO.File.Exists(Application.StartupPath + "\\" + "Schedules.xml"))
 			{
-				DSchedules.ReadXml(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\"+"Schedules.xml");
+				DSchedules.ReadXml(Application.StartupPath+"\\"+"Schedules.xml");
 			}
 							
 			if(DSchedules.Tables.Count>0)

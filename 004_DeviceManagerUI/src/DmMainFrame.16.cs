@@ -13,7 +13,6 @@ using System.Runtime.InteropServices;
 using DeviceManager.UI.modules;
 using GsmLink;
 using DeviceManager.Modules;
-using SecureLogManager;
 using OfficeNavBar;
 using TemplatWizard;
 
@@ -198,7 +197,7 @@ namespace DeviceManager.UI
 				if (IsNetworkThreadStarted==false)
 				{	
 					NetConnectivity ObjNetConnectivity = new NetConnectivity();
-					ObjNetConnectivity.NotifyNetConnectivity += new NotifyNetConnection(ObjNetConnectivity_NotifyNetConnectivity);
+					ObjNetConnectivity.NotifyNetConnectivity += new NetConnectivity.NotifyNetConnection(ObjNetConnectivity_NotifyNetConnectivity);
 					Thread ObjNetConnectivityThread = new Thread(new ThreadStart(ObjNetConnectivity.Start));
 					ObjNetConnectivityThread.Name = "Device Stop Thread";
 					ObjNetConnectivityThread.Start();
@@ -213,7 +212,7 @@ namespace DeviceManager.UI
 
 		private void GetMessagesFromOutBox()
 		{
-			DBUtilities objDBUtilities = new DBUtilities();
+			DeviceManager.UI.modules.DBUtilities objDBUtilities = new DeviceManager.UI.modules.DBUtilities();
 			if (objDBUtilities.GetAllMessagesFromOutbox().Tables[0].Rows.Count>0)
 			{
 				if (MessageBox.Show(DmFlash.Rm.GetString("CodeNo:382"), DmFlash.Rm.GetString("CodeNo:10a"), MessageBoxButtons.OK, MessageBoxIcon.Information)==DialogResult.OK)
@@ -241,7 +240,7 @@ namespace DeviceManager.UI
 					}
 				}
 				mnuSelectAll.Enabled = Janus.Windows.UI.InheritableBoolean.False;
-				DBUtilities objDBUtilities = new DBUtilities();
+				DeviceManager.UI.modules.DBUtilities objDBUtilities = new DeviceManager.UI.modules.DBUtilities();
 				if (objDBUtilities.GetOutBoxItemsCount()>0)
 				{
 				mnuFileExport.Enabled = Janus.Windows.UI.InheritableBoolean.True;
@@ -340,7 +339,7 @@ namespace DeviceManager.UI
 
 		private void SendingMessages()
 		{ 
-			DBUtilities objDbUtilities = new DBUtilities();
+			DeviceManager.UI.modules.DBUtilities objDbUtilities = new DeviceManager.UI.modules.DBUtilities();
 			try
 			{
 			

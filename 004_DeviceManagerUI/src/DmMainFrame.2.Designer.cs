@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Text; 
 using System.Windows.Forms;
-using elControls;
 using DataGridLab;
 using OfficeNavBar;
 using SMSEnums;

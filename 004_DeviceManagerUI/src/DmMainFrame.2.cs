@@ -8,16 +8,9 @@ using System.Configuration;
 using System.Threading;
 using Janus.Windows.UI.Dock;
 using DeviceManager.Controls;
-using DeviceManager.BusinessLogic;
-using DeviceManager.DebugLog;
-using eZSMS.Controls;
-using PowerPointControls;
-using UIClasses;
-using BusinessRulesEngine;
 using System.Text;
 using System.Security.Cryptography;
 using data = System.Data;
-using downObj;
 
 namespace DeviceManager.UI
 {

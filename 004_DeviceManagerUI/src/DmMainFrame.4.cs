@@ -5,13 +5,8 @@ using System.Resources;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using SecureLogManager;
-using EzManager.AppCode;
 using BackupDatabase;
 using System.Data.SqlClient ;
-using Gateway ;
-using SMSManager;
-using ProgressBarWithStatus;
 
 
 namespace DeviceManager.UI

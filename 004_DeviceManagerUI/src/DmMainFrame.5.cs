@@ -10,19 +10,10 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Text;
 using System.Net.Sockets;
-using FileLog;
-using GsmComm.GsmCommunication;
-using GsmComm.Interfaces;
-using GsmComm.PduConverter;
-using GsmComm.PduConverter.SmartMessaging;
 using System.Text;
-using brireNexLite.SMSLib;
-using Com.brireNexLite.brireNexDLL;
-using jaltaVex;
 using System.IO.Ports;
 using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Dock;
-using texstatranslator;
 
 #endregion
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.UI.Dock;
-using Janus.Windows.UI.StatusBar;
 using System.Data;
 namespace DeviceManager.UI
 {

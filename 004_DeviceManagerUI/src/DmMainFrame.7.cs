@@ -19,11 +19,8 @@ namespace DeviceManager.UI
 	using OfficeNavBar;
 	using Janus.Windows.UI.Dock;
 	using Janus.Windows.UI.Tab;
-	using Janus.Windows.UI.StatusBar;
 	using DeviceManager.Controls;
-	using DeviceManager.App;
 	using DeviceManager.UI.Messages;
-	using DeviceManager.Properties;
 
 
 	/// <summary>

@@ -12,19 +12,11 @@ using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
 using Chaliy.Windows.Forms;
-using DmUtilities;
-using DmFlash;
-using DeviceManager.BusinessLayer;
 using DeviceManager.UI.modules;
-using DeviceManager.UI.Templates;
-using TemplateManager;
-using GsmComm.GsmCommunication;
 using SMSEnums;
 using DeviceManager;
 
-using DmControls;
 using Janus.Windows.UI.Dock;
-using Janus.Windows.UI.StatusBar;
 using System.Text;
 
 namespace DeviceManager.UI
@@ -235,9 +227,9 @@ namespace DeviceManager.UI
                                     // Schedules are not stored in the database. They are read from
                                     // Schedules.xml beside the executable, and the path is built
                                     // from the executable path up to its last backslash.
-                                    if (File.Exists(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + @"\Schedules.xml"))
+                                    if (File.Exists(Application.StartupPath  + @"\Schedules.xml"))
                                     {
-                                        dsSchedules.ReadXml(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + @"\Schedules.xml");
+                                        dsSchedules.ReadXml(Application.StartupPath  + @"\Schedules.xml");
                                     }
 
                                     // A missing file leaves the DataSet with no tables, which
@@ -350,9 +342,9 @@ namespace DeviceManager.UI
                                     DataSet dsSchedules = new DataSet();
                                     // Schedules.xml is read from the application folder, the same
                                     // way as in the CSV export.
-                                    if (File.Exists(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + @"\Schedules.xml"))
+                                    if (File.Exists(Application.StartupPath  + @"\Schedules.xml"))
                                     {
-                                        dsSchedules.ReadXml(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + @"\Schedules.xml");
+                                        dsSchedules.ReadXml(Application.StartupPath  + @"\Schedules.xml");
                                     }
 
                                     if (dsSchedules.Tables.Count > 0)
@@ -717,7 +709,7 @@ namespace DeviceManager.UI
                                     // Capture_SelectedRows fills dsSelected, which the move dialog
                                     // then reads. The call must stay before the dialog is built.
                                     this.Capture_SelectedRows();
-                                    DmFrmMoveTo modal = new DmFrmMoveTo(this.dsSelected);
+                                    DmFrmMoveTo modal = new DmFrmMoveTo(dsSelected);
                                     modal.ShowDialog(this);
 
                                     // The tree is rebuilt only when the move was confirmed.
@@ -784,7 +776,7 @@ namespace DeviceManager.UI
                                     {
                                         // SendingOption true means device sending: menus that need
                                         // the phone are enabled, and the device path is set up.
-                                        if (this.SendingOption)
+                                        if (SendingOption)
                                         {
                                             this.mnuPlaceCall2.Enabled = Janus.Windows.UI.InheritableBoolean.True;
                                             this.mnudelsimmessages1.Enabled = Janus.Windows.UI.InheritableBoolean.True;
@@ -794,7 +786,7 @@ namespace DeviceManager.UI
                                             // running after the mode switch.
                                             if (this.ChildThreads)
                                             {
-                                                this.ChildThreadClosingFlag = false;
+                                                ChildThreadClosingFlag = false;
                                             }
                                             this.DevoceOption();
 
@@ -806,7 +798,7 @@ namespace DeviceManager.UI
                                                 // Signals the wait handle the sender thread blocks
                                                 // on. Skipping this leaves queued messages unsent
                                                 // until the next signal.
-                                                this.Event.Set();
+                                                Event.Set();
                                             }
                                         }
                                         else
@@ -826,13 +818,13 @@ namespace DeviceManager.UI
 
                                             if (this.ChildThreads)
                                             {
-                                                this.ChildThreadClosingFlag = false;
+                                                ChildThreadClosingFlag = false;
                                             }
 
                                             DBUtilities objdb = new DBUtilities();
                                             if (objdb.GetOutBoxItemsCount() > 0)
                                             {
-                                                this.Event.Set();
+                                                Event.Set();
                                             }
 
                                         }
@@ -892,7 +884,7 @@ namespace DeviceManager.UI
                                     DataSet RemoteInfo = new DataSet();
                                     string appversion = String.Empty;
                                     string remoteversion = String.Empty;
-                                    AutoUpdate ObjAutoUpdate = new AutoUpdate(NewVersion);
+                                    DeviceManager.UI.AutoUpdate ObjAutoUpdate = new DeviceManager.UI.AutoUpdate(NewVersion);
                                     RemoteInfo = ObjAutoUpdate.GettingRemoteFileInfo();
                                     if (RemoteInfo.Tables.Count > 0)
                                     {
@@ -1688,7 +1680,7 @@ namespace DeviceManager.UI
                         {
                             try
                             {
-                                BackupRestoreUtil modal = new BackupRestoreUtil(this);
+                                BackupDatabase.BackupRestoreUtil modal = new BackupDatabase.BackupRestoreUtil(this);
                                 modal.ShowDialog(this);
                             }
                             catch (Exception ex)
@@ -2340,7 +2332,7 @@ namespace DeviceManager.UI
                         break;
 
                     case "SimServices":
-                        SimServices ObjSimServices = new SimServices(this);
+                        global::DeviceManager.UI.SimServices ObjSimServices = new global::DeviceManager.UI.SimServices(this);
                         ObjSimServices.ShowDialog(this);
                         break;
 
@@ -2364,7 +2356,7 @@ namespace DeviceManager.UI
                             hlp.SetShowHelp(this, true);
 
                             string helpFile = Application.StartupPath + "\\eZSMS Manager.chm";
-                            Help.ShowHelp(this, helpFile);
+                            System.Windows.Forms.Help.ShowHelp(this, helpFile);
                         }
                         break;
                 }

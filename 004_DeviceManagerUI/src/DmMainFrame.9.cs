@@ -1,15 +1,11 @@
 namespace DeviceManager.UI
 {
     using DeviceManager.UI.modules;
-    using elTools;
-    using Janus.Windows.CalendarCombo;
     using Janus.Windows.EditControls;
     using Janus.Windows.UI;
     using Janus.Windows.UI.CommandBars;
-    using Janus.Windows.UI.StatusBar;
     using Janus.Windows.UI.Tab;
     using Microsoft.Win32;
-    using SecureLogManager.elog;
     using SMSEnums;
     using System;
     using System.Data;
@@ -346,7 +342,7 @@ namespace DeviceManager.UI
                 // The node Tag must hold the group id as something Convert.ToInt32 accepts.
                 // Clicking empty space leaves SelectedNode null, the exception is swallowed, and
                 // no menu appears.
-                this.dsSelected = GroupManager.GetGroupContacts(Convert.ToInt32(view.SelectedNode.Tag));
+                dsSelected = GroupManager.GetGroupContacts(Convert.ToInt32(view.SelectedNode.Tag));
                 this.tvSelGroupMenu.Show(view, point.X, point.Y);
             }
             catch (Exception)
@@ -708,7 +704,7 @@ namespace DeviceManager.UI
                 #region Enable or Disable Menu Items for specific Circumstances
                 // When SendingOption is not true, call placing is always off, whatever the area
                 // blocks set above.
-                if (this.SendingOption != true)
+                if (SendingOption != true)
                 {
                     this.mnuPlaceCall.Enabled = InheritableBoolean.False;
                 }
@@ -769,12 +765,12 @@ namespace DeviceManager.UI
                     if (((TreeView)this.pnlTopGroups.Controls[0]).SelectedNode != null)
                     {
                         this.entities.ShowDevices(((TreeView)this.pnlTopGroups.Controls[0]).SelectedNode);
-                        this.dsSelected = GroupManager.GetGroupContacts(Convert.ToInt32(((TreeView)this.pnlTopGroups.Controls[0]).SelectedNode.Tag));
+                        dsSelected = GroupManager.GetGroupContacts(Convert.ToInt32(((TreeView)this.pnlTopGroups.Controls[0]).SelectedNode.Tag));
                     }
                     else
                     {
                         this.entities.ShowDevices(((TreeView)this.pnlTopGroups.Controls[0]).Nodes[0]);
-                        this.dsSelected = GroupManager.GetALLGroupsContacts();
+                        dsSelected = GroupManager.GetALLGroupsContacts();
                     }
                     // Toolbar items follow the refreshed list. Unlike the add path, scheduling is
                     // enabled here whenever contacts exist.

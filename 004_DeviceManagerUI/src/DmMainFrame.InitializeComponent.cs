@@ -1,16 +1,8 @@
 using Microsoft.Win32;
 using System.Web;
-using GsmComm.GsmCommunication;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.UI.CommandBars;
-using Janus.Windows.GridEX;
 using Janus.Windows.UI;
-using DeviceManager.Queries;
-using DeviceManager.Utility;
-using DeviceManager.Logging;
-using DeviceManager.Sms;
-using GsmComm.PduConverter;
-using GsmComm.Interfaces;
 using System.Text;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -381,7 +381,7 @@ namespace DeviceManager.UI
 			strAppPath = Application.ExecutablePath;
 			// C:\App\Dm.exe gives C:\App\logs\sms\. ProcessError appends its own \Logs\sms folder
 			// to this.
-			strAppPath = strAppPath.Substring(0, Application.ExecutablePath.LastIndexOf("\\") + 1) + "logs\\sms\\";
+			strAppPath = Application.StartupPath + "\\" + "logs\\sms\\";
 		}
 		#region Process Updates
 		public void ProcessUpdates(Object obj)
@@ -693,7 +693,7 @@ namespace DeviceManager.UI
 			string strAppPath = "";
 			// This local shadows the field. It holds the executable folder without a trailing
 			// backslash, e.g. C:\App\Dm.exe gives C:\App.
-			strAppPath = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+			strAppPath = Application.StartupPath ;
 			string strMonth = string.Empty; string strDayDate = string.Empty;
 			string strYear = string.Empty;
 			

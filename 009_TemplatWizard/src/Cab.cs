@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
+using Del_PGBStatus = Del_PGBDownLoadStatus;
 
 
 

@@ -293,10 +293,10 @@ namespace EventScheduler
         }
         public void WritingXMLFile()
         {
-            FileInfo fo=new System.IO.FileInfo(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+@"\Schedules.xml");
+            FileInfo fo=new System.IO.FileInfo(Application.StartupPath+@"\Schedules.xml");
             if (fo.Exists)
             {
-                DsXML.ReadXml(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+@"\Schedules.xml");
+                DsXML.ReadXml(Application.StartupPath+@"\Schedules.xml");
                 if (DsXML.Tables.Count>0)
                 {
                     if(DsXML.Tables[0].Rows.Count>0)
@@ -326,7 +326,7 @@ namespace EventScheduler
                         Dr["UniCodeOption"]=this.UniCodeOption;
                         Dr["BitmapPath"]=this.bitmappath;
                         DsXML.Tables["Schedules"].Rows.Add(Dr);
-                        DsXML.WriteXml(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+@"\Schedules.xml");
+                        DsXML.WriteXml(Application.StartupPath+@"\Schedules.xml");
                     }
                     else
                     {
@@ -417,11 +417,11 @@ namespace EventScheduler
             Dr["UniCodeOption"]=this.UniCodeOption;
             Dr["BitmapPath"]=this.bitmappath;
             DsXML.Tables[0].Rows.Add(Dr);
-            DsXML.WriteXml(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+@"\Schedules.xml");
+            DsXML.WriteXml(Application.StartupPath+@"\Schedules.xml");
         }
         public static void WritingXMLFile(DataSet DsExist)
         {
-            DsExist.WriteXml(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+@"\Schedules.xml");
+            DsExist.WriteXml(Application.StartupPath+@"\Schedules.xml");
         }
         public static DataSet ReadXml()
         {
@@ -430,10 +430,10 @@ namespace EventScheduler
             try
             {
                 DsXML=new DataSet();
-                FileInfo fi=new System.IO.FileInfo(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+@"\Schedules.xml");
+                FileInfo fi=new System.IO.FileInfo(Application.StartupPath+@"\Schedules.xml");
                 if (fi.Exists)
                 {
-                    strPath=Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+@"\Schedules.xml";
+                    strPath=Application.StartupPath+@"\Schedules.xml";
                     DsXML.ReadXml(strPath);
                 }
                 return DsXML;

@@ -3,14 +3,13 @@ using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.IO;
-using DeviceManager.MessageTypes;
 
 namespace DeviceManager.UI.modules
 {
     /// <summary>
     /// This class performs database operations
     /// </summary>
-    public class DBUtilities
+    public partial class DBUtilities
     {
         static public String LockStatus="";
 

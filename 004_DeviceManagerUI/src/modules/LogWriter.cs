@@ -100,7 +100,7 @@ namespace DeviceManager.UI.modules
 					return;
 
 				// Folder of the executable, found by cutting the path at its last backslash.
-				Path = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"));
+				Path = Application.StartupPath;
 				
 
 				strFileName = "FromPickedUp";
@@ -176,7 +176,7 @@ namespace DeviceManager.UI.modules
 						string Year="";
 						string strFileName="";
 						string strLogFilePath="";
-						Path = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"));
+						Path = Application.StartupPath;
 						string Log=string.Empty;
 
 						string strLogSMS="";

@@ -354,8 +354,8 @@ namespace DeviceManager.UI.modules
             {
                 // The file path is the folder of the running executable plus "\Templates.xml". For
                 // example, C:\App\Dm.exe gives C:\App\Templates.xml.
-                DsTemp.ReadXml(System.Windows.Forms.Application.ExecutablePath.Substring(0
-                                , System.Windows.Forms.Application.ExecutablePath.LastIndexOf(@"\"))
+                DsTemp.ReadXml(System.Windows.Forms.Application.StartupPath
+                                
                                 + @"\Templates.xml");
                 return DsTemp;
             }
@@ -394,8 +394,8 @@ namespace DeviceManager.UI.modules
                 {
                     DsTemp.Tables[0].Rows.RemoveAt(intLocation);
                     // The file is rewritten only when a row was actually removed.
-                    DsTemp.WriteXml(System.Windows.Forms.Application.ExecutablePath.Substring(0,
-                                        System.Windows.Forms.Application.ExecutablePath.LastIndexOf(@"\"))
+                    DsTemp.WriteXml(System.Windows.Forms.Application.StartupPath
+                                        
                                         + @"\Templates.xml");
                 }
 

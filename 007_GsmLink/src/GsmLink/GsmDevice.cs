@@ -670,7 +670,9 @@ namespace GsmLink {
 			if (isConnected && supportsPduMode) {
 				bool flag = false;
 				bool flag2 = false;
-				string result = commDriver.Transact(ATCommands.CMGR(1), ATCommands.END_TOKENS_service, TimeSpan.FromSeconds(2));
+				// The SMS service is probed with AT+CSMS=0: reading message 1 (AT+CMGR=1) marked it
+				// read, so the AT+CMGL=0 of GetNewMessages never listed it.
+				string result = commDriver.Transact(ATCommands.CSMS_0, ATCommands.END_TOKENS, TimeSpan.FromSeconds(2));
 				flag = Regex.IsMatch(result, Comm.CommDriver.MODEM_ERROR);
 				flag2 = Regex.IsMatch(result, "321");
 				if (((result == "") || (flag == bERROR)) && !flag2) {

@@ -11,5 +11,6 @@ namespace GsmLink
 		Both,
 		Device,
 		Sim, 
+		Default,		// the device's own choice (AT+CPMS="MT")
 	}
 }

@@ -31,6 +31,16 @@ namespace OTAViewer
 				byte u = (byte)Math.Pow(2, i);
 				return ((b & u) == 0);
 			}
+			set
+			{
+				// FromBitmap passes true for a black pixel, which sets the bit, so the getter
+				// then reads it back as not white.
+				byte u = (byte)Math.Pow(2, 7 - x % 8);
+				if (value)
+					m_Bitmap[x / 8, y] |= u;
+				else
+					m_Bitmap[x / 8, y] &= (byte)~u;
+			}
 		}
 
 		public Bitmap ToBitmap( )

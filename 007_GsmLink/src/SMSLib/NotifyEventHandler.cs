@@ -1,4 +1,3 @@
-using Thrower.RAS;
 namespace SMSLib 
 {
 	/// <summary> 

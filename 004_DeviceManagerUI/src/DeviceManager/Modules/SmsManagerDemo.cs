@@ -91,7 +91,7 @@ namespace DeviceManager.Modules
 
         private bool sendingoption;
 
-        DBUtilities db = new DBUtilities();
+        DeviceManager.UI.modules.DBUtilities db = new DeviceManager.UI.modules.DBUtilities();
 
         [DllImport("wininet")]
 
@@ -265,7 +265,7 @@ namespace DeviceManager.Modules
         {
             try
             {
-                DBUtilities objdb = new DBUtilities();
+                DeviceManager.UI.modules.DBUtilities objdb = new DeviceManager.UI.modules.DBUtilities();
                 //Sends only If there are messages in the Outbox to send
                 if (objdb.GetOutBoxToSendCount() > 0)
                 {

@@ -1,0 +1,131 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Windows.Forms;
+
+namespace DeviceManager.UI
+{
+	/// <summary>
+	/// Registration: sends the user's key to the licence server and shows its answer. Whether
+	/// the program is registered is decided by RegUtil, which asks the server itself; this form
+	/// stores nothing.
+	/// </summary>
+	public class RegForm : System.Windows.Forms.Form
+	{
+		private const string RegisterUrl = "http://shop.example/catalog/register.aspx?key={0}";
+		private System.Windows.Forms.Label lblKey;
+		private System.Windows.Forms.TextBox txtKey;
+		private System.Windows.Forms.Label lblMessage;
+		private Janus.Windows.EditControls.UIButton btnRegister;
+		private Janus.Windows.EditControls.UIButton btnClose;
+
+		public RegForm()
+		{
+			InitializeComponent();
+		}
+
+		private void InitializeComponent()
+		{
+			this.lblKey = new System.Windows.Forms.Label();
+			this.txtKey = new System.Windows.Forms.TextBox();
+			this.lblMessage = new System.Windows.Forms.Label();
+			this.btnRegister = new Janus.Windows.EditControls.UIButton();
+			this.btnClose = new Janus.Windows.EditControls.UIButton();
+			this.SuspendLayout();
+			// 
+			// lblKey
+			// 
+			this.lblKey.Location = new System.Drawing.Point(12, 15);
+			this.lblKey.Name = "lblKey";
+			this.lblKey.Size = new System.Drawing.Size(100, 20);
+			this.lblKey.Text = "Registration key";
+			// 
+			// txtKey
+			// 
+			this.txtKey.Location = new System.Drawing.Point(116, 12);
+			this.txtKey.MaxLength = 64;
+			this.txtKey.Name = "txtKey";
+			this.txtKey.Size = new System.Drawing.Size(236, 20);
+			// 
+			// lblMessage
+			// 
+			this.lblMessage.ForeColor = System.Drawing.Color.Red;
+			this.lblMessage.Location = new System.Drawing.Point(12, 40);
+			this.lblMessage.Name = "lblMessage";
+			this.lblMessage.Size = new System.Drawing.Size(340, 48);
+			// 
+			// btnRegister
+			// 
+			this.btnRegister.Location = new System.Drawing.Point(186, 94);
+			this.btnRegister.Name = "btnRegister";
+			this.btnRegister.Size = new System.Drawing.Size(80, 24);
+			this.btnRegister.Text = "Register";
+			this.btnRegister.VisualStyle = Janus.Windows.UI.VisualStyle.Office2003;
+			this.btnRegister.Click += new System.EventHandler(this.btnRegister_Click);
+			// 
+			// btnClose
+			// 
+			this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.btnClose.Location = new System.Drawing.Point(272, 94);
+			this.btnClose.Name = "btnClose";
+			this.btnClose.Size = new System.Drawing.Size(80, 24);
+			this.btnClose.Text = "Close";
+			this.btnClose.VisualStyle = Janus.Windows.UI.VisualStyle.Office2003;
+			// 
+			// RegForm
+			// 
+			this.AcceptButton = this.btnRegister;
+			this.CancelButton = this.btnClose;
+			this.ClientSize = new System.Drawing.Size(364, 130);
+			this.Controls.Add(this.lblKey);
+			this.Controls.Add(this.txtKey);
+			this.Controls.Add(this.lblMessage);
+			this.Controls.Add(this.btnRegister);
+			this.Controls.Add(this.btnClose);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "RegForm";
+			this.ShowInTaskbar = false;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Text = "Register";
+			this.ResumeLayout(false);
+		}
+
+		private void btnRegister_Click(object sender, System.EventArgs e)
+		{
+			string strKey = txtKey.Text.Trim();
+			if (strKey == "")
+			{
+				lblMessage.Text = "Please enter your registration key.";
+				return;
+			}
+			Cursor.Current = Cursors.WaitCursor;
+			try
+			{
+				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(String.Format(RegisterUrl, Uri.EscapeDataString(strKey)));
+				request.Timeout = 15000;
+				string strAnswer;
+				using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+				using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+				{
+					strAnswer = sr.ReadToEnd().Trim();
+				}
+				lblMessage.Text = "The licence server answered: " + strAnswer;
+			}
+			catch (WebException ex)
+			{
+				lblMessage.Text = "The registration was not accepted: " + ex.Message;
+			}
+			catch (Exception ex)
+			{
+				lblMessage.Text = ex.Message;
+			}
+			finally
+			{
+				Cursor.Current = Cursors.Default;
+			}
+		}
+	}
+}

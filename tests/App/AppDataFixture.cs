@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DeviceManager.Tests.App
+{
+	/// <summary>
+	/// The program keeps its data files next to its exe (Application.StartupPath). Under
+	/// `dotnet test` that folder is the test host's, not the test output, so the data files the
+	/// build put in the output (a fresh SMSDB.dat from data/SMSDB.sql, Templates.xml, the
+	/// updater's App.config) are copied there once per run before the "App" tests.
+	/// </summary>
+	public class AppDataFixture
+	{
+		public AppDataFixture()
+		{
+			string from = AppDomain.CurrentDomain.BaseDirectory;
+			string to = Application.StartupPath;
+			if (Path.GetFullPath(from).TrimEnd('/') == Path.GetFullPath(to).TrimEnd('/'))
+				return;
+			foreach (string name in new string[] { "SMSDB.dat", "Templates.xml", "App.config" })
+			{
+				if (File.Exists(Path.Combine(from, name)))
+					File.Copy(Path.Combine(from, name), Path.Combine(to, name), true);
+			}
+		}
+	}
+
+	[CollectionDefinition("App")]
+	public class AppCollection : ICollectionFixture<AppDataFixture>
+	{
+	}
+}
