@@ -194,11 +194,11 @@ namespace TemplatWizard
         /// </summary>
         private static DataSet ReadTemplates()
         {
-            DataSet dsTemplates = new DataSet("Templates");
+            DataSet dsTemplates = new DataSet();
             if (File.Exists(TemplatesFile))
                 dsTemplates.ReadXml(TemplatesFile);
             if (dsTemplates.Tables.Count == 0)
-                dsTemplates.Tables.Add("SMSTemplate");
+                dsTemplates.Tables.Add("Templates");
             foreach (string strColumn in TemplateColumns)
             {
                 if (!dsTemplates.Tables[0].Columns.Contains(strColumn))

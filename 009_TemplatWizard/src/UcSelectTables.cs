@@ -127,8 +127,8 @@ namespace TemplatWizard
             intTop = AddRow("Data source", cmbDataSource, intTop);
             intTop = AddRow("Server / DSN", txtServer, intTop);
             intTop = AddRow("Database / file", cmbDataBase, intTop);
-            cmbDataBase.Width -= 34;
-            btnBrowse.SetBounds(cmbDataBase.Right + 4, cmbDataBase.Top, 30, cmbDataBase.Height);
+            cmbDataBase.Width -= 40;
+            btnBrowse.SetBounds(cmbDataBase.Right + 4, cmbDataBase.Top - 1, 36, 24);
             Controls.Add(btnBrowse);
             intTop = AddRow("Authentication", cmbAuthentication, intTop);
             intTop = AddRow("User id", txtUserId, intTop);

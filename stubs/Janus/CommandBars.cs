@@ -164,8 +164,6 @@ namespace Janus.Windows.UI.CommandBars
 						control = new TextBox();
 					else if (CommandType == CommandType.ComboBox || CommandType == CommandType.ComboBoxCommand)
 						control = new System.Windows.Forms.ComboBox();
-					if (control != null && ControlWidth > 0)
-						control.Width = ControlWidth;
 				}
 				return control;
 			}
@@ -199,7 +197,13 @@ namespace Janus.Windows.UI.CommandBars
 			if (type == CommandType.Separator)
 				item = new ToolStripSeparator();
 			else if (root.Control != null)
+			{
+				// Mono's host sizes to the control's preferred size, hence the minimum width; its
+				// finalizer disposes the control off the UI thread, which can crash: the strip disposes it.
+				root.Control.MinimumSize = new Size(root.ControlWidth > 0 ? root.ControlWidth : 120, 0);
 				item = new ToolStripControlHost(root.Control);
+				GC.SuppressFinalize(item);
+			}
 			else
 			{
 				UICommandCollection sub = root.Commands.Count > 0 ? root.Commands : Commands;
@@ -429,6 +433,12 @@ namespace Janus.Windows.UI.CommandBars
 				Parent.PerformLayout();
 		}
 
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			Build();
+		}
+
 		public override Size GetPreferredSize(Size proposedSize)
 		{
 			return strip != null ? strip.PreferredSize : base.GetPreferredSize(proposedSize);
@@ -453,8 +463,15 @@ namespace Janus.Windows.UI.CommandBars
 		{
 		}
 
+		/// <summary>Builds the rebar's bars, with the rebar's manager where a bar names none.</summary>
 		public void EndInit()
 		{
+			foreach (UICommandBar bar in CommandBars)
+			{
+				if (bar.CommandManager == null)
+					bar.CommandManager = CommandManager;
+				bar.Build();
+			}
 			PerformLayout();
 		}
 

@@ -1,6 +1,6 @@
 // Stands in for the Jet SQL dialect of Microsoft.Jet.OLEDB.4.0 / Microsoft.ACE.OLEDB.12.0 (System.Data.OleDb):
 // the Jet SQL the callers send is turned into SQLite SQL when a command runs. It handles TOP n, iif (two or
-// three arguments), #date# literals, datepart('yyyy'|'m'|'d'|'h'|'n'|'s', x), date(), "+" between strings,
+// three arguments), #date# literals, datepart(interval, x) (also on text dates), date(), "+" between strings,
 // double-quoted string literals, "?" parameters (bound by position), a number glued to a keyword ("5and"),
 // and, as Jet does, turns a string written into or compared with a date column into a date.
 // [Bracketed names] are SQLite's own syntax and pass through.
@@ -9,6 +9,7 @@ namespace System.Data.OleDb
     using System.Collections.Generic;
     using System.Globalization;
     using System.Text;
+    using Mono.Data.Sqlite;
 
     internal static class JetSql
     {
@@ -26,8 +27,7 @@ namespace System.Data.OleDb
         // One level of parentheses while the SQL is written out.
         private sealed class Frame
         {
-            public string Function;     // "iif", "datepart" or null
-            public string Close = "";   // written before the closing parenthesis of datepart
+            public bool Iif;
             public int Commas;
             public string Limit;        // from "select top n" at this level
         }
@@ -68,7 +68,7 @@ namespace System.Data.OleDb
             StringBuilder sb = new StringBuilder();
             Stack<Frame> stack = new Stack<Frame>();
             Frame cur = new Frame();
-            string pending = null;
+            bool pendingIif = false;
             for (int s = 0; s < sig.Count; s++)
             {
                 int i = sig[s];
@@ -100,11 +100,15 @@ namespace System.Data.OleDb
                             cur.Limit = next.Text;
                             s++;
                         }
-                        else if (next != null && next.Text == "(" && (word == "iif" || word == "datepart"))
+                        else if (next != null && IsOp(next, "(") && word == "iif")
                         {
-                            pending = word;
+                            pendingIif = true;
                         }
-                        else if (word == "date" && next != null && next.Text == "(" && s + 2 < sig.Count && toks[sig[s + 2]].Text == ")")
+                        else if (next != null && IsOp(next, "(") && word == "datepart")
+                        {
+                            sb.Append("jetdatepart");
+                        }
+                        else if (word == "date" && next != null && IsOp(next, "(") && s + 2 < sig.Count && IsOp(toks[sig[s + 2]], ")"))
                         {
                             sb.Append("date('now','localtime')");
                             s += 2;
@@ -115,44 +119,26 @@ namespace System.Data.OleDb
                         }
                         break;
                     default:
-                        if (t.Text == "(")
+                        if (IsOp(t, "("))
                         {
                             stack.Push(cur);
                             cur = new Frame();
-                            cur.Function = pending;
-                            pending = null;
-                            if (cur.Function == "iif")
-                            {
-                                sb.Append("(CASE WHEN ");
-                            }
-                            else if (cur.Function == "datepart" && next != null && next.Kind == Kind.Str
-                                && s + 2 < sig.Count && toks[sig[s + 2]].Text == ",")
-                            {
-                                string part = DatePart(next.Text);
-                                sb.Append("CAST(strftime('").Append(part).Append("', ");
-                                cur.Close = ") AS INTEGER)";
-                                s += 2;
-                            }
-                            else
-                            {
-                                cur.Function = null;
-                                sb.Append('(');
-                            }
+                            cur.Iif = pendingIif;
+                            pendingIif = false;
+                            sb.Append(cur.Iif ? "(CASE WHEN " : "(");
                         }
-                        else if (t.Text == ")" && stack.Count > 0)
+                        else if (IsOp(t, ")") && stack.Count > 0)
                         {
                             if (cur.Limit != null) sb.Append(" LIMIT ").Append(cur.Limit);
-                            if (cur.Function == "iif") sb.Append(" END)");
-                            else if (cur.Function == "datepart") sb.Append(cur.Close);
-                            else sb.Append(')');
+                            sb.Append(cur.Iif ? " END)" : ")");
                             cur = stack.Pop();
                         }
-                        else if (t.Text == "," && cur.Function == "iif")
+                        else if (IsOp(t, ",") && cur.Iif)
                         {
                             cur.Commas++;
                             sb.Append(cur.Commas == 1 ? " THEN " : " ELSE ");
                         }
-                        else if (t.Text == ";" && stack.Count == 0)
+                        else if (IsOp(t, ";") && stack.Count == 0)
                         {
                             if (cur.Limit != null) sb.Append(" LIMIT ").Append(cur.Limit);
                             cur.Limit = null;
@@ -179,7 +165,7 @@ namespace System.Data.OleDb
             {
                 if (Array.IndexOf(Comparisons, toks[sig[s]].Text) < 0 || toks[sig[s]].Kind != Kind.Op) continue;
                 int left = sig[s - 1];
-                int right = s + 3 < sig.Count && toks[sig[s + 2]].Text == "." ? sig[s + 3] : sig[s + 1];
+                int right = s + 3 < sig.Count && IsOp(toks[sig[s + 2]], ".") ? sig[s + 3] : sig[s + 1];
                 if (IsDateColumn(toks[left], types) && IsValue(toks[sig[s + 1]])) toDate.Add(sig[s + 1]);
                 if (IsDateColumn(toks[right], types) && IsValue(toks[left])) toDate.Add(left);
             }
@@ -187,9 +173,9 @@ namespace System.Data.OleDb
             if (sig.Count < 4 || !Is(toks[sig[0]], "insert") || !Is(toks[sig[1]], "into")) return;
             List<string> columns = new List<string>();
             int k = 3;
-            if (toks[sig[k]].Text == "(")
+            if (IsOp(toks[sig[k]], "("))
             {
-                for (k++; k < sig.Count && toks[sig[k]].Text != ")"; k++)
+                for (k++; k < sig.Count && !IsOp(toks[sig[k]], ")"); k++)
                     if (toks[sig[k]].Kind == Kind.Name) columns.Add(Bare(toks[sig[k]].Text));
                 k++;
             }
@@ -199,7 +185,7 @@ namespace System.Data.OleDb
                 if (cols != null)
                     foreach (string[] col in cols) columns.Add(col[0]);
             }
-            if (k + 1 >= sig.Count || !Is(toks[sig[k]], "values") || toks[sig[k + 1]].Text != "(") return;
+            if (k + 1 >= sig.Count || !Is(toks[sig[k]], "values") || !IsOp(toks[sig[k + 1]], "(")) return;
             int depth = 0, item = 0, start = k + 2;
             for (int s = k + 2; s < sig.Count && depth >= 0; s++)
             {
@@ -232,18 +218,18 @@ namespace System.Data.OleDb
             for (int s = 0; s < sig.Count; s++)
             {
                 Tok t = toks[sig[s]];
-                bool separator = t.Text == "(" || t.Text == ")" || t.Text == "," || t.Text == ";"
+                bool separator = IsOp(t, "(") || IsOp(t, ")") || IsOp(t, ",") || IsOp(t, ";")
                     || (t.Kind == Kind.Op && Array.IndexOf(Comparisons, t.Text) >= 0)
                     || (t.Kind == Kind.Name && Array.IndexOf(Separators, t.Text.ToLowerInvariant()) >= 0);
                 if (separator)
                 {
                     if (text) result.UnionWith(run);
-                    if (t.Text == "(")
+                    if (IsOp(t, "("))
                     {
                         runs.Push(run);
                         texts.Push(text);
                     }
-                    if (t.Text == ")" && runs.Count > 0)
+                    if (IsOp(t, ")") && runs.Count > 0)
                     {
                         run = runs.Pop();
                         text = texts.Pop();
@@ -254,10 +240,10 @@ namespace System.Data.OleDb
                         text = false;
                     }
                 }
-                else if (t.Kind == Kind.Op && t.Text == "+")
+                else if (IsOp(t, "+"))
                 {
                     run.Add(sig[s]);
-                    int right = s + 3 < sig.Count && toks[sig[s + 2]].Text == "." ? s + 3 : s + 1;
+                    int right = s + 3 < sig.Count && IsOp(toks[sig[s + 2]], ".") ? s + 3 : s + 1;
                     if ((s > 0 && IsText(toks[sig[s - 1]], types)) || (right < sig.Count && IsText(toks[sig[right]], types)))
                         text = true;
                 }
@@ -358,20 +344,6 @@ namespace System.Data.OleDb
             throw new InvalidOperationException("Syntax error in date in query expression '#" + text + "#'.");
         }
 
-        private static string DatePart(string interval)
-        {
-            switch (interval.ToLowerInvariant())
-            {
-                case "yyyy": return "%Y";
-                case "m": return "%m";
-                case "d": return "%d";
-                case "h": return "%H";
-                case "n": return "%M";
-                case "s": return "%S";
-            }
-            throw new InvalidOperationException("Invalid procedure call: datepart('" + interval + "', ...).");
-        }
-
         private static string Quote(string value)
         {
             return "'" + value.Replace("'", "''") + "'";
@@ -385,6 +357,11 @@ namespace System.Data.OleDb
         private static bool Is(Tok t, string word)
         {
             return t.Kind == Kind.Name && string.Equals(t.Text, word, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static bool IsOp(Tok t, string text)
+        {
+            return t.Kind == Kind.Op && t.Text == text;
         }
 
         private static bool IsValue(Tok t)
@@ -414,6 +391,37 @@ namespace System.Data.OleDb
             if (t.Kind != Kind.Name) return false;
             string type = Type(Bare(t.Text), types);
             return type.Contains("CHAR") || type.Contains("TEXT") || type.Contains("CLOB") || type.Contains("MEMO");
+        }
+    }
+
+    /// <summary>
+    /// Jet's DatePart(interval, date) for SQLite, registered by OleDbConnection; like Jet it reads a date
+    /// kept as text. A value that is no date gives NULL.
+    /// </summary>
+    [SqliteFunction(Name = "jetdatepart", Arguments = 2, FuncType = FunctionType.Scalar)]
+    internal sealed class JetDatePart : SqliteFunction
+    {
+        public override object Invoke(object[] args)
+        {
+            DateTime value;
+            string text = Convert.ToString(args[1], CultureInfo.InvariantCulture);
+            if (args[1] is DateTime) value = (DateTime)args[1];
+            else if (!DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out value)
+                && !DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out value))
+                return DBNull.Value;
+            switch (Convert.ToString(args[0]).ToLowerInvariant())
+            {
+                case "yyyy": return value.Year;
+                case "q": return (value.Month + 2) / 3;
+                case "m": return value.Month;
+                case "y": return value.DayOfYear;
+                case "d": return value.Day;
+                case "w": return (int)value.DayOfWeek + 1;
+                case "h": return value.Hour;
+                case "n": return value.Minute;
+                case "s": return value.Second;
+            }
+            throw new InvalidOperationException("Invalid procedure call: datepart('" + args[0] + "', ...).");
         }
     }
 }

@@ -283,8 +283,8 @@ namespace System.Data.OleDb
     }
 
     // Reads SQLite's rows the way Jet gives them: Int64 as Int32 (Jet has no 64-bit integers), and a date
-    // column's text that SQLite's reader can't parse through DateTime.Parse. Closing it ends the SQLite
-    // command, and the connection too when the command was run with CloseConnection.
+    // column's text that SQLite's reader can't parse through DateTime.TryParse (no date: NULL). Closing it
+    // ends the SQLite command, and the connection too when the command was run with CloseConnection.
     internal sealed class JetDataReader : DbDataReader
     {
         private readonly SqliteCommand command;
@@ -307,7 +307,8 @@ namespace System.Data.OleDb
             }
             catch (FormatException)
             {
-                return DateTime.Parse(reader.GetString(ordinal));
+                DateTime date;
+                return DateTime.TryParse(reader.GetString(ordinal), out date) ? (object)date : DBNull.Value;
             }
             return value is long ? (object)Convert.ToInt32(value) : value;
         }

@@ -18,6 +18,11 @@ namespace System.Data.OleDb
         private SqliteConnection inner;
         private Dictionary<string, List<string[]>> tables;
 
+        static OleDbConnection()
+        {
+            SqliteFunction.RegisterFunction(typeof(JetDatePart));
+        }
+
         public OleDbConnection()
         {
         }
@@ -203,18 +208,20 @@ namespace System.Data.OleDb
                         marks.Add("@c" + c);
                     }
                     if (width == 0) names.Add("F1 text");
-                    new SqliteCommand("create table " + table + " (" + string.Join(", ", names.ToArray()) + ")", connection).ExecuteNonQuery();
+                    using (SqliteCommand create = new SqliteCommand("create table " + table + " (" + string.Join(", ", names.ToArray()) + ")", connection))
+                        create.ExecuteNonQuery();
                     for (int r = 1; r < rows.Count; r++)
                     {
-                        SqliteCommand insert = new SqliteCommand("insert into " + table + " values (" + string.Join(", ", marks.ToArray()) + ")", connection);
-                        for (int c = 0; c < width; c++)
+                        using (SqliteCommand insert = new SqliteCommand("insert into " + table + " values (" + string.Join(", ", marks.ToArray()) + ")", connection))
                         {
-                            object value = c < rows[r].Length ? rows[r][c] : null;
-                            if (value != null && types[c] == "text") value = value.ToString();
-                            insert.Parameters.Add(new SqliteParameter("@c" + c, value ?? DBNull.Value));
+                            for (int c = 0; c < width; c++)
+                            {
+                                object value = c < rows[r].Length ? rows[r][c] : null;
+                                if (value != null && types[c] == "text") value = value.ToString();
+                                insert.Parameters.Add(new SqliteParameter("@c" + c, value ?? DBNull.Value));
+                            }
+                            insert.ExecuteNonQuery();
                         }
-                        insert.ExecuteNonQuery();
-                        insert.Dispose();
                     }
                 }
                 while (reader.NextResult());

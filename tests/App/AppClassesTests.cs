@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Drawing;
-using System.Data.OleDb;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
@@ -110,11 +109,41 @@ namespace DeviceManager.Tests.App
 			Assert.Equal("Sent", sent[5]);
 
 			// Deleting a sent item matches its date and time.
-			using (OleDbConnection conn = DataManager.GetConnection())
+			// (The OleDb types are named through 004's assembly, which carries the stand-in.)
+			using (var conn = DataManager.GetConnection())
 			{
-				Assert.Equal(1, DeviceManager.UI.modules.DBUtilities.DeleteSenItem("2026/12/14 02:05:09 PM", text, conn, new OleDbCommand()));
+				object command = conn.GetType().Assembly.CreateInstance("System.Data.OleDb.OleDbCommand");
+				object deleted = typeof(DeviceManager.UI.modules.DBUtilities).GetMethod("DeleteSenItem").Invoke(null, new object[] { "2026/12/14 02:05:09 PM", text, conn, command });
+				Assert.Equal(1, deleted);
 			}
 			DataManager.ExecuteNonQuery("delete from Inbox where Message = '" + text + "'");
+		}
+
+		[Fact]
+		public void OutboxRowsComeBackWhereTheSenderReadsThem()
+		{
+			DeviceManager.UI.modules.DBUtilities db = new DeviceManager.UI.modules.DBUtilities();
+			string text = Unique("outbox message");
+			using (var conn = DataManager.GetConnection())
+			{
+				db.InsertIntoOutbox(7, "+919810012345", text, "Normal", "Friends", 1, "Contacts", false, false, conn);
+			}
+			// The positions LogWriter reads: 3 the number, 8 the time, 12-14 the counts and result.
+			DataRow row = DataManager.ExecuteQuery("select * from Outbox where Message = '" + text + "'").Tables[0].Rows[0];
+			Assert.Equal("+919810012345", row[3]);
+			Assert.Equal(text, row[4]);
+			Assert.Equal("Friends", row[6]);
+			Assert.Equal(1, Convert.ToInt32(row["Status"]));
+			Assert.Equal(0, Convert.ToInt32(row["RetryCount"]));
+			Assert.Equal("False", row["StatusQuery"].ToString());
+
+			db.UpdateStatusQueryResult(row["RecId"].ToString(), 4, new DateTime(2026, 12, 14, 14, 5, 9).ToString(), 2, 2, "done");
+			row = DataManager.ExecuteQuery("select * from Outbox where Message = '" + text + "'").Tables[0].Rows[0];
+			Assert.Equal(new DateTime(2026, 12, 14, 14, 5, 9), Convert.ToDateTime(row[8]));
+			Assert.Equal(2, Convert.ToInt32(row[12]));
+			Assert.Equal(2, Convert.ToInt32(row[13]));
+			Assert.Equal("done", row[14]);
+			DataManager.ExecuteNonQuery("delete from Outbox where Message = '" + text + "'");
 		}
 
 		[Fact]

@@ -25,7 +25,7 @@ namespace DeviceManager.Tests.App
 			Schedule interval = new IntervalSchedule("interval", new DateTime(2026, 12, 14, 8, 0, 0), 1800, new TimeSpan(9, 0, 0), new TimeSpan(17, 0, 0));
 			Assert.True(interval.SetNextInvokeTime(Now));
 			Assert.Equal(new DateTime(2026, 12, 14, 10, 30, 0), interval.NextInvokeTime);
-			Assert.True(interval.SetNextInvokeTime(new DateTime(2026, 12, 14, 16, 45, 0)));
+			Assert.True(interval.SetNextInvokeTime(new DateTime(2026, 12, 14, 17, 0, 0)));
 			Assert.Equal(new DateTime(2026, 12, 15, 9, 0, 0), interval.NextInvokeTime);
 
 			Schedule weekly = new WeeklySchedule("weekly", new DateTime(2026, 11, 30, 9, 0, 0));

@@ -170,7 +170,7 @@ namespace DeviceManager.Tests.App
 		public void OutboxWindowChangesPriorityAndDeletesAQueuedRow()
 		{
 			DBUtilities db = new DBUtilities();
-			System.Data.OleDb.OleDbConnection conn = DataManager.GetConnection();
+			var conn = DataManager.GetConnection();
 			db.InsertIntoOutbox(4711, "919845000401", "first", "Normal", "Outbox test", 0, "Contacts", false, false, "", conn);
 			db.InsertIntoOutbox(4711, "919845000402", "second", "Normal", "Outbox test", 1, "Contacts", false, false, "", conn);
 			conn.Close();
