@@ -51,14 +51,14 @@ namespace DeviceManager.UI
 			this.rbDevice.Location = new System.Drawing.Point(12, 12);
 			this.rbDevice.Name = "rbDevice";
 			this.rbDevice.Size = new System.Drawing.Size(140, 20);
-			this.rbDevice.Text = "Send through the device";
+			this.rbDevice.Text = "Send by device";
 			// 
 			// rbWeb
 			// 
 			this.rbWeb.Location = new System.Drawing.Point(160, 12);
 			this.rbWeb.Name = "rbWeb";
 			this.rbWeb.Size = new System.Drawing.Size(140, 20);
-			this.rbWeb.Text = "Send through the web";
+			this.rbWeb.Text = "Send by web";
 			intRow = 1;
 			this.AddRow("User", this.txtUser);
 			this.txtPassword.PasswordChar = '*';

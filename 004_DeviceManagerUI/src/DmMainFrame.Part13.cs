@@ -100,7 +100,32 @@ namespace DeviceManager.UI
 			this.lvDeviceInfo.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lvDeviceInfo_MouseDown);
 			this.lvDeviceInfo.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lvDeviceInfo_MouseUp);
 			this.lvDeviceInfo.SelectedIndexChanged += new System.EventHandler(this.lvDeviceInfo_SelectedIndexChanged);
-			this.TextChanged += new System.EventHandler(this.DmMainFrame_TextChanged);
+			// 
+			// the device's state at the right of the status bar; the old list buttons stay hidden
+			// 
+			System.Windows.Forms.AnchorStyles bottomRight = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+			this.label1.Anchor = bottomRight;
+			this.label1.Location = new System.Drawing.Point(665, 662);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(120, 16);
+			this.label1.MouseHover += new System.EventHandler(this.label1_MouseHover);
+			this.progressBar2.Anchor = bottomRight;
+			this.progressBar2.Location = new System.Drawing.Point(790, 661);
+			this.progressBar2.Name = "progressBar2";
+			this.progressBar2.Size = new System.Drawing.Size(90, 16);
+			this.progressBar1.Anchor = bottomRight;
+			this.progressBar1.Location = new System.Drawing.Point(890, 662);
+			this.progressBar1.Name = "progressBar1";
+			this.progressBar1.Size = new System.Drawing.Size(90, 14);
+			this.label2.Name = "label2";
+			this.label2.Visible = false;
+			this.btnAdd.Name = "btnAdd";
+			this.btnAdd.Visible = false;
+			this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+			this.btnEdit.Name = "btnEdit";
+			this.btnEdit.Visible = false;
+			this.btnDelete.Name = "btnDelete";
+			this.btnDelete.Visible = false;
 			// 
 			// context menus
 			// 
@@ -133,6 +158,12 @@ namespace DeviceManager.UI
 			this.statusBar.SendToBack();
 			this.TopRebar1.SendToBack();
 			this.pnlProps.BringToFront();
+			this.cmbSearch.BringToFront();
+			this.btnSearch.BringToFront();
+			this.pbRed.BringToFront();
+			this.pbGreen.BringToFront();
+
+			this.TextChanged += new System.EventHandler(this.DmMainFrame_TextChanged);
 
 			Event = new AutoResetEvent(false);
 			ObjTaskbar = new TaskbarNotifier();
@@ -159,6 +190,7 @@ namespace DeviceManager.UI
 			thrSender.IsBackground = true;
 			thrSender.Start();
 
+			this.LogTimer.Interval = 10000;
 			this.LogTimer.Tick += new EventHandler(LogTimer_Tick);
 			this.timer1.Tick += new EventHandler(timer1_Tick);
 			this.LogTimer.Start();
@@ -166,6 +198,9 @@ namespace DeviceManager.UI
 			SystemEvents.TimeChanged += new EventHandler(SystemEvents_TimeChanged);
 			SystemEvents.SessionEnding += new SessionEndingEventHandler(SystemEvents_SessionEnding);
 
+			// Only the parameterless constructor wires the nav bar: once, whichever built the form.
+			this.officeNavBarAreaTree.NavBarItemClick -= new OfficeNavBar.NavBarClickEventCallBack(officeNavBarAreaTree_NavBarItemClick);
+			this.officeNavBarAreaTree.NavBarItemClick += new OfficeNavBar.NavBarClickEventCallBack(officeNavBarAreaTree_NavBarItemClick);
 			if (this.officeNavBarAreaTree.NavBarItems != null && this.officeNavBarAreaTree.NavBarItems.Count > 3)
 				officeNavBarAreaTree_NavBarItemClick(this.officeNavBarAreaTree.NavBarItems[3], EventArgs.Empty);
 		}

@@ -7,13 +7,16 @@ using System.Windows.Forms;
 namespace DeviceManager.UI
 {
 	/// <summary>
-	/// Registration: sends the user's key to the licence server and shows its answer. Whether
+	/// Registration: sends the user's name and key to the licence server and shows its answer. Whether
 	/// the program is registered is decided by RegUtil, which asks the server itself; this form
 	/// stores nothing.
 	/// </summary>
 	public class RegForm : System.Windows.Forms.Form
 	{
-		private const string RegisterUrl = "http://shop.example/catalog/register.aspx?key={0}";
+		// The licence server RegUtil.IsRegistered asks, with the same user and key parameters.
+		private const string LicenceServerUrl = "http://shop.example/catalog/license.aspx?user={0}&key={1}";
+		private System.Windows.Forms.Label lblUser;
+		private System.Windows.Forms.TextBox txtUser;
 		private System.Windows.Forms.Label lblKey;
 		private System.Windows.Forms.TextBox txtKey;
 		private System.Windows.Forms.Label lblMessage;
@@ -27,6 +30,8 @@ namespace DeviceManager.UI
 
 		private void InitializeComponent()
 		{
+			this.lblUser = new System.Windows.Forms.Label();
+			this.txtUser = new System.Windows.Forms.TextBox();
 			this.lblKey = new System.Windows.Forms.Label();
 			this.txtKey = new System.Windows.Forms.TextBox();
 			this.lblMessage = new System.Windows.Forms.Label();
@@ -34,16 +39,30 @@ namespace DeviceManager.UI
 			this.btnClose = new Janus.Windows.EditControls.UIButton();
 			this.SuspendLayout();
 			// 
+			// lblUser
+			// 
+			this.lblUser.Location = new System.Drawing.Point(12, 15);
+			this.lblUser.Name = "lblUser";
+			this.lblUser.Size = new System.Drawing.Size(100, 20);
+			this.lblUser.Text = "User name";
+			// 
+			// txtUser
+			// 
+			this.txtUser.Location = new System.Drawing.Point(116, 12);
+			this.txtUser.MaxLength = 64;
+			this.txtUser.Name = "txtUser";
+			this.txtUser.Size = new System.Drawing.Size(236, 20);
+			// 
 			// lblKey
 			// 
-			this.lblKey.Location = new System.Drawing.Point(12, 15);
+			this.lblKey.Location = new System.Drawing.Point(12, 43);
 			this.lblKey.Name = "lblKey";
 			this.lblKey.Size = new System.Drawing.Size(100, 20);
 			this.lblKey.Text = "Registration key";
 			// 
 			// txtKey
 			// 
-			this.txtKey.Location = new System.Drawing.Point(116, 12);
+			this.txtKey.Location = new System.Drawing.Point(116, 40);
 			this.txtKey.MaxLength = 64;
 			this.txtKey.Name = "txtKey";
 			this.txtKey.Size = new System.Drawing.Size(236, 20);
@@ -51,13 +70,13 @@ namespace DeviceManager.UI
 			// lblMessage
 			// 
 			this.lblMessage.ForeColor = System.Drawing.Color.Red;
-			this.lblMessage.Location = new System.Drawing.Point(12, 40);
+			this.lblMessage.Location = new System.Drawing.Point(12, 68);
 			this.lblMessage.Name = "lblMessage";
 			this.lblMessage.Size = new System.Drawing.Size(340, 48);
 			// 
 			// btnRegister
 			// 
-			this.btnRegister.Location = new System.Drawing.Point(186, 94);
+			this.btnRegister.Location = new System.Drawing.Point(186, 122);
 			this.btnRegister.Name = "btnRegister";
 			this.btnRegister.Size = new System.Drawing.Size(80, 24);
 			this.btnRegister.Text = "Register";
@@ -67,7 +86,7 @@ namespace DeviceManager.UI
 			// btnClose
 			// 
 			this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.btnClose.Location = new System.Drawing.Point(272, 94);
+			this.btnClose.Location = new System.Drawing.Point(272, 122);
 			this.btnClose.Name = "btnClose";
 			this.btnClose.Size = new System.Drawing.Size(80, 24);
 			this.btnClose.Text = "Close";
@@ -77,7 +96,9 @@ namespace DeviceManager.UI
 			// 
 			this.AcceptButton = this.btnRegister;
 			this.CancelButton = this.btnClose;
-			this.ClientSize = new System.Drawing.Size(364, 130);
+			this.ClientSize = new System.Drawing.Size(364, 158);
+			this.Controls.Add(this.lblUser);
+			this.Controls.Add(this.txtUser);
 			this.Controls.Add(this.lblKey);
 			this.Controls.Add(this.txtKey);
 			this.Controls.Add(this.lblMessage);
@@ -95,16 +116,17 @@ namespace DeviceManager.UI
 
 		private void btnRegister_Click(object sender, System.EventArgs e)
 		{
+			string strUser = txtUser.Text.Trim();
 			string strKey = txtKey.Text.Trim();
-			if (strKey == "")
+			if (strUser == "" || strKey == "")
 			{
-				lblMessage.Text = "Please enter your registration key.";
+				lblMessage.Text = "Please enter your user name and registration key.";
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
 			try
 			{
-				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(String.Format(RegisterUrl, Uri.EscapeDataString(strKey)));
+				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(String.Format(LicenceServerUrl, Uri.EscapeDataString(strUser), Uri.EscapeDataString(strKey)));
 				request.Timeout = 15000;
 				string strAnswer;
 				using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())

@@ -69,8 +69,14 @@ namespace DeviceManager.Tests.App
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += (s, e) =>
 			{
-				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-				if (f != null && act(f)) timer.Stop();
+				foreach (T f in Application.OpenForms.OfType<T>().Where(x => x.Visible).ToArray())
+				{
+					if (act(f))
+					{
+						timer.Stop();
+						return;
+					}
+				}
 			};
 			timer.Start();
 		}

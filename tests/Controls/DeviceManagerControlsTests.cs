@@ -74,6 +74,13 @@ namespace DeviceManager.Tests.Controls
 
             grid.SetComboItems(1, new StringCollection { "C" });
             Assert.Equal(new object[] { "C" }, kind.ColumnComboBox.Items.Cast<object>());
+
+            // Editing a drop-down cell opens its combo over the cell, still a drop-down list.
+            form.Show();
+            grid.CurrentCell = new DataGridCell(0, 1);
+            Assert.True(kind.ColumnComboBox.Visible);
+            Assert.Equal(ComboBoxStyle.DropDownList, kind.ColumnComboBox.DropDownStyle);
+            form.Close();
         }
 
         [Fact]

@@ -67,9 +67,14 @@ namespace DeviceManager.Tests.DataGridLab
             // The saved copy starts as the demo data, as the form loads it.
             File.Copy("C:/Documents and Settings/Administrator/Desktop/DataGridLab/DatagridTest.mdb", SavedDb, true);
             var form = Open(out DataGrid grid);
-            grid[1, 0] = "Melaka";                  // picked by name, stored as its id
-            grid[1, 1] = new DateTime(2006, 2, 3);
+            grid.CurrentCell = new DataGridCell(1, 0);  // the combo opens over the cell
+            var combo = grid.Controls.OfType<ComboBox>().Single(c => c.Visible);
+            combo.SelectedIndex = combo.FindStringExact("Melaka");
+            grid.CurrentCell = new DataGridCell(1, 1);  // the date picker opens over the cell
+            grid.Controls.OfType<DateTimePicker>().Single().Value = new DateTime(2006, 2, 3);
+            grid.CurrentCell = new DataGridCell(1, 5);
             grid[1, 5] = "WKL 9";
+            grid.CurrentCell = new DataGridCell(2, 2);  // moving to another row ends the row's edit
 
             form.Controls.OfType<Button>().Single().PerformClick();
             form.Close();

@@ -111,6 +111,35 @@ namespace DeviceManager.Tests.Gsm
         }
 
         [Fact]
+        public void SendPictureMessage()
+        {
+            using (ModemStandIn modem = new ModemStandIn())
+            {
+                string path = System.IO.Path.GetTempFileName();
+                GsmDevice device = modem.Connect(SyncOptions.AutoNotify);
+                try
+                {
+                    Picture.Save(path);
+                    byte[] ota = new OTAViewer.OTAFile().FromBitmap(System.Drawing.Image.FromFile(path));
+                    byte total, sentParts, failed;
+                    Assert.True(device.IsValidBitmap(path));
+                    Assert.True(device.SendPictureMessage(Number, path, out total, out sentParts, out failed, false, null, "Hi"));
+                    Assert.Equal(3, total);
+
+                    // Smart messaging picture: version, text item "Hi", then the 72x28 OTA bitmap.
+                    string[][] sent = modem.Sent();
+                    Assert.All(sent, p => Assert.Equal("8bit-port5514", p[1]));
+                    Assert.Equal("3000" + "0002" + "4869" + "02010000481C01" + SmsMessage.ConvertToHexString(ota), Joined(sent));
+                }
+                finally
+                {
+                    device.Stop();
+                    System.IO.File.Delete(path);
+                }
+            }
+        }
+
+        [Fact]
         public void ReceivedMessagesAreRaisedAndDeleted()
         {
             using (ModemStandIn modem = new ModemStandIn())
