@@ -234,6 +234,9 @@ namespace DeviceManager.UI
 
 		public void CloseMe()
 		{	
+			// Once only: Application.Exit below closes this form, whose Closing calls CloseMe again.
+			if(closeform) return;
+			closeform = true;
 			try
 			{
 				// Flags are cleared and the event set before the device stops, so a waiting worker

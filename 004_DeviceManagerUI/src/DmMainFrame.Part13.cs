@@ -81,7 +81,6 @@ namespace DeviceManager.UI
 			this.uiPanel0.Text = "Messages";
 			this.uiPanelManager.Panels.Add(this.uiPanel0);
 			this.uiPanelManager.AddDockPanelInfo(this.uiPanel0.Id, PanelDockStyle.Bottom, new System.Drawing.Size(846, 120), true);
-			this.uiPanel0Container.Controls.Add(this.tcMsgView);
 			this.uiPanel0Container.Name = "uiPanel0Container";
 			this.Controls.Add(this.uiPanel0);
 			// 
@@ -153,6 +152,8 @@ namespace DeviceManager.UI
 		/// </summary>
 		private void DmMainFrame_Load(object sender, System.EventArgs e)
 		{
+			// The message tabs are made after InitializeComponent (InitializeTabControls).
+			this.uiPanel0Container.Controls.Add(this.tcMsgView);
 			// Dock order: menu and toolbar, status bar, message tabs, left panel; the list fills the rest.
 			this.uiPanel0.SendToBack();
 			this.statusBar.SendToBack();

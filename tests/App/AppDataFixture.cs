@@ -9,7 +9,8 @@ namespace DeviceManager.Tests.App
 	/// The program keeps its data files next to its exe (Application.StartupPath). Under
 	/// `dotnet test` that folder is the test host's, not the test output, so the data files the
 	/// build put in the output (a fresh SMSDB.dat from data/SMSDB.sql, Templates.xml, the
-	/// updater's App.config) are copied there once per run before the "App" tests.
+	/// updater's App.config, Schedules.xml if the build made one, else none) are copied there once
+	/// per run before the "App" tests.
 	/// </summary>
 	public class AppDataFixture
 	{
@@ -19,10 +20,12 @@ namespace DeviceManager.Tests.App
 			string to = Application.StartupPath;
 			if (Path.GetFullPath(from).TrimEnd('/') == Path.GetFullPath(to).TrimEnd('/'))
 				return;
-			foreach (string name in new string[] { "SMSDB.dat", "Templates.xml", "App.config" })
+			foreach (string name in new string[] { "SMSDB.dat", "Templates.xml", "App.config", "Schedules.xml" })
 			{
 				if (File.Exists(Path.Combine(from, name)))
 					File.Copy(Path.Combine(from, name), Path.Combine(to, name), true);
+				else if (name == "Schedules.xml")
+					File.Delete(Path.Combine(to, name));
 			}
 		}
 	}

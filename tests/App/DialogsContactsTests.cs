@@ -241,7 +241,7 @@ namespace DeviceManager.Tests.App
 		public void CsvContactsAreMappedAndImportedIntoTheChosenGroup()
 		{
 			int gid = NewGroup("Dlg Import");
-			string file = Path.Combine(Path.GetTempPath(), "dlg-import-" + gid + ".csv");
+			string file = Path.Combine(Path.GetTempPath(), "dlg-import-" + Guid.NewGuid().ToString("N") + ".csv");
 			File.WriteAllText(file, "\"first name\",LastName,Mobile\r\n\"Kiran\",\"Rao, Jr\",919845007701\r\n,NoName,919845007702\r\nLata,Iyer,919845007703\r\n");
 			DmMainFrame frame = MainFrame(gid);
 
@@ -287,7 +287,7 @@ namespace DeviceManager.Tests.App
 			Assert.Equal(1, PhonebookDataManager.CreatePhoneData2(data));
 			DmMainFrame frame = MainFrame(gid);
 			frame.fileNormalOps = new DmFileNormalOps(frame);
-			string file = Path.Combine(Path.GetTempPath(), "dlg-export-" + gid + ".csv");
+			string file = Path.Combine(Path.GetTempPath(), "dlg-export-" + Guid.NewGuid().ToString("N") + ".csv");
 
 			using (DmFrmExportOption form = new DmFrmExportOption(frame, "CSV"))
 			{

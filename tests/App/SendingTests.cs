@@ -24,6 +24,8 @@ namespace DeviceManager.Tests.App
 			DmMainFrame frame = (DmMainFrame)FormatterServices.GetUninitializedObject(typeof(DmMainFrame));
 			GC.SuppressFinalize(frame);
 			frame.eAppEdition = ApplicationEdition.WebEdition;
+			// DmMainFrame_Load makes the event OutBox signals the sender thread with.
+			if (DmMainFrame.Event == null) DmMainFrame.Event = new AutoResetEvent(false);
 			return frame;
 		}
 

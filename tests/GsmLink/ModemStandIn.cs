@@ -21,7 +21,7 @@ namespace DeviceManager.Tests.Gsm
         {
             Link = Path.Combine(Path.GetTempPath(), "gsmmodem-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             dir = Link + ".d";
-            string exe = Path.Combine(Path.GetDirectoryName(typeof(ModemStandIn).Assembly.Location), "GsmModem.exe");
+            string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ModemStandIn).Assembly.CodeBase).LocalPath), "GsmModem.exe");
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + Link + " " + options);
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;

@@ -740,13 +740,18 @@ namespace GsmLink {
 		}
 
 		private void StopAsyncTasks() {
+			// The threads are told to end rather than aborted: Thread.Abort can bring Mono's
+			// runtime down (assertion creating the ThreadAbortException). Each loop runs while it
+			// is still the device's thread; the send/receive loop is waited for, as it uses the driver.
 			if (notifyThread != null) {
-				notifyThread.Abort();
 				notifyThread = null;
+				notifySignal.Set();
 			}
 			if (sendReceiveThread != null) {
-				sendReceiveThread.Abort();
+				Thread sendReceiveStopping = sendReceiveThread;
 				sendReceiveThread = null;
+				sendReceiveSignal.Set();
+				sendReceiveStopping.Join();
 			}
 			if (notifySignal != null) {
 				notifySignal.Close();
@@ -767,6 +772,7 @@ namespace GsmLink {
 
 		public void Stop() {
 			if (isStarted) {
+				StopAsyncTasks();	// first, so the send/receive loop no longer uses (or restarts) the driver
 				if (commDriver != null && commDriver.IsStarted) {
 					commDriver.Transact(ATCommands.E1, ATCommands.END_TOKENS, TimeSpan.FromSeconds(2));
 					commDriver.Stop();
@@ -2152,7 +2158,7 @@ namespace GsmLink {
 
 		private void SendReceive() {
 			int maxSendCount = 1, getNewCount = 0;
-			while (true) {
+			while (sendReceiveThread == Thread.CurrentThread) {
 				try {
 					CheckDeviceStatus();
 					
@@ -2238,7 +2244,7 @@ namespace GsmLink {
 		}
 
 		private void Notify() {
-			while (true) {
+			while (notifyThread == Thread.CurrentThread) {
 				try {
 					if (notifyQueue.Count > 0) {
 						object[] item = (object[])notifyQueue.Dequeue();
