@@ -513,7 +513,7 @@ namespace DeviceManager.UI
 					
 					IDataObject iData=System.Windows.Forms.Clipboard.GetDataObject();
 					
-					if (iData.GetDataPresent(DataFormats.Text)) 
+					if (iData != null && iData.GetDataPresent(DataFormats.Text)) 
 					{
 						strClip=((String)(iData.GetData(DataFormats.Text))).Trim();
 					}
@@ -704,7 +704,7 @@ namespace DeviceManager.UI
 							// The group is deleted from the store before the node is removed from
 							// the tree.
 							modules.GroupManager.DeleteGroups(iDelVal);
-							tv.Nodes.Remove(nd);
+							nd.Remove();
 						}
 					}
 					else

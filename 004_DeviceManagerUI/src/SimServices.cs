@@ -78,7 +78,8 @@ namespace DeviceManager.UI
 			Cursor.Current = Cursors.WaitCursor;
 			try
 			{
-				string answer = frmMain.device.ServiceCommand(txtCode.Text.Trim());
+				// ATCommands.Balance puts the code into AT+CUSD as given, so it is quoted here.
+				string answer = frmMain.device.ServiceCommand("\"" + txtCode.Text.Trim() + "\"");
 				txtAnswer.Text = answer == null ? "The network did not answer." : answer;
 			}
 			catch (Exception ex)

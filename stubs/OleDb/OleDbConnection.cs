@@ -63,13 +63,10 @@ namespace System.Data.OleDb
                 && provider.IndexOf("ACE.OLEDB", StringComparison.OrdinalIgnoreCase) < 0)
                 throw new InvalidOperationException("The '" + provider + "' provider is not available here.");
 
-            // The native SQLite library sees neither MONO_IOMAP nor drive letters.
+            // The native SQLite library doesn't see MONO_IOMAP: a drive letter stays a folder, as Mono keeps it.
             string path = dataSource;
             if (Path.DirectorySeparatorChar == '/')
-            {
                 path = path.Replace('\\', '/');
-                if (path.Length > 1 && path[1] == ':') path = path.Substring(2);
-            }
             if (!File.Exists(path))
                 throw new FileNotFoundException("Could not find file '" + dataSource + "'.", dataSource);
 

@@ -85,9 +85,7 @@ namespace DeviceManager.Tests.App
 			{
 				w.Select(name);
 				SelectContacts(w, "Chetan", "Esha");
-				Timer ok = Answer("OK");
 				w.Command("LvDeleteContact");
-				ok.Stop();
 				Assert.Equal(new[] { "Deepa" }, Names(gid));
 			}
 		}
@@ -120,9 +118,8 @@ namespace DeviceManager.Tests.App
 			using (JobsWindow w = new JobsWindow())
 			{
 				w.Select(name);
-				Timer yes = Answer("Yes");
+				w.Reply = "Yes";
 				w.Command("mnuEditDeleteGroup");
-				yes.Stop();
 				Assert.False(GroupManager.IsGroupExists(name));
 				Assert.Null(DataManager.ExecuteScalar("select GID from Groups where GID = " + sub));
 				Assert.Empty(Names(gid));
@@ -142,7 +139,6 @@ namespace DeviceManager.Tests.App
 			{
 				w.Select(from);
 				SelectContacts(w, "Indu");
-				Timer ok = Answer("OK");
 				WhenShown<DmFrmMoveTo>(f =>
 				{
 					TreeView tree = Get<TreeView>(f, "dataTreeView1");
@@ -151,7 +147,6 @@ namespace DeviceManager.Tests.App
 					return true;
 				});
 				w.Command("contextMoveTo");
-				ok.Stop();
 			}
 			Assert.Equal(new[] { "Hari" }, Names(gidFrom));
 			Assert.Equal(new[] { "Indu" }, Names(gidTo));
@@ -173,7 +168,15 @@ namespace DeviceManager.Tests.App
 				Assert.Contains("\"Kamal\"", Clipboard.GetText());
 
 				w.Select(to);
-				WhenShown<DmFrmXML>(f => { Get<Button>(f, "btnNext").PerformClick(); return true; });
+				// The list's headers are the hidden strings (none here), so the paste's columns are
+				// Column1 (row number), Column2 (first name), Column3, Column4 (mobile), ...
+				WhenShown<DmFrmXML>(f =>
+				{
+					Get<ComboBox[]>(f, "cmbColumns")[0].SelectedItem = "Column2";
+					Get<ComboBox[]>(f, "cmbColumns")[2].SelectedItem = "Column4";
+					Get<Button>(f, "btnNext").PerformClick();
+					return true;
+				});
 				WhenShown<DmFrmGroup>(f =>
 				{
 					TreeView tree = Get<TreeView>(f, "dataTreeView1");

@@ -16,9 +16,14 @@ namespace DeviceManager.Tests.App
 	internal sealed class JobsWindow : IDisposable
 	{
 		public readonly DmMainFrame Frame;
+		public string Reply = "OK";
+		public readonly System.Collections.Generic.List<string> Boxes = new System.Collections.Generic.List<string>();
+		readonly System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 100 };
 
 		public JobsWindow()
 		{
+			boxes.Tick += AnswerMessageBoxes;
+			boxes.Start();
 			Frame = new DmMainFrame(new DmFlash());
 			Frame.Show();
 			Application.DoEvents();
@@ -107,20 +112,41 @@ namespace DeviceManager.Tests.App
 			timer.Start();
 		}
 
-		/// <summary>Answers every message box shown until the returned timer is stopped with the button given ("OK", "Yes", "No", "Cancel").</summary>
-		public static System.Windows.Forms.Timer Answer(string button)
+		/// <summary>
+		/// Answers every message box while the window is open with the button named in Reply
+		/// ("OK", "Yes", "No", "Cancel"; else the first button) and keeps its text in Boxes.
+		/// </summary>
+		void AnswerMessageBoxes(object sender, EventArgs e)
+		{
+			foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox") && x.Visible).ToArray())
+			{
+				Button[] buttons = f.Controls.OfType<Button>().ToArray();
+				Button b = buttons.FirstOrDefault(x => x.Text.Replace("&", "") == Reply) ?? buttons.FirstOrDefault();
+				if (b == null) continue;
+				FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+				Boxes.Add(text != null ? (string)text.GetValue(f) ?? "" : f.Text);
+				b.PerformClick();
+			}
+		}
+
+		/// <summary>Answers the next save-file dialog with the given file name.</summary>
+		public static void SaveAs(string file)
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += (s, e) =>
 			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox")).ToArray())
-				{
-					Button b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == button);
-					if (b != null) b.PerformClick();
-				}
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "DialogForm");
+				if (f == null) return;
+				timer.Stop();
+				All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+				All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
 			};
 			timer.Start();
-			return timer;
+		}
+
+		static Control[] All(Control c)
+		{
+			return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))).ToArray();
 		}
 
 		public static bool WaitFor(Func<bool> condition, int seconds)
@@ -137,6 +163,7 @@ namespace DeviceManager.Tests.App
 
 		public void Dispose()
 		{
+			boxes.Stop();
 			foreach (string timer in new[] { "LogTimer", "timer1", "NetConnection" })
 				Get<System.Windows.Forms.Timer>(Frame, timer).Stop();
 			DmMainFrame.AutoResetEventFlag = false;

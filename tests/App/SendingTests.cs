@@ -72,6 +72,7 @@ namespace DeviceManager.Tests.App
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 				{
+					var tf = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic); if (tf != null) System.IO.File.AppendAllText("/tmp/dialogs-b/boxes.txt", tf.GetValue(f) + "\n----\n");
 					Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK" && f.GetType().Name.Contains("MessageBox"));
 					if (ok == null) continue;
 					timer.Stop();
@@ -100,7 +101,7 @@ namespace DeviceManager.Tests.App
 		{
 			using (DmFrmShowMessage form = new DmFrmShowMessage(MainFrame()))
 			{
-				form.Show();
+				form.Show(); DismissMessageBox(); DismissMessageBox();
 				Get<TextBox>(form, "txtNumber").Text = "98a45";
 				Get<TextBox>(form, "txtMessage").Text = "Meeting at five";
 				DismissMessageBox();
@@ -262,7 +263,7 @@ namespace DeviceManager.Tests.App
 
 			using (DmFrmSendTemplateSMS form = new DmFrmSendTemplateSMS(MainFrame(), rows, template))
 			{
-				form.Show();
+				form.Show(); DismissMessageBox();
 				WhenShown<EventScheduler.SchedulerUI>(ui =>
 				{
 					Get<TextBox>(ui, "txtName").Text = name;

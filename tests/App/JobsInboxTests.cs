@@ -1,0 +1,73 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DeviceManager.Tests.Gsm;
+using DeviceManager.UI.modules;
+using Xunit;
+using static DeviceManager.Tests.App.JobsContactsTests;
+using static DeviceManager.Tests.App.JobsWindow;
+
+namespace DeviceManager.Tests.App
+{
+	/// <summary>
+	/// Inbox: messages pulled from the SIM on connect (N2) and received while connected (N1) on
+	/// the GSM modem stand-in, the SIM emptied (N8); the inbox list with contact names and the
+	/// unread count (N3) and deleting from it (N5).
+	/// </summary>
+	[Collection("App")]
+	public class JobsInboxTests
+	{
+		static DataRow[] Inbox(string text)
+		{
+			return DataManager.ExecuteQuery("select * from Inbox where Message = '" + text + "'").Tables[0].Rows.Cast<DataRow>().ToArray();
+		}
+
+		[Fact]
+		public void SimMessagesArePulledOnConnectAndNewOnesReceived()
+		{
+			string pulled = Unique("Pulled on connect"), arrived = Unique("Arrived while running");
+			using (ModemStandIn modem = new ModemStandIn())
+			using (JobsWindow w = new JobsWindow())
+			{
+				modem.Deliver("+919845210001", pulled);
+				Assert.True(ModemStandIn.WaitFor(() => modem.Sim().Length == 1, 10));
+				w.Frame.strComPort = modem.Link;
+				Call(w.Frame, "DevoceOption");
+				Assert.Single(Inbox(pulled));
+
+				modem.Deliver("+919845210001", arrived);
+				Assert.True(WaitFor(() => Inbox(arrived).Length == 1, 30));
+				Assert.Equal("No", Inbox(arrived)[0]["ReadStatus"].ToString());
+
+				// N8: the pulled message stays on the SIM until the delete-all command.
+				Assert.NotEmpty(modem.Sim());
+				w.Command("mnudelsimmessages");
+				Assert.Empty(modem.Sim());
+			}
+		}
+
+		[Fact]
+		public void InboxListsSendersByContactNameWithTheUnreadCountAndDeletes()
+		{
+			int gid = Group(Unique("Job Inbox"));
+			Contact(gid, "Pooja", "9845220001");
+			string text = Unique("Are you coming");
+			new DBUtilities().InsertIntoInbox("+919845220001", "me", text, DateTime.Now.AddMinutes(-3));
+			using (JobsWindow w = new JobsWindow())
+			{
+				w.Module("SmsMessages");
+				w.Tree.SelectedNode = w.Tree.Nodes[0];
+				Call(w.Frame, "PopulateInboxSMSListView");
+				ListViewItem item = w.List.Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == text);
+				Assert.Equal("Pooja(+919845220001)", item.Text);
+				Assert.EndsWith("(" + DBUtilities.GetUnreadSmsCountFromInbox() + ")", w.Frame.pnlProps.Text);
+
+				item.Selected = true;
+				w.Reply = "Yes";
+				Call(w.Frame, "DeleteInboxItems");
+				Assert.Empty(Inbox(text));
+			}
+		}
+	}
+}

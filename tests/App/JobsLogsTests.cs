@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DeviceManager.UI;
+using Xunit;
+using static DeviceManager.Tests.App.JobsWindow;
+
+namespace DeviceManager.Tests.App
+{
+	/// <summary>The SMS logs window (L1) and the import/export logs window (L2) from the main window: list and delete.</summary>
+	[Collection("App")]
+	public class JobsLogsTests
+	{
+		[Fact]
+		public void LogsWindowsListTheirFolderAndDeleteTheChosenLog()
+		{
+			string sms = Path.Combine(Application.StartupPath, "Logs", "sms"), import = Path.Combine(Application.StartupPath, "Logs", "import");
+			Directory.CreateDirectory(sms);
+			Directory.CreateDirectory(import);
+			string name = "Job " + Guid.NewGuid().ToString("N").Substring(0, 6) + ".log";
+			File.WriteAllText(Path.Combine(sms, name), "Total SMS\t\t: 1\r\n");
+			File.WriteAllText(Path.Combine(import, name), "Record 1 imported\r\n");
+			using (JobsWindow w = new JobsWindow())
+			{
+				string[] before = null, after = null;
+				WhenShown<DmFrmLogs>(f =>
+				{
+					ListView list = Get<ListView>(f, "lstViewImpExp");
+					before = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+					foreach (ListViewItem item in list.Items)
+						item.Selected = item.Text == name;
+					Get<Button>(f, "btnDelete").PerformClick();
+					after = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+					Get<Button>(f, "btnCancel").PerformClick();
+					return true;
+				});
+				w.Command("mnuViewLogsSMS");
+				Assert.Contains(name, before);
+				Assert.DoesNotContain(name, after);
+				Assert.False(File.Exists(Path.Combine(sms, name)));
+
+				string[] listed = null;
+				WhenShown<DmFrmLogs>(f =>
+				{
+					listed = Get<ListView>(f, "lstViewImpExp").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+					Get<Button>(f, "btnCancel").PerformClick();
+					return true;
+				});
+				w.Command("mnuViewLogsImpExp");
+				Assert.Contains(name, listed);
+			}
+			File.Delete(Path.Combine(import, name));
+		}
+	}
+}

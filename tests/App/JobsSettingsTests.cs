@@ -1,0 +1,68 @@
+using System;
+using System.Windows.Forms;
+using DeviceManager.Tests.Gsm;
+using DeviceManager.UI;
+using DeviceManager.UI.modules;
+using Xunit;
+using static DeviceManager.Tests.App.JobsWindow;
+
+namespace DeviceManager.Tests.App
+{
+	/// <summary>
+	/// Connecting the GSM modem in device mode (D1) with its signal, operator and state on the
+	/// status bar (D2), and the password change (D6), from the main window.
+	/// </summary>
+	[Collection("App")]
+	public class JobsSettingsTests
+	{
+		[Fact]
+		public void DeviceModeConnectsTheModemAndShowsItsSignalAndState()
+		{
+			using (ModemStandIn modem = new ModemStandIn("--csq 20 --operator TestNet"))
+			using (JobsWindow w = new JobsWindow())
+			{
+				// Unregistered (trial), the program starts in web mode; the settings switch it to the modem.
+				Assert.False(DmMainFrame.SendingOption);
+				w.Frame.strComPort = modem.Link;
+				Call(w.Frame, "DevoceOption");
+				Assert.True(DmMainFrame.SendingOption);
+				Assert.True(w.Frame.device.IsConnected);
+				Assert.True(Get<Control>(w.Frame, "pbGreen").Visible);
+				Assert.Equal("65%", Get<Control>(w.Frame, "progressBar2").Text);
+				Assert.Contains("TestNet", Get<Control>(w.Frame, "label1").Text);
+
+				w.Frame.device.Stop();
+				Assert.True(WaitFor(() => Get<Control>(w.Frame, "pbRed").Visible, 10));
+				Assert.Equal("0%", Get<Control>(w.Frame, "progressBar2").Text);
+			}
+		}
+
+		[Fact]
+		public void PasswordChangeNeedsTheOldPassword()
+		{
+			try
+			{
+				using (JobsWindow w = new JobsWindow())
+				{
+					foreach (string old in new[] { "wrong", "admin" })
+					{
+						WhenShown<DmFrmChangePassword>(f =>
+						{
+							Get<TextBox>(f, "txtOldPwd").Text = old;
+							Get<TextBox>(f, "txtNewPwd").Text = Get<TextBox>(f, "txtConfPwd").Text = "s3cret";
+							Get<Button>(f, "btnOk").PerformClick();
+							if (f.Visible) Get<Button>(f, "btnCancel").PerformClick();
+							return true;
+						});
+						w.Command("mnuChangePassword");
+						Assert.Equal(old == "wrong" ? "admin" : "s3cret", DBUtilities.GetPassword());
+					}
+				}
+			}
+			finally
+			{
+				DataManager.UpdatePWD("update authentication set pword='admin' where Id=1");
+			}
+		}
+	}
+}
