@@ -56,6 +56,7 @@ namespace DeviceManager.Tests.App
 			using (JobsWindow w = new JobsWindow())
 			{
 				w.Select(name);
+				Assert.Empty(w.Boxes);
 				Assert.Equal(new[] { "Anil", "Bina" }, w.Column(1).OrderBy(n => n).ToArray());
 				Assert.Contains("919845110002", w.Column(3));
 

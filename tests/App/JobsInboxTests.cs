@@ -34,7 +34,7 @@ namespace DeviceManager.Tests.App
 				Assert.True(ModemStandIn.WaitFor(() => modem.Sim().Length == 1, 10));
 				w.Frame.strComPort = modem.Link;
 				Call(w.Frame, "DevoceOption");
-				Assert.Single(Inbox(pulled));
+				Assert.True(WaitFor(() => Inbox(pulled).Length == 1, 30));
 
 				modem.Deliver("+919845210001", arrived);
 				Assert.True(WaitFor(() => Inbox(arrived).Length == 1, 30));

@@ -12,7 +12,7 @@ using static DeviceManager.Tests.App.JobsWindow;
 
 namespace DeviceManager.Tests.App
 {
-	/// <summary>Schedules from the main window: view (SC2), edit (SC3), delete (SC4), armed on start (SC6) and fired (SC5).</summary>
+	/// <summary>Schedules from the main window: view (SC2), edit (SC3), delete (SC4), armed on start and on a clock change (SC6) and fired (SC5).</summary>
 	[Collection("App")]
 	public class JobsSchedulesTests
 	{
@@ -84,31 +84,35 @@ namespace DeviceManager.Tests.App
 		}
 
 		[Fact]
-		public void DueScheduleIsArmedOnStartAndQueuesTheTemplatesRows()
+		public void DueScheduleIsArmedOnStartOrClockChangeAndQueuesTheTemplatesRows()
 		{
 			int gid = Group(Unique("Job Scheduled"));
 			Contact(gid, "Nalini", "919845200001");
 			string file = Path.Combine(Application.StartupPath, "Templates.xml");
 			string shipped = File.ReadAllText(file);
-			string name = null;
+			string name = null, later = null;
 			try
 			{
-				name = Schedule(JobsTemplatesTests.AccessTemplate(gid), DateTime.Now.AddSeconds(6));
+				string template = JobsTemplatesTests.AccessTemplate(gid);
+				name = Schedule(template, DateTime.Now.AddSeconds(6));
 				using (JobsWindow w = new JobsWindow())
 				{
-					bool ok = WaitFor(() => JobsSendingTests.Outbox("919845200001").Length > 0, 15);
-					File.WriteAllText("/tmp/jt-boxes.txt", string.Join("|", w.Boxes) + File.ReadAllText(Path.Combine(Application.StartupPath, "Schedules.xml")));
-					Assert.True(ok);
+					Assert.True(WaitFor(() => JobsSendingTests.Outbox("919845200001").Length > 0, 30));
+					Assert.Equal("Scheduled reminder", JobsSendingTests.Outbox("919845200001").Single()["Message"].ToString());
+
+					// A schedule written later is armed when the clock is changed.
+					later = Schedule(template, DateTime.Now.AddSeconds(6));
+					Call(w.Frame, "SystemEvents_TimeChanged", null, EventArgs.Empty);
+					Assert.True(WaitFor(() => JobsSendingTests.Outbox("919845200001").Length == 2, 30));
 				}
-				Assert.Equal("Scheduled reminder", JobsSendingTests.Outbox("919845200001").Single()["Message"].ToString());
 			}
 			finally
 			{
 				File.WriteAllText(file, shipped);
-				if (name != null)
+				foreach (string n in new[] { name, later }.Where(n => n != null))
 				{
-					Scheduler.RemoveSchedule(name);
-					SchedulerUtilities.RemoveSchedule(name);
+					Scheduler.RemoveSchedule(n);
+					SchedulerUtilities.RemoveSchedule(n);
 				}
 			}
 		}

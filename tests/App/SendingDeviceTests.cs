@@ -26,9 +26,13 @@ namespace DeviceManager.Tests.App
 			throw new MissingFieldException(name);
 		}
 
+		/// <summary>
+		/// Clicks the button through its OnClick: PerformClick does nothing while Mono keeps the
+		/// form disabled for a modal dialog another test class has open at the same time.
+		/// </summary>
 		static void Click(object form, string button)
 		{
-			Get<Button>(form, button).PerformClick();
+			typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Button>(form, button), new object[] { EventArgs.Empty });
 		}
 
 		[Fact]

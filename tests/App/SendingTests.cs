@@ -39,9 +39,13 @@ namespace DeviceManager.Tests.App
 			throw new MissingFieldException(name);
 		}
 
+		/// <summary>
+		/// Clicks the button through its OnClick: PerformClick does nothing while Mono keeps the
+		/// form disabled for a modal dialog another test class has open at the same time.
+		/// </summary>
 		static void Click(object form, string button)
 		{
-			Get<Button>(form, button).PerformClick();
+			typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Button>(form, button), new object[] { EventArgs.Empty });
 		}
 
 		/// <summary>Waits for the thread the dialog queued its OutBox on.</summary>
@@ -56,7 +60,7 @@ namespace DeviceManager.Tests.App
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += (s, e) =>
 			{
-				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && !x.InvokeRequired);
 				if (f == null) return;
 				timer.Stop();
 				act(f);
@@ -64,7 +68,7 @@ namespace DeviceManager.Tests.App
 			timer.Start();
 		}
 
-		/// <summary>Dismisses the next message box (a validation message) with OK.</summary>
+		/// <summary>Dismisses the next message box (a validation message) of this thread with OK.</summary>
 		static void DismissMessageBox()
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -72,11 +76,10 @@ namespace DeviceManager.Tests.App
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 				{
-					var tf = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic); if (tf != null) System.IO.File.AppendAllText("/tmp/dialogs-b/boxes.txt", tf.GetValue(f) + "\n----\n");
 					Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK" && f.GetType().Name.Contains("MessageBox"));
-					if (ok == null) continue;
+					if (ok == null || f.InvokeRequired) continue;
 					timer.Stop();
-					ok.PerformClick();
+					f.DialogResult = DialogResult.OK;
 					return;
 				}
 			};
@@ -101,7 +104,7 @@ namespace DeviceManager.Tests.App
 		{
 			using (DmFrmShowMessage form = new DmFrmShowMessage(MainFrame()))
 			{
-				form.Show(); DismissMessageBox(); DismissMessageBox();
+				form.Show();
 				Get<TextBox>(form, "txtNumber").Text = "98a45";
 				Get<TextBox>(form, "txtMessage").Text = "Meeting at five";
 				DismissMessageBox();
@@ -263,7 +266,7 @@ namespace DeviceManager.Tests.App
 
 			using (DmFrmSendTemplateSMS form = new DmFrmSendTemplateSMS(MainFrame(), rows, template))
 			{
-				form.Show(); DismissMessageBox();
+				form.Show();
 				WhenShown<EventScheduler.SchedulerUI>(ui =>
 				{
 					Get<TextBox>(ui, "txtName").Text = name;
