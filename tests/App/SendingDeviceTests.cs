@@ -14,6 +14,7 @@ namespace DeviceManager.Tests.App
 	/// The dialogs that talk to the modem (jobs S8, D7) on the GSM modem stand-in: a call is
 	/// dialled (ATD) and hung up (ATH), and a USSD code (AT+CUSD) gets the network's answer.
 	/// </summary>
+	[Collection("App")]
 	public class SendingDeviceTests
 	{
 		static T Get<T>(object o, string name)
