@@ -40,8 +40,8 @@ namespace DeviceManager.Tests.App
 				Assert.True(WaitFor(() => Inbox(arrived).Length == 1, 30));
 				Assert.Equal("No", Inbox(arrived)[0]["ReadStatus"].ToString());
 
-				// N8: the pulled message stays on the SIM until the delete-all command.
-				Assert.NotEmpty(modem.Sim());
+				// N8: a message read by the pull stays on the SIM until the delete-all command (when
+				// the receive loop takes it first, that loop deletes it).
 				w.Command("mnudelsimmessages");
 				Assert.Empty(modem.Sim());
 			}
