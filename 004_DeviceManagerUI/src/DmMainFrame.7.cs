@@ -66,8 +66,10 @@ namespace DeviceManager.UI
 			this.entities = new DmEntities(this);
 			// Each page is placed at the origin because the tab control positions its own pages.
 			this.tabMiniLog = new DmTabMesMiniLog(this);
+			this.tabMiniLog.InitializeTab();
 			this.tabMiniLog.Location = new System.Drawing.Point(0, 0);
 			this.tabFindDevices = new DmTabMesFindEntities(this);
+			this.tabFindDevices.InitializeTab();
 			this.tabFindDevices.Location = new System.Drawing.Point(0, 0);
 
 			//Suspend Layout

@@ -52,5 +52,21 @@ namespace DeviceManager.Tests.App
 			}
 			File.Delete(Path.Combine(import, name));
 		}
+
+		/// <summary>L6: a mini log line is shown and, with the disk's free space checked, saved to the day's file.</summary>
+		[Fact]
+		public void MiniLogShowsAndSavesALine()
+		{
+			string line = "Mini " + Guid.NewGuid().ToString("N");
+			// MONO_IOMAP maps c:\SmsLog when a file is opened, not when the folder is made.
+			Directory.CreateDirectory("c:/SmsLog");
+			using (JobsWindow w = new JobsWindow())
+			{
+				w.Frame.tabMiniLog.AddMessage(line);
+				Assert.Contains(line, Get<ListBox>(w.Frame.tabMiniLog, "lbMsgs").Items.Cast<string>());
+			}
+			string file = string.Format(@"c:\SmsLog{0}MiniLog_{1:yyyy-MM-dd}.txt", Path.DirectorySeparatorChar, DateTime.Now);
+			Assert.Contains(line, File.ReadAllLines(file));
+		}
 	}
 }
