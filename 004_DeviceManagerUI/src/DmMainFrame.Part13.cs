@@ -286,13 +286,7 @@ namespace DeviceManager.UI
 		/// <summary>The groups as a DataTreeView over ApplicationData (node Tag = GID), "All Groups" selected.</summary>
 		public void BuildContactsTree()
 		{
-			DataSet ds = GroupManager.GetAllGroups();
-			AllGroups = new ApplicationData();
-			if (ds.Tables.Count > 0)
-			{
-				foreach (DataRow dr in ds.Tables[0].Rows)
-					AllGroups.Test.AddTestRow(dr["GID"].ToString(), dr["GroupName"].ToString(), dr["ParentGID"].ToString());
-			}
+			AllGroups = ApplicationData.Groups();
 			DataTreeView DTvContacts = new DataTreeView();
 			DTvContacts.Name = "DTvContacts";
 			DTvContacts.DataSource = AllGroups;

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DeviceManager.UI.modules;
@@ -91,12 +90,7 @@ namespace DeviceManager.UI
 		{
 			// The same tree the import and move dialogs show: one row per group, bound by
 			// ParentGID.
-			DataSet ds = GroupManager.GetAllGroups();
-			AllGroups = new ApplicationData();
-			foreach (DataRow dr in ds.Tables[0].Rows)
-			{
-				AllGroups.Test.AddTestRow(dr["GID"].ToString(), dr["GroupName"].ToString(), dr["ParentGID"].ToString());
-			}
+			AllGroups = ApplicationData.Groups();
 			dataTreeView1.DataSource = AllGroups;
 			dataTreeView1.DataMember = "Test";
 			dataTreeView1.IDColumn = "ID";

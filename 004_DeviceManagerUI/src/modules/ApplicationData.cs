@@ -18,6 +18,19 @@ namespace DeviceManager.UI.modules
 			this.Tables.Add(this.tableTest);
 		}
 
+		/// <summary>Every group of SMSDB (GroupManager.GetAllGroups), one Test row each, for a group tree.</summary>
+		public static ApplicationData Groups()
+		{
+			ApplicationData groups = new ApplicationData();
+			DataSet ds = GroupManager.GetAllGroups();
+			if (ds.Tables.Count > 0)
+			{
+				foreach (DataRow dr in ds.Tables[0].Rows)
+					groups.Test.AddTestRow(dr["GID"].ToString(), dr["GroupName"].ToString(), dr["ParentGID"].ToString());
+			}
+			return groups;
+		}
+
 		public TestDataTable Test
 		{
 			get
