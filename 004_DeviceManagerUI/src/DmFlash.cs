@@ -14,9 +14,10 @@ namespace DeviceManager.UI
 	{
 		/// <summary>
 		/// The program's string table (DmFlash.resources). Static, so it is ready before the main
-		/// frame's field initialisers read it.
+		/// frame's field initialisers read it. A name the table does not hold is answered with
+		/// the name itself, so texts built from it compare equal.
 		/// </summary>
-		public static ResourceManager Rm = new ResourceManager(typeof(DmFlash));
+		public static ResourceManager Rm = new StringTable();
 		/// <summary>True while the program runs unregistered (trial).</summary>
 		public bool version = !RegUtil.IsRegistered();
 		/// <summary>The processor id the host reports, or "" where it reports none.</summary>
@@ -50,6 +51,19 @@ namespace DeviceManager.UI
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.ResumeLayout(false);
+		}
+
+		/// <summary>DmFlash.resources, answering a name it does not hold with that name.</summary>
+		private class StringTable : ResourceManager
+		{
+			public StringTable() : base(typeof(DmFlash))
+			{
+			}
+
+			public override string GetString(string name, System.Globalization.CultureInfo culture)
+			{
+				return base.GetString(name, culture) ?? name;
+			}
 		}
 
 		/// <summary>

@@ -459,6 +459,7 @@ namespace DeviceManager.UI
 		#region Method to handle uiButton1
 		private void uiButton1_Click(object sender, System.EventArgs e)
 		{
+			SearchNameOrMobile();
 		}
 		#endregion 
 

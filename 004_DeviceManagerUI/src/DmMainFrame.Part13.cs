@@ -126,6 +126,14 @@ namespace DeviceManager.UI
 			this.btnDelete.Name = "btnDelete";
 			this.btnDelete.Visible = false;
 			// 
+			// the search text that SearchNameOrMobile reads, on the bar beside the search field combo
+			// 
+			Control searchText = this.mnuTooSearchLabelText.Control;
+			searchText.Anchor = this.cmbSearch.Anchor;
+			searchText.Location = new System.Drawing.Point(580, 1);
+			searchText.Size = new System.Drawing.Size(130, 21);
+			this.TopRebar1.Controls.Add(searchText);
+			// 
 			// context menus
 			// 
 			this.showMenuHandler1 = new ShowMenu(this.DmMainFrame_OnShowTreeMenu);
@@ -159,6 +167,7 @@ namespace DeviceManager.UI
 			this.statusBar.SendToBack();
 			this.TopRebar1.SendToBack();
 			this.pnlProps.BringToFront();
+			this.mnuTooSearchLabelText.Control.BringToFront();
 			this.cmbSearch.BringToFront();
 			this.btnSearch.BringToFront();
 			this.pbRed.BringToFront();

@@ -214,5 +214,33 @@ namespace DeviceManager.Tests.App
 				Assert.Equal(new[] { "Zoya", "Mala", "Arun" }, w.Column(1));
 			}
 		}
+
+		/// <summary>C5: the toolbar search lists the contacts matching the text in the field chosen in its combo; a phone number with letters gets the code's message.</summary>
+		[Fact]
+		public void ToolbarSearchFindsContactsByTheChosenField()
+		{
+			string first = Unique("Seema").Replace(" ", "");
+			Contact(Group(Unique("Job Search")), first, "919845170001");
+			using (JobsWindow w = new JobsWindow())
+			{
+				TextBox text = (TextBox)Get<global::Janus.Windows.UI.CommandBars.UICommand>(w.Frame, "mnuTooSearchLabelText").Control;
+				ComboBox field = Get<ComboBox>(w.Frame, "cmbSearch");
+				Button search = Get<Button>(w.Frame, "btnSearch");
+				text.Text = first.ToLower();
+				field.SelectedIndex = 0;
+				search.PerformClick();
+				Assert.Equal(new[] { first }, w.Column(1));
+
+				text.Text = "845170001";
+				field.SelectedIndex = 4;
+				search.PerformClick();
+				Assert.Equal(new[] { first }, w.Column(1));
+
+				text.Text = "98x45";
+				field.SelectedIndex = 5;
+				search.PerformClick();
+				Assert.Equal(DmFlash.Rm.GetString("CodeNo:331"), w.Boxes.Last());
+			}
+		}
 	}
 }

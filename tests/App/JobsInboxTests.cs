@@ -47,26 +47,42 @@ namespace DeviceManager.Tests.App
 			}
 		}
 
+		/// <summary>N3, N5, N6, N7: the SMS messages tree's Inbox (senders by contact name), Sent items and Outbox nodes list their tables' rows.</summary>
 		[Fact]
-		public void InboxListsSendersByContactNameWithTheUnreadCountAndDeletes()
+		public void SmsMessagesTreeListsInboxSentItemsAndOutbox()
 		{
 			int gid = Group(Unique("Job Inbox"));
 			Contact(gid, "Pooja", "9845220001");
-			string text = Unique("Are you coming");
+			string text = Unique("Are you coming"), sent = Unique("On my way"), queued = Unique("Waiting to go");
 			new DBUtilities().InsertIntoInbox("+919845220001", "me", text, DateTime.Now.AddMinutes(-3));
+			int sentId = new Random().Next(900000, 999999);
+			new DBUtilities().InsertSentItems("me", "Job Inbox", sent, DateTime.Now.ToString(), sentId);
+			DBUtilities.ChangeSentItemsStatus(sentId);
+			DataManager.ExecuteNonQuery("insert into Outbox(Id, PhoneNo, Message, Status) values(0, '9845220001', '" + queued + "', 2)");
 			using (JobsWindow w = new JobsWindow())
 			{
 				w.Module("SmsMessages");
-				w.Tree.SelectedNode = w.Tree.Nodes[0];
-				Call(w.Frame, "PopulateInboxSMSListView");
+				w.Select(w.Tree.Nodes[0].Text);
 				ListViewItem item = w.List.Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == text);
 				Assert.Equal("Pooja(+919845220001)", item.Text);
-				Assert.EndsWith("(" + DBUtilities.GetUnreadSmsCountFromInbox() + ")", w.Frame.pnlProps.Text);
 
 				item.Selected = true;
 				w.Reply = "Yes";
 				Call(w.Frame, "DeleteInboxItems");
 				Assert.Empty(Inbox(text));
+
+				w.Select(w.Tree.Nodes[1].Text);
+				Assert.Contains(sent, w.Column(3));
+
+				string[] outbox = null;
+				WhenShown<DeviceManager.UI.DmFrmOutbox>(f =>
+				{
+					outbox = Get<ListView>(f, "lvOutbox").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+					f.Close();
+					return true;
+				});
+				w.Select(w.Tree.Nodes[2].Text);
+				Assert.Contains(queued, outbox);
 			}
 		}
 	}

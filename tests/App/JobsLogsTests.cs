@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DeviceManager.UI;
+using DeviceManager.UI.modules;
 using Xunit;
 using static DeviceManager.Tests.App.JobsWindow;
 
@@ -67,6 +68,22 @@ namespace DeviceManager.Tests.App
 			}
 			string file = string.Format(@"c:\SmsLog{0}MiniLog_{1:yyyy-MM-dd}.txt", Path.DirectorySeparatorChar, DateTime.Now);
 			Assert.Contains(line, File.ReadAllLines(file));
+		}
+
+		/// <summary>L4: the log timer's tick writes a finished group's summary to the day's SMS log, named with the month's text.</summary>
+		[Fact]
+		public void LogTimerWritesTheDaysSmsLog()
+		{
+			string text = "Logged " + Guid.NewGuid().ToString("N");
+			DataManager.ExecuteNonQuery("insert into Outbox(Id, PhoneNo, Message, TemplateName, Status) values(" + new Random().Next(900000, 999999) + ", '919845180001', '" + text + "', 'Job Log', 4)");
+			DateTime now = DateTime.Now;
+			string file = Path.Combine(Application.StartupPath, "Logs", "sms", now.DayOfWeek + " ," + DmMainFrame.GetMonth(now.Month.ToString()) + " " + now.Day + "," + now.Year + ".log");
+			using (JobsWindow w = new JobsWindow())
+			{
+				w.Frame.strLogFiles = "Yes";
+				Call(w.Frame, "LogTimer_Tick", null, EventArgs.Empty);
+				Assert.True(WaitFor(() => File.Exists(file) && File.ReadAllText(file).Contains(text), 30));
+			}
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace DeviceManager.Tests.App
 		{
 			DmFlash splash = new DmFlash();
 			Assert.True(splash.version);
-			Assert.Null(DmFlash.Rm.GetString("CodeNo:Txt221"));
+			Assert.Equal("CodeNo:Txt221", DmFlash.Rm.GetString("CodeNo:Txt221"));
 			splash.Show();
 			DmMainFrame frame = new DmMainFrame(splash);
 			frame.Show();
