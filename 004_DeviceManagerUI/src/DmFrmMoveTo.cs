@@ -421,7 +421,7 @@ namespace DeviceManager.UI
 								}
 								// The dialog closes whether or not the contacts were updated.
 								this.closeform = true;
-								this.Close();
+								this.DialogResult = DialogResult.OK;
 							}
 							else
 							{
@@ -458,7 +458,7 @@ namespace DeviceManager.UI
                         MessageBox.Show(DmFlash.Rm.GetString("CodeNo:59"), DmFlash.Rm.GetString("CodeNo:10a"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
 					this.closeform = true;
-					this.Close();
+					this.DialogResult = DialogResult.OK;
 				}
 			}
 			Cursor.Current = Cursors.Default;	

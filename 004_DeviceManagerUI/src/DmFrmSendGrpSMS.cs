@@ -2180,7 +2180,7 @@ namespace DeviceManager.UI
                         return;
                     }
                     status = false;
-                    string picturePath = Application.StartupPath + "\\Pictures";
+                    string picturePath = Path.Combine(Application.StartupPath, "Pictures");
                     if (!Directory.Exists(picturePath))
                     {
                         Directory.CreateDirectory(picturePath);
@@ -2193,7 +2193,7 @@ namespace DeviceManager.UI
                     // The file name is the current time as text, with '/', ':' and ' ' turned into
                     // '_', and has no extension. It therefore follows the culture's date format,
                     // and two pictures made in the same second share a path.
-                    picturePath = picturePath + "\\" + DateTime.Now.ToString().Replace("/", "_").Replace(":", "_").Replace(" ", "_");
+                    picturePath = Path.Combine(picturePath, DateTime.Now.ToString().Replace("/", "_").Replace(":", "_").Replace(" ", "_"));
                     Bitmap bitmap = createPic.CreateImage();
                     bitmap = createPic.createbitmap(bitmap);
                     createPic.bwimage.Save(picturePath);

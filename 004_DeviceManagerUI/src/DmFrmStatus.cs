@@ -219,6 +219,8 @@ namespace DeviceManager.UI
 			bFinished = true;
 			btnStop.Enabled = false;
 			btnClose.Enabled = true;
+			// The main window's group tree shows the imported group and contacts.
+			FrmMain.InitTreeView();
 			try
 			{
 				string strDir = Path.Combine(Path.Combine(Application.StartupPath, "Logs"), "import");

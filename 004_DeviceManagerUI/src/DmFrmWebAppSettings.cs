@@ -149,7 +149,8 @@ namespace DeviceManager.UI
 
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
-			if (txtUser.Text.Trim() == "" || txtPassword.Text == "")
+			// The gateway's login is needed for web sending only.
+			if (rbWeb.Checked && (txtUser.Text.Trim() == "" || txtPassword.Text == ""))
 			{
 				lblMessage.Text = "Please enter the user and the password.";
 				return;

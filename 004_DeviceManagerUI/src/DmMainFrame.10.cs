@@ -333,6 +333,7 @@ namespace DeviceManager.UI
 				GetMessagesFromDevice();
 				SignalQuality = device.SignalQuality;
 				this.SignalQualityChanged(SignalQuality);
+				this.progressBar1.Value = device.BatteryLevel;
 			}
 			catch (Exception)
 			{

@@ -68,7 +68,7 @@ namespace DeviceManager.UI
 
         // For Logging
         public ArrayList ProcessCollection = new ArrayList();
-        public string strAppPath = string.Empty;
+        public string strAppPath = Application.StartupPath;
         public Hashtable htProcesses = new Hashtable();
         private bool isFirstTime = true;
         private bool isfromofficenavbar = false;

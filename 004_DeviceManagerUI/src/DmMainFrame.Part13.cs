@@ -147,6 +147,9 @@ namespace DeviceManager.UI
 			this.am = this.showMenuHandler1;
 			this.an = this.showMenuHandler2;
 			this.ap = this.showMenuHandler4;
+			// The send-by-network popups, beside the send-to-all commands of the group and template menus.
+			this.tvSelGroupMenu.Commands.Insert(this.tvSelGroupMenu.Commands.IndexOf(this.DirectAll1) + 1, this.mnuSendSMS);
+			this.tvtemplatemenu.Commands.Insert(this.tvtemplatemenu.Commands.IndexOf(this.mnuTemplateAll2) + 1, this.mnuSendSMSTemplate);
 			// Art the resources leave out: blank images up to the highest index the code reads.
 			while (this.mnuImages.Images.Count < 116)
 				this.mnuImages.Images.Add(new Bitmap(16, 16));

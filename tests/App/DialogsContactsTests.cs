@@ -14,7 +14,8 @@ namespace DeviceManager.Tests.App
 	/// <summary>
 	/// The contact, group, search and import dialogs (jobs C2, C3, C5, C6, I1), driven through
 	/// their buttons. The main window is a bare DmMainFrame holding only the fields the dialogs
-	/// read: the groups tree in pnlTopGroups, the contacts list and the import DataSets.
+	/// read: the groups tree in pnlTopGroups, the contacts list and the import DataSets (the CSV
+	/// import runs on the main window, whose tree it rebuilds).
 	/// </summary>
 	[Collection("App")]
 	public class DialogsContactsTests
@@ -240,13 +241,13 @@ namespace DeviceManager.Tests.App
 		[Fact]
 		public void CsvContactsAreMappedAndImportedIntoTheChosenGroup()
 		{
-			int gid = NewGroup("Dlg Import");
 			string file = Path.Combine(Path.GetTempPath(), "dlg-import-" + Guid.NewGuid().ToString("N") + ".csv");
-			File.WriteAllText(file, "\"first name\",LastName,Mobile\r\n\"Kiran\",\"Rao, Jr\",919845007701\r\n,NoName,919845007702\r\nLata,Iyer,919845007703\r\n");
-			DmMainFrame frame = MainFrame(gid);
-
-			using (DmFrmXML form = new DmFrmXML(frame, file))
+			File.WriteAllText(file, "\"first name\",LastName,Mobile\r\n\"Kiran\",\"Rao, Jr\",919845007701\r\n,NoName,919845007702\r\nRavi,NoMobile,\r\nLata,Iyer,919845007703\r\n");
+			int gid;
+			using (JobsWindow w = new JobsWindow())
+			using (DmFrmXML form = new DmFrmXML(w.Frame, file))
 			{
+				gid = NewGroup("Dlg Import");
 				form.Show();
 				// LastName matches its field by name; the other two are chosen.
 				Assert.Equal("LastName", Get<ComboBox[]>(form, "cmbColumns")[1].Text);
@@ -262,16 +263,21 @@ namespace DeviceManager.Tests.App
 					return true;
 				});
 				string counts = null;
+				string[] log = null;
 				WhenShown<DmFrmStatus>(status =>
 				{
 					if (!Get<Button>(status, "btnClose").Enabled) return false;
 					counts = Get<Label>(status, "lblCounts").Text;
+					log = Get<ListBox>(status, "lstLog").Items.Cast<string>().ToArray();
 					Click(status, "btnClose");
 					return true;
 				});
 				Click(form, "btnNext");
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 				Assert.Contains("imported 2,", counts);
+				Assert.Equal(new[] { "Row 2: not imported (Invalid Name)", "Row 3: not imported (Invalid Mobile No)" }, log);
+				// The main window's tree is rebuilt when the import ends.
+				Assert.NotNull(w.Select(GroupManager.GetInsertGroupName(gid)));
 			}
 			DataRow[] rows = Contacts(gid).OrderBy(r => r["FirstName"].ToString()).ToArray();
 			Assert.Equal(new[] { "Kiran", "Lata" }, rows.Select(r => r["FirstName"].ToString()).ToArray());

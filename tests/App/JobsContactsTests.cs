@@ -148,6 +148,8 @@ namespace DeviceManager.Tests.App
 					return true;
 				});
 				w.Command("contextMoveTo");
+				// On OK the tree is built anew, so the old group's list is not left showing.
+				Assert.Equal("All Groups", w.Tree.SelectedNode.Text);
 			}
 			Assert.Equal(new[] { "Hari" }, Names(gidFrom));
 			Assert.Equal(new[] { "Indu" }, Names(gidTo));
@@ -169,12 +171,11 @@ namespace DeviceManager.Tests.App
 				Assert.Contains("\"Kamal\"", Clipboard.GetText());
 
 				w.Select(to);
-				// The list's headers are the hidden strings (none here), so the paste's columns are
-				// Column1 (row number), Column2 (first name), Column3, Column4 (mobile), ...
+				// The paste's columns are the list's headers: the row number, first name, last name, mobile, ...
 				WhenShown<DmFrmXML>(f =>
 				{
-					Get<ComboBox[]>(f, "cmbColumns")[0].SelectedItem = "Column2";
-					Get<ComboBox[]>(f, "cmbColumns")[2].SelectedItem = "Column4";
+					Get<ComboBox[]>(f, "cmbColumns")[0].SelectedItem = DmFlash.Rm.GetString("CodeNo:Txt29b");
+					Get<ComboBox[]>(f, "cmbColumns")[2].SelectedItem = DmFlash.Rm.GetString("CodeNo:Txt29e");
 					Get<Button>(f, "btnNext").PerformClick();
 					return true;
 				});
@@ -220,7 +221,7 @@ namespace DeviceManager.Tests.App
 		public void ToolbarSearchFindsContactsByTheChosenField()
 		{
 			string first = Unique("Seema").Replace(" ", "");
-			Contact(Group(Unique("Job Search")), first, "919845170001");
+			Contact(Group(Unique("Job Search")), first, "919845230001");
 			using (JobsWindow w = new JobsWindow())
 			{
 				TextBox text = (TextBox)Get<global::Janus.Windows.UI.CommandBars.UICommand>(w.Frame, "mnuTooSearchLabelText").Control;
@@ -231,7 +232,7 @@ namespace DeviceManager.Tests.App
 				search.PerformClick();
 				Assert.Equal(new[] { first }, w.Column(1));
 
-				text.Text = "845170001";
+				text.Text = "845230001";
 				field.SelectedIndex = 4;
 				search.PerformClick();
 				Assert.Equal(new[] { first }, w.Column(1));

@@ -85,5 +85,20 @@ namespace DeviceManager.Tests.App
 				Assert.True(WaitFor(() => File.Exists(file) && File.ReadAllText(file).Contains(text), 30));
 			}
 		}
+
+		/// <summary>L5: an error of the outbox sender is written to the day's error log under the program's folder.</summary>
+		[Fact]
+		public void SenderErrorIsLoggedBesideTheProgram()
+		{
+			string text = "Sender error " + Guid.NewGuid().ToString("N");
+			DeviceManager.Modules.SmsManagerDemo sender = new DeviceManager.Modules.SmsManagerDemo();
+			typeof(DeviceManager.Modules.SmsManagerDemo).GetField("errors", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(sender, new Exception(text));
+			using (JobsWindow w = new JobsWindow())
+			{
+				w.Frame.ProcessError(sender);
+			}
+			string file = Path.Combine(Application.StartupPath, "Logs", "sms", DateTime.Now.ToShortDateString().Replace("/", "-") + ".log");
+			Assert.Contains(text, File.ReadAllText(file));
+		}
 	}
 }

@@ -12,8 +12,9 @@ using static DeviceManager.Tests.App.JobsWindow;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// Sending from the main window: a group by network (S1) and the outbox sender in device
-	/// mode on the GSM modem stand-in (S7).
+	/// Sending from the main window: a group (S1) and a template (S3) by network from their
+	/// context menus, a picture SMS, and the outbox sender in device mode on the GSM modem
+	/// stand-in (S7).
 	/// </summary>
 	[Collection("App")]
 	public class JobsSendingTests
@@ -41,11 +42,70 @@ namespace DeviceManager.Tests.App
 					Get<Button>(f, "btnSend").PerformClick();
 					return true;
 				});
-				w.Command("mnuSendGrpSMSToAirtel");
+				w.ContextCommand("tvSelGroupMenu", "mnuSendGrpSMS", 1);
 				Get<System.Threading.Thread>(form, "ObjThrOutBox").Join(TimeSpan.FromSeconds(20));
 			}
 			Assert.Equal("Offer for Airtel users", Outbox("9810180001").Single()["Message"].ToString());
 			Assert.Empty(Outbox("9812180002"));
+		}
+
+		/// <summary>S3: the template menu's send-by-network popup queues the template's message to that network's rows only.</summary>
+		[Fact]
+		public void TemplateSendByNetworkQueuesOnlyThatNetworksRows()
+		{
+			int gid = Group(Unique("Job Template Send"));
+			Contact(gid, "Pia", "9810190001");
+			Contact(gid, "Ravi", "9812190002");
+			string file = System.IO.Path.Combine(Application.StartupPath, "Templates.xml");
+			string shipped = System.IO.File.ReadAllText(file);
+			try
+			{
+				string name = JobsTemplatesTests.AccessTemplate(gid);
+				using (JobsWindow w = new JobsWindow())
+				{
+					w.Module("Templates");
+					w.Select(name);
+					WhenShown<DmFrmSendTemplateSMS>(f =>
+					{
+						Get<Button>(f, "btnSend").PerformClick();
+						return true;
+					});
+					w.ContextCommand("tvtemplatemenu", "mnuSendSMSTemplate", 1);
+					Assert.True(WaitFor(() => Outbox("9810190001").Length > 0, 20));
+				}
+			}
+			finally
+			{
+				System.IO.File.WriteAllText(file, shipped);
+			}
+			Assert.Equal("Fees due", Outbox("9810190001").Single()["Message"].ToString());
+			Assert.Empty(Outbox("9812190002"));
+		}
+
+		/// <summary>S1's Picture SMS option (device mode): the message is made into a picture in the program's Pictures folder.</summary>
+		[Fact]
+		public void PictureSmsIsMadeFromTheMessage()
+		{
+			string name = Unique("Job Picture");
+			Contact(Group(name), "Sita", "9810200001");
+			using (ModemStandIn modem = new ModemStandIn())
+			using (JobsWindow w = new JobsWindow())
+			{
+				w.Frame.strComPort = modem.Link;
+				Call(w.Frame, "DevoceOption");
+				w.Select(name);
+				string made = null;
+				WhenShown<DmFrmSendGrpSMS>(f =>
+				{
+					Get<TextBox>(f, "txtMessage").Text = "Happy Diwali";
+					Get<CheckBox>(f, "chkCreatePictureSMS").Checked = true;
+					made = Get<TextBox>(f, "txtMessage").Text;
+					Get<Button>(f, "btnCancel").PerformClick();
+					return true;
+				});
+				w.Command("mnuSendGrpSMSToAll");
+				Assert.Equal("<%Picture%>", made);
+			}
 		}
 
 		[Fact]

@@ -9,8 +9,8 @@ using static DeviceManager.Tests.App.JobsWindow;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// Connecting the GSM modem in device mode (D1) with its signal, operator and state on the
-	/// status bar (D2), and the password change (D6), from the main window.
+	/// Connecting the GSM modem in device mode from the settings (D1, D4) with its signal, battery,
+	/// operator and state on the status bar (D2), and the password change (D6), from the main window.
 	/// </summary>
 	[Collection("App")]
 	public class JobsSettingsTests
@@ -18,18 +18,27 @@ namespace DeviceManager.Tests.App
 		[Fact]
 		public void DeviceModeConnectsTheModemAndShowsItsSignalAndState()
 		{
-			using (ModemStandIn modem = new ModemStandIn("--csq 20 --operator TestNet"))
+			using (ModemStandIn modem = new ModemStandIn("--csq 20 --operator TestNet --battery 70"))
 			using (JobsWindow w = new JobsWindow())
 			{
 				// Unregistered (trial), the program starts in web mode; the settings switch it to the modem.
 				Assert.False(DmMainFrame.SendingOption);
 				w.Frame.strComPort = modem.Link;
-				Call(w.Frame, "DevoceOption");
+				// D4: the settings dialog switches to the device, which needs no gateway login.
+				WhenShown<DmFrmWebAppSettings>(f =>
+				{
+					Get<TextBox>(f, "txtUser").Text = Get<TextBox>(f, "txtPassword").Text = "";
+					Get<RadioButton>(f, "rbDevice").Checked = true;
+					Get<Button>(f, "btnOk").PerformClick();
+					return true;
+				});
+				w.Command("mnuCom");
 				Assert.True(DmMainFrame.SendingOption);
 				Assert.True(w.Frame.device.IsConnected);
 				Assert.True(Get<Control>(w.Frame, "pbGreen").Visible);
 				Assert.Equal("65%", Get<Control>(w.Frame, "progressBar2").Text);
 				Assert.Contains("TestNet", Get<Control>(w.Frame, "label1").Text);
+				Assert.Equal(70, Get<ProgressBar>(w.Frame, "progressBar1").Value);
 
 				w.Frame.device.Stop();
 				Assert.True(WaitFor(() => Get<Control>(w.Frame, "pbRed").Visible, 10));

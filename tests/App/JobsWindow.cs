@@ -56,6 +56,18 @@ namespace DeviceManager.Tests.App
 			Application.DoEvents();
 		}
 
+		/// <summary>Pops the context menu held in the window's field and clicks the item'th command of its popup with the given key.</summary>
+		public void ContextCommand(string menu, string key, int item)
+		{
+			UIContextMenu context = Get<UIContextMenu>(Frame, menu);
+			context.Show(Tree, 10, 10);
+			ContextMenuStrip strip = Get<ContextMenuStrip>(context, "strip");
+			ToolStripMenuItem popup = (ToolStripMenuItem)strip.Items[context.Commands.FindIndex(c => c != null && c.Key == key)];
+			strip.Close();
+			popup.DropDownItems[item].PerformClick();
+			Application.DoEvents();
+		}
+
 		/// <summary>Clicks the nav bar item of a module: Calendar, Schedules, SmsMessages, Contacts, Templates.</summary>
 		public void Module(string name)
 		{

@@ -224,8 +224,7 @@ namespace DeviceManager.UI.modules
                     // Counts rows processed, valid or not, so the progress timer shows how far the
                     // loop has got.
                     InsertedRecords = i + 1;
-                    // strReason is set only when a first name is empty, so a row rejected for its
-                    // mobile number is logged with whatever reason was left from an earlier row.
+                    // strReason names the check that refused the row; it is empty for a valid row.
                     writeLogHandler(i, retval, strReason, TotalRecords);
                 }
             }
@@ -251,6 +250,7 @@ namespace DeviceManager.UI.modules
         private int Validate(DataRow Dr)
         {
             int retval = 0;
+            strReason = "";
             try
             {
                 //***insert values into Localy Created DataSet;
@@ -309,6 +309,7 @@ namespace DeviceManager.UI.modules
                                 if (this.strMobileNo == "" || strcount != "0")
                                 {
                                     retval = 1;
+                                    strReason = this.strMobileNo == "" ? "Invalid Mobile No" : "Duplicate Mobile No";
                                 }
                                 else
                                 {
@@ -320,6 +321,7 @@ namespace DeviceManager.UI.modules
                                 if (this.strMobileNo == "")
                                 {
                                     retval = 1;
+                                    strReason = "Invalid Mobile No";
                                 }
                                 else
                                 {

@@ -559,6 +559,7 @@ namespace GsmLink {
 						// read signal quality info
 						if (isConnected && supportsPduMode) {
 							CheckSignalQuality(true);
+							CheckBatteryLevel(true);
 							infoRead = true;
 						}
 					} catch {
@@ -587,6 +588,7 @@ namespace GsmLink {
 			}
 			if (!infoRead && isConnected && supportsPduMode) {
 				CheckSignalQuality(true);
+				CheckBatteryLevel(true);
 			}
 		}
 
