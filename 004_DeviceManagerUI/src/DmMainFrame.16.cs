@@ -459,7 +459,7 @@ namespace DeviceManager.UI
 			{
 				if(MessageBox.Show(this,"A Newer Version/Updates found Would you like to download and Update Now", "eZSMSManger Updater", MessageBoxButtons.YesNo , MessageBoxIcon.Information)==DialogResult.Yes)
 				{
-					System.Diagnostics.Process.Start(Application.StartupPath + "\\quameRen.exe");
+					System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "quameRen.exe"));
 					CloseMe();
 				}   
 			}

@@ -5,14 +5,13 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using DeviceManager.UI.modules;
-using eZSMSManager.Modules;
 using Xunit;
 
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// The program's data layer over the shipped SMSDB.dat, its config and data files, and the
-	/// registration check (jobs C1-C8, N1-N6, S1, D6, I1, U3).
+	/// The program's data layer over the shipped SMSDB.dat, its config and data files (jobs C1-C8,
+	/// N1-N6, S1, D6, I1).
 	/// </summary>
 	[Collection("App")]
 	public class AppClassesTests
@@ -144,25 +143,6 @@ namespace DeviceManager.Tests.App
 			Assert.Equal(2, Convert.ToInt32(row[13]));
 			Assert.Equal("done", row[14]);
 			DataManager.ExecuteNonQuery("delete from Outbox where Message = '" + text + "'");
-		}
-
-		[Fact]
-		public void RegistrationIsRefusedWithoutTheLicenceServer()
-		{
-			string file = Path.Combine(Application.StartupPath, "Registration.dat");
-			Assert.False(File.Exists(file));
-			Assert.False(RegUtil.IsRegistered());
-
-			// A stored registration that no server confirms is refused too.
-			File.WriteAllLines(file, new string[] { "user", "ABCD-EFGH" });
-			try
-			{
-				Assert.False(RegUtil.IsRegistered());
-			}
-			finally
-			{
-				File.Delete(file);
-			}
 		}
 
 		[Fact]

@@ -10,7 +10,8 @@ namespace DeviceManager.Tests.App
 	/// `dotnet test` that folder is the test host's, not the test output, so the data files the
 	/// build put in the output (a fresh SMSDB.dat from data/SMSDB.sql, Templates.xml, the
 	/// updater's App.config, Schedules.xml if the build made one, else none) are copied there once
-	/// per run before the "App" tests.
+	/// per run before the "App" tests, with the updater that Check for updates starts from there
+	/// (quameRen.exe, its config and libwinapi.so) and the program's config that the updater writes.
 	/// </summary>
 	public class AppDataFixture
 	{
@@ -20,7 +21,7 @@ namespace DeviceManager.Tests.App
 			string to = Application.StartupPath;
 			if (Path.GetFullPath(from).TrimEnd('/') == Path.GetFullPath(to).TrimEnd('/'))
 				return;
-			foreach (string name in new string[] { "SMSDB.dat", "Templates.xml", "App.config", "Schedules.xml" })
+			foreach (string name in new string[] { "SMSDB.dat", "Templates.xml", "App.config", "Schedules.xml", "quameRen.exe", "quameRen.exe.config", "libwinapi.so", "DeviceManager.exe.config" })
 			{
 				if (File.Exists(Path.Combine(from, name)))
 					File.Copy(Path.Combine(from, name), Path.Combine(to, name), true);

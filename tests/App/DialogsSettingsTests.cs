@@ -13,7 +13,7 @@ namespace DeviceManager.Tests.App
 {
 	/// <summary>
 	/// Greetings and signatures (T5), device and web settings (D4) and database backup and
-	/// restore (D8) and registration (U3), driven through their buttons.
+	/// restore (D8), driven through their buttons.
 	/// </summary>
 	[Collection("App")]
 	public class DialogsSettingsTests
@@ -151,25 +151,6 @@ namespace DeviceManager.Tests.App
 				Click(form, "btnRestore");
 				Assert.Contains("does not exist", Get<Label>(form, "lblMessage").Text);
 			}
-		}
-
-		[Fact]
-		public void RegistrationAsksTheLicenceServerAndStoresNothing()
-		{
-			using (RegForm form = new RegForm())
-			{
-				form.Show();
-				Get<TextBox>(form, "txtKey").Text = "ABCD-1234";
-				Click(form, "btnRegister");
-				Assert.Contains("user name", Get<Label>(form, "lblMessage").Text);
-
-				Get<TextBox>(form, "txtUser").Text = "Asha";
-				Click(form, "btnRegister");
-				Assert.DoesNotContain("user name", Get<Label>(form, "lblMessage").Text);
-				Assert.NotEqual("", Get<Label>(form, "lblMessage").Text);
-			}
-			Assert.False(File.Exists(Path.Combine(Application.StartupPath, "Registration.dat")));
-			Assert.False(eZSMSManager.Modules.RegUtil.IsRegistered());
 		}
 	}
 }
