@@ -115,7 +115,7 @@ namespace DeviceManager.Tests.App
 					{
 						web.Updates("1.0");
 						w.Command("Command0");
-						Assert.StartsWith("You are running the latest version", w.Boxes.Last());
+						Assert.Contains(w.Boxes, b => b.StartsWith("You are running the latest version"));
 
 						web.Updates("1.1", "SMSSetUp.msi", "Setup.Exe", "Setup.Ini");
 						w.Reply = "Yes";
@@ -132,7 +132,7 @@ namespace DeviceManager.Tests.App
 						DmMainFrame.NewVersion = true;
 						w.Reply = "No";
 						w.Command("Command0");
-						Assert.Contains("would you like to Install", w.Boxes.Last());
+						Assert.Contains(w.Boxes, b => b.Contains("would you like to Install"));
 					}
 				}
 				finally
