@@ -263,6 +263,7 @@ namespace DeviceManager.UI
 			}
 			DmFrmGroup frmGroup = new DmFrmGroup(FrmMain, NvcCol, strFileName);
 			frmGroup.ShowDialog(this);
+			frmGroup.Dispose();
 			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}

@@ -741,6 +741,7 @@ namespace DeviceManager.UI
 				}
 				DmFrmSendGrpSMS FrmSendMsg = new DmFrmSendGrpSMS(this,network,Grp_id,Sub_Grp_Id);
 				FrmSendMsg.ShowDialog(this);	
+				FrmSendMsg.Dispose();
 			} 
 			else 
 			{

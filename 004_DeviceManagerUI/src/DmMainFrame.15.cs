@@ -378,6 +378,7 @@ namespace DeviceManager.UI
 								oDSParent=GroupManager.GetParentId(Convert.ToInt32(TemplateName));
 								DmFrmSendGrpSMS  scheduleSmsForm = new DmFrmSendGrpSMS(this,true, ScheduleName, network,Convert.ToInt32(TemplateName),Convert.ToInt32(ParentId));
 								scheduleSmsForm.ShowDialog();
+								scheduleSmsForm.Dispose();
 							}
 							else
 							{
@@ -385,6 +386,7 @@ namespace DeviceManager.UI
 								ParentId=oDSParent.Tables[0].Rows[0]["ParentGID"].ToString();
 								DmFrmSendGrpSMS  scheduleSmsForm = new DmFrmSendGrpSMS(this,true, ScheduleName, network,Convert.ToInt32(TemplateName),Convert.ToInt32(ParentId));
 								scheduleSmsForm.ShowDialog();
+								scheduleSmsForm.Dispose();
 							}
 						}
 						else

@@ -2002,6 +2002,7 @@ namespace DeviceManager.UI
                             LogFlag = 0;
                             DmFrmLogs modal = new DmFrmLogs();
                             modal.ShowDialog(this);
+                            modal.Dispose();
                             break;
                         }
 
@@ -2010,6 +2011,7 @@ namespace DeviceManager.UI
                             LogFlag = 1;
                             DmFrmLogs modal = new DmFrmLogs();
                             modal.ShowDialog(this);
+                            modal.Dispose();
                             break;
                         }
 
@@ -2339,6 +2341,9 @@ namespace DeviceManager.UI
                     case "mnuChangePassword":
                         DmFrmChangePassword MemberPassword = new DmFrmChangePassword();
                         MemberPassword.ShowDialog();
+                        // Mono's finalizer lays out a dropped dialog that owns its message box,
+                        // off the UI thread and with its fonts freed: a closed dialog is disposed.
+                        MemberPassword.Dispose();
                         break;
 
                     case "mnuEditScheduleEdit":

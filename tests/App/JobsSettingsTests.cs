@@ -55,8 +55,10 @@ namespace DeviceManager.Tests.App
 				{
 					foreach (string old in new[] { "wrong", "admin" })
 					{
+						Form shown = null;
 						WhenShown<DmFrmChangePassword>(f =>
 						{
+							shown = f;
 							Get<TextBox>(f, "txtOldPwd").Text = old;
 							Get<TextBox>(f, "txtNewPwd").Text = Get<TextBox>(f, "txtConfPwd").Text = "s3cret";
 							Get<Button>(f, "btnOk").PerformClick();
@@ -65,6 +67,10 @@ namespace DeviceManager.Tests.App
 						});
 						w.Command("mnuChangePassword");
 						Assert.Equal(old == "wrong" ? "admin" : "s3cret", DBUtilities.GetPassword());
+						// Left to Mono's finalizer, the dialog that owns its message box would be laid
+						// out off the UI thread with its fonts freed, and the process would end. (The
+						// test host survives that, so the dialog's disposal is what is checked.)
+						Assert.True(shown.IsDisposed);
 					}
 				}
 			}
