@@ -2,7 +2,8 @@
 // the Jet SQL the callers send is turned into SQLite SQL when a command runs. It handles TOP n, iif (two or
 // three arguments), #date# literals, datepart(interval, x) (also on text dates), date(), "+" between strings,
 // double-quoted string literals, "?" parameters (bound by position), a number glued to a keyword ("5and"),
-// and, as Jet does, turns a string written into or compared with a date column into a date.
+// and, as Jet does, turns a string written into or compared with a date column into a date and compares
+// text without case (COLLATE NOCASE on string literals, parameters and the left side of IN).
 // [Bracketed names] are SQLite's own syntax and pass through.
 namespace System.Data.OleDb
 {
@@ -79,6 +80,7 @@ namespace System.Data.OleDb
                 {
                     case Kind.Str:
                         sb.Append(Quote(toDate.Contains(i) ? ToDate(t.Text).ToString(DateFormat, CultureInfo.InvariantCulture) : t.Text));
+                        if (!toDate.Contains(i)) sb.Append(" COLLATE NOCASE");
                         break;
                     case Kind.Date:
                         sb.Append(Quote(DateLiteral(t.Text)));
@@ -86,6 +88,7 @@ namespace System.Data.OleDb
                     case Kind.Param:
                         if (toDate.Contains(i)) dateParams.Add(paramCount);
                         sb.Append("@p").Append(paramCount++);
+                        if (!toDate.Contains(i)) sb.Append(" COLLATE NOCASE");
                         break;
                     case Kind.Num:
                         sb.Append(t.Text);
@@ -115,6 +118,9 @@ namespace System.Data.OleDb
                         }
                         else
                         {
+                            // "x in (...)" compares with the collation of x alone.
+                            if ((word == "in" && prev != null && !Is(prev, "not")) || (word == "not" && next != null && Is(next, "in")))
+                                sb.Append("COLLATE NOCASE ");
                             sb.Append(t.Text);
                         }
                         break;

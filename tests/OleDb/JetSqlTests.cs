@@ -119,5 +119,21 @@ namespace DeviceManager.Tests.OleDb
 				Assert.Equal(DBNull.Value, new OleDbCommand("select max(PBID) from Phonebook where GID = 9", conn).ExecuteScalar());
 			}
 		}
+
+		[Fact]
+		public void TextComparesWithoutCaseAsJetDoes()
+		{
+			using (OleDbConnection conn = Open())
+			{
+				// GroupManager.GetSearchData's comma list, from the toolbar search that lowercases the text.
+				DataSet ds = new DataSet();
+				new OleDbDataAdapter("select * from PhoneBook where FirstName in ('ann','bob')OR LastName in ('ann','bob')", conn).Fill(ds);
+				Assert.Equal(2, ds.Tables[0].Rows.Count);
+
+				OleDbCommand count = new OleDbCommand("select count(*) from Phonebook where LastName = ? and FirstName not in ('ANN')", conn);
+				count.Parameters.AddWithValue("?", "RAY");
+				Assert.Equal(1, count.ExecuteScalar());
+			}
+		}
 	}
 }
