@@ -11,7 +11,8 @@ namespace DeviceManager.Tests.App
 	/// build put in the output (a fresh SMSDB.dat from data/SMSDB.sql, Templates.xml, the
 	/// updater's App.config, Schedules.xml if the build made one, else none) are copied there once
 	/// per run before the "App" tests, with the updater that Check for updates starts from there
-	/// (quameRen.exe, its config and libwinapi.so) and the program's config that the updater writes.
+	/// (quameRen.exe, its config and libwinapi.so), the compaction tool that Compact and repair
+	/// starts from there (CompactDB.exe) and the program's config that the updater writes.
 	/// </summary>
 	public class AppDataFixture
 	{
@@ -21,7 +22,7 @@ namespace DeviceManager.Tests.App
 			string to = Application.StartupPath;
 			if (Path.GetFullPath(from).TrimEnd('/') == Path.GetFullPath(to).TrimEnd('/'))
 				return;
-			foreach (string name in new string[] { "SMSDB.dat", "Templates.xml", "App.config", "Schedules.xml", "quameRen.exe", "quameRen.exe.config", "libwinapi.so", "DeviceManager.exe.config" })
+			foreach (string name in new string[] { "SMSDB.dat", "Templates.xml", "App.config", "Schedules.xml", "quameRen.exe", "quameRen.exe.config", "libwinapi.so", "DeviceManager.exe.config", "CompactDB.exe" })
 			{
 				if (File.Exists(Path.Combine(from, name)))
 					File.Copy(Path.Combine(from, name), Path.Combine(to, name), true);

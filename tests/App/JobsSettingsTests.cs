@@ -1,8 +1,11 @@
 using System;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using DeviceManager.Tests.Gsm;
 using DeviceManager.UI;
 using DeviceManager.UI.modules;
+using Mono.Data.Sqlite;
 using Xunit;
 using static DeviceManager.Tests.App.JobsWindow;
 
@@ -10,7 +13,8 @@ namespace DeviceManager.Tests.App
 {
 	/// <summary>
 	/// Connecting the GSM modem in device mode from the settings (D1, D4) with its signal, battery,
-	/// operator and state on the status bar (D2), and the password change (D6), from the main window.
+	/// operator and state on the status bar (D2), the password change (D6) and compact and repair
+	/// (D9), from the main window.
 	/// </summary>
 	[Collection("App")]
 	public class JobsSettingsTests
@@ -77,6 +81,42 @@ namespace DeviceManager.Tests.App
 			finally
 			{
 				DataManager.UpdatePWD("update authentication set pword='admin' where Id=1");
+			}
+		}
+
+		[Fact]
+		public void CompactAndRepairCompactsTheDatabaseOnceTheProgramHasLetGo()
+		{
+			string database = Path.Combine(Application.StartupPath, "SMSDB.dat");
+			// A greeting written and deleted leaves free pages in the file.
+			using (SqliteConnection conn = new SqliteConnection("Data Source=" + database))
+			using (SqliteCommand greeting = new SqliteCommand("insert into Greetings values (@g); delete from Greetings where Greeting = @g", conn))
+			{
+				conn.Open();
+				greeting.Parameters.AddWithValue("@g", new string('x', 200000));
+				greeting.ExecuteNonQuery();
+			}
+			long size = new FileInfo(database).Length;
+			string[] boxes = null;
+			// The command ends the program (Application.Exit), which ends its thread's message loops.
+			Thread program = new Thread(() =>
+			{
+				using (JobsWindow w = new JobsWindow())
+				{
+					w.Command("mnuCompactandRepairDatabase");
+					boxes = w.Boxes.ToArray();
+				}
+			});
+			try
+			{
+				program.Start();
+				program.Join();
+				Assert.Equal(new[] { "Are you sure you want to Compact and Repair Database Now" }, boxes);
+				Assert.True(WaitFor(() => new FileInfo(database).Length < size, 30));
+			}
+			finally
+			{
+				DmMainFrame.ChildThreadClosingFlag = true;
 			}
 		}
 	}
