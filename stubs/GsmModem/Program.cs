@@ -7,6 +7,8 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
+using Mono.Unix;
+using Mono.Unix.Native;
 
 namespace GsmModem
 {
@@ -69,6 +71,9 @@ namespace GsmModem
 				return 1;
 			}
 			Console.CancelKeyPress += delegate { File.Delete(link); };
+			// Ended with SIGTERM (kill), it removes the link as well.
+			UnixSignal term = new UnixSignal(Signum.SIGTERM);
+			new Thread(delegate() { term.WaitOne(); File.Delete(link); Environment.Exit(0); }) { IsBackground = true }.Start();
 
 			Modem modem = new Modem(link + ".d", operatorName, csq, battery, delegate(byte[] answer)
 			{
