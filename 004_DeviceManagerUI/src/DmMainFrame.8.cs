@@ -717,6 +717,7 @@ namespace DeviceManager.UI
                                     {
                                         this.BuildContactsTree();
                                     }
+                                    modal.Dispose();
 
                                 }
                                 else
