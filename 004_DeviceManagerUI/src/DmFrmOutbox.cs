@@ -150,6 +150,8 @@ namespace DeviceManager.UI
 			OleDbConnection connection = null;
 			try
 			{
+				// Mono's NumericUpDown does not take typed text into Value on a button click.
+				nudPriority.Value = Convert.ToDecimal(nudPriority.Text);
 				connection = DataManager.GetConnection();
 				foreach (ListViewItem item in lvOutbox.SelectedItems)
 				{

@@ -212,7 +212,8 @@ namespace DeviceManager.UI
 					cmbName.Items.Add(column.ColumnName);
 					cmbFields.Items.Add(column.ColumnName);
 				}
-				lblGroup.Text = strGroup + (NetworkType != "" ? " (" + NetworkType + ")" : "") + ": " + dsRows.Tables[0].Rows.Count + " row(s)";
+				DataTable sendRows = GetRows();
+				lblGroup.Text = strGroup + (NetworkType != "" ? " (" + NetworkType + ")" : "") + ": " + (sendRows == null ? 0 : sendRows.Rows.Count) + " row(s)";
 			}
 			if (cmbFields.Items.Count > 0) cmbFields.SelectedIndex = 0;
 			if (cmbName.Items.Count > 0) cmbName.SelectedIndex = 0;

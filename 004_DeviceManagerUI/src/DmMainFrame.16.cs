@@ -126,6 +126,11 @@ namespace DeviceManager.UI
 		
 		private void ObjNetConnectivity_NotifyNetConnectivity(object obj,bool temp)
 		{
+			if (InvokeRequired)
+			{
+				BeginInvoke(new NetConnectivity.NotifyNetConnection(ObjNetConnectivity_NotifyNetConnectivity), new object[] { obj, temp });
+				return;
+			}
 			try
 			{
 				NetConnectivity ObjNetConnectivity = (NetConnectivity)obj;

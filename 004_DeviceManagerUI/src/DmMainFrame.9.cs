@@ -548,7 +548,7 @@ namespace DeviceManager.UI
                     // Paste is enabled only when the clipboard holds text that is non-empty after
                     // trimming.
                     IDataObject dataObject = Clipboard.GetDataObject();
-                    if (dataObject.GetDataPresent(DataFormats.Text))
+                    if (dataObject != null && dataObject.GetDataPresent(DataFormats.Text))
                     {
                         clipboardText = dataObject.GetData(DataFormats.Text).ToString().Trim();
                     }

@@ -341,7 +341,7 @@ namespace DeviceManager.UI
 		{
 			TreeView tvSmsMessages = new TreeView();
 			tvSmsMessages.Name = "tvSmsMessages";
-			tvSmsMessages.Nodes.Add(DmFlash.Rm.GetString("CodeNo:Txt234") + "(" + entities.InboxCounter + ")");
+			tvSmsMessages.Nodes.Add(DmFlash.Rm.GetString("CodeNo:Txt234") + "(" + DBUtilities.GetUnreadSmsCountFromInbox() + ")");
 			tvSmsMessages.Nodes.Add(DmFlash.Rm.GetString("CodeNo:Txt235"));
 			tvSmsMessages.Nodes.Add(DmFlash.Rm.GetString("CodeNo:Txt294"));
 			tvSmsMessages.AfterSelect += new TreeViewEventHandler(TreeAfterSelectHandler);

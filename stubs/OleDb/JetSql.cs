@@ -81,6 +81,7 @@ namespace System.Data.OleDb
                     case Kind.Str:
                         sb.Append(Quote(toDate.Contains(i) ? ToDate(t.Text).ToString(DateFormat, CultureInfo.InvariantCulture) : t.Text));
                         if (!toDate.Contains(i)) sb.Append(" COLLATE NOCASE");
+                        if (i + 1 < toks.Count && toks[i + 1].Kind == Kind.Name) sb.Append(' ');
                         break;
                     case Kind.Date:
                         sb.Append(Quote(DateLiteral(t.Text)));
@@ -89,6 +90,7 @@ namespace System.Data.OleDb
                         if (toDate.Contains(i)) dateParams.Add(paramCount);
                         sb.Append("@p").Append(paramCount++);
                         if (!toDate.Contains(i)) sb.Append(" COLLATE NOCASE");
+                        if (i + 1 < toks.Count && toks[i + 1].Kind == Kind.Name) sb.Append(' ');
                         break;
                     case Kind.Num:
                         sb.Append(t.Text);

@@ -147,7 +147,16 @@ namespace DeviceManager.Tests.App
 					Get<Button>(f, "BtnImport").PerformClick();
 					return true;
 				});
-				w.Command("contextMoveTo");
+				// The list's right-click menu opens with nothing on the clipboard.
+				Clipboard.Clear();
+				Call(w.Frame, "lvDeviceInfo_MouseUp", w.List, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+				Application.DoEvents();
+				global::Janus.Windows.UI.CommandBars.UIContextMenu menu = Get<global::Janus.Windows.UI.CommandBars.UIContextMenu>(w.Frame, "lvMnu");
+				ContextMenuStrip strip = Get<ContextMenuStrip>(menu, "strip");
+				Assert.True(strip != null && strip.Visible);
+				strip.Close();
+				strip.Items[menu.Commands.FindIndex(c => c != null && c.Key == "contextMoveTo")].PerformClick();
+				Application.DoEvents();
 				// On OK the tree is built anew, so the old group's list is not left showing.
 				Assert.Equal("All Groups", w.Tree.SelectedNode.Text);
 			}
@@ -227,8 +236,8 @@ namespace DeviceManager.Tests.App
 				TextBox text = (TextBox)Get<global::Janus.Windows.UI.CommandBars.UICommand>(w.Frame, "mnuTooSearchLabelText").Control;
 				ComboBox field = Get<ComboBox>(w.Frame, "cmbSearch");
 				Button search = Get<Button>(w.Frame, "btnSearch");
+				// The first name field is chosen from the start.
 				text.Text = first.ToLower();
-				field.SelectedIndex = 0;
 				search.PerformClick();
 				Assert.Equal(new[] { first }, w.Column(1));
 

@@ -47,7 +47,7 @@ namespace DeviceManager.Tests.App
 			}
 		}
 
-		/// <summary>N3, N5, N6, N7: the SMS messages tree's Inbox (senders by contact name), Sent items and Outbox nodes list their tables' rows.</summary>
+		/// <summary>N3, N5, N6, N7: the SMS messages tree's Inbox (with the unread count; senders by contact name), Sent items and Outbox nodes list their tables' rows; a typed priority is set on an outbox row.</summary>
 		[Fact]
 		public void SmsMessagesTreeListsInboxSentItemsAndOutbox()
 		{
@@ -62,6 +62,8 @@ namespace DeviceManager.Tests.App
 			using (JobsWindow w = new JobsWindow())
 			{
 				w.Module("SmsMessages");
+				int unread = Convert.ToInt32(DataManager.ExecuteQuery("select count(*) from Inbox where ReadStatus = 'No'").Tables[0].Rows[0][0]);
+				Assert.Equal(DeviceManager.UI.DmFlash.Rm.GetString("CodeNo:Txt234") + "(" + unread + ")", w.Tree.Nodes[0].Text);
 				w.Select(w.Tree.Nodes[0].Text);
 				ListViewItem item = w.List.Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == text);
 				Assert.Equal("Pooja(+919845220001)", item.Text);
@@ -78,11 +80,16 @@ namespace DeviceManager.Tests.App
 				WhenShown<DeviceManager.UI.DmFrmOutbox>(f =>
 				{
 					outbox = Get<ListView>(f, "lvOutbox").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+					// A priority typed into the box, then Set.
+					Get<ListView>(f, "lvOutbox").Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == queued).Selected = true;
+					Get<NumericUpDown>(f, "nudPriority").Text = "5";
+					Get<Button>(f, "btnPriority").PerformClick();
 					f.Close();
 					return true;
 				});
 				w.Select(w.Tree.Nodes[2].Text);
 				Assert.Contains(queued, outbox);
+				Assert.Equal(5, Convert.ToInt32(DataManager.ExecuteQuery("select Priority from Outbox where Message = '" + queued + "'").Tables[0].Rows[0][0]));
 			}
 		}
 	}

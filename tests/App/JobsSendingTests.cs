@@ -49,7 +49,7 @@ namespace DeviceManager.Tests.App
 			Assert.Empty(Outbox("9812180002"));
 		}
 
-		/// <summary>S3: the template menu's send-by-network popup queues the template's message to that network's rows only.</summary>
+		/// <summary>S3: the template menu's send-by-network popup queues the template's message to that network's rows only, and its caption counts them.</summary>
 		[Fact]
 		public void TemplateSendByNetworkQueuesOnlyThatNetworksRows()
 		{
@@ -65,12 +65,15 @@ namespace DeviceManager.Tests.App
 				{
 					w.Module("Templates");
 					w.Select(name);
+					string caption = null;
 					WhenShown<DmFrmSendTemplateSMS>(f =>
 					{
+						caption = Get<Label>(f, "lblGroup").Text;
 						Get<Button>(f, "btnSend").PerformClick();
 						return true;
 					});
 					w.ContextCommand("tvtemplatemenu", "mnuSendSMSTemplate", 1);
+					Assert.EndsWith(": 1 row(s)", caption);
 					Assert.True(WaitFor(() => Outbox("9810190001").Length > 0, 20));
 				}
 			}

@@ -101,6 +101,26 @@ namespace DeviceManager.Tests.App
 			}
 		}
 
+		/// <summary>D3: when the gateway goes away while the program runs, the poll's thread has the window show "Offline".</summary>
+		[Fact]
+		public void GatewayGoingAwayShowsOffline()
+		{
+			using (WebStandIn web = new WebStandIn())
+			{
+				web.Account("webgone", "s3cret", 75);
+				GatewayAccount("webgone", "s3cret");
+				using (JobsWindow w = new JobsWindow())
+				{
+					Control offline = Get<Control>(w.Frame, "lnkOffline");
+					Assert.False(offline.Visible);
+					Get<Process>(web, "process").Kill();
+					Assert.True(WaitFor(() => offline.Visible, 20));
+					// Made visible on the window's own thread, so it is painted and takes clicks.
+					Assert.False(offline.InvokeRequired);
+				}
+			}
+		}
+
 		[Fact]
 		public void CheckForUpdatesStartsTheUpdaterAndThenOffersToInstall()
 		{
