@@ -229,7 +229,7 @@ namespace DeviceManager.Tests.App
 				Click(form, "btnSearch");
 				Assert.NotEqual("", Get<Label>(form, "lblMessage").Text);
 
-				criteria.SelectedItem = "All";
+				criteria.SelectedItem = "LastName";
 				Get<TextBox>(form, "txtSearch").Text = last.Substring(0, 6);
 				Click(form, "btnSearch");
 				Assert.Equal(DialogResult.OK, form.DialogResult);

@@ -225,7 +225,7 @@ namespace DeviceManager.Tests.App
 			}
 		}
 
-		/// <summary>C5: the toolbar search lists the contacts matching the text in the field chosen in its combo; a phone number with letters gets the code's message.</summary>
+		/// <summary>C5: the toolbar search lists the contacts matching the text in the field chosen in its combo; a phone number with letters gets the code's message; the Search dialog searches all fields.</summary>
 		[Fact]
 		public void ToolbarSearchFindsContactsByTheChosenField()
 		{
@@ -250,6 +250,20 @@ namespace DeviceManager.Tests.App
 				field.SelectedIndex = 5;
 				search.PerformClick();
 				Assert.Equal(DmFlash.Rm.GetString("CodeNo:331"), w.Boxes.Last());
+
+				// The Search command's dialog, in all fields.
+				w.List.Items.Clear();
+				WhenShown<DmFrmSearch>(f =>
+				{
+					Get<ComboBox>(f, "cmbCriteria").SelectedItem = "All";
+					Get<TextBox>(f, "txtSearch").Text = first.ToLower();
+					Get<Button>(f, "btnSearch").PerformClick();
+					// A failed search leaves the dialog open with its message.
+					if (f.Visible) f.Close();
+					return true;
+				});
+				w.Command("mnuToolSearch");
+				Assert.Equal(new[] { first }, w.Column(1));
 			}
 		}
 	}
