@@ -55,6 +55,8 @@ namespace DeviceManager.Tests.App
 						Assert.True(Get<Button>(call, "btnHangUp").Enabled);
 						Click(call, "btnHangUp");
 					}
+					// HangUp sends ATH without waiting for the modem's answer.
+					ModemStandIn.WaitFor(() => File.ReadAllLines(modem.Link + ".d/calls.log").Length > 1, 5);
 					Assert.Equal(new[] { "dial +919845000601", "hangup +919845000601" }, File.ReadAllLines(modem.Link + ".d/calls.log"));
 
 					using (SimServices sim = new SimServices(frame))
