@@ -201,6 +201,7 @@ namespace CustomAction
 
         public override void Install(System.Collections.IDictionary savedState)
         {
+            base.Install(savedState);
             // Runs the handler during Install as well, with empty event args.
             this.DefaultTemplates_Committed(this, new InstallEventArgs());
         }
