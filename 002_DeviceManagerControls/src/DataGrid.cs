@@ -265,9 +265,10 @@ namespace DeviceManager.Controls
         {
             try
             {
-                // readOnly is forced to false so the text box is positioned even for read-only
-                // calls; the combo reuses its bounds.
-                base.Edit (source, rowNum, bounds, false, instantText, cellIsVisible);
+                // readOnly is passed through; read-only cells keep the base text box and never
+                // get the combo, which otherwise reuses the text box bounds.
+                base.Edit (source, rowNum, bounds, readOnly, instantText, cellIsVisible);
+                if (readOnly) return;
                 _rowNum = rowNum;
                 _source = source;
 
@@ -298,18 +299,19 @@ namespace DeviceManager.Controls
             // the rare occurance when nothing entered and we move off is negligable
             try
             {
-                // Always returns true, so the grid never keeps the cell in edit mode. Errors only
-                // go to debug output.
+                // Returns false if writing the value fails, so the grid keeps the cell in edit mode.
+                // Errors also go to debug output.
                 if (_isEditing)
                 {
                     System.Diagnostics.Debug.WriteLine("Commit : " + ColumnComboBox.Text);
-                    _isEditing = false;
                     SetColumnValueAtRow(dataSource, rowNum, ColumnComboBox.Text);
+                    _isEditing = false;
                 }
             }
             catch (System.Exception E)
             {
                 System.Diagnostics.Debug.WriteLine(E.ToString());
+                return false;
             }
             return true;
 
