@@ -202,7 +202,7 @@ namespace DeviceManager
 								if(End != -1)
 								{
 									Field		=		message.Substring(Begin,End-Begin);	
-									if(field.IndexOf(Field)>=0)
+									if(dtPhoneNumbers.Columns.Contains(Field))
 									{
 										messageFields.Add(Field,Field);
 									}
@@ -314,9 +314,9 @@ namespace DeviceManager
 								finalmessage.Append(Salutation);
 
 								if (Salutation!="")
-									finalmessage.Append(" "+			dtrow[ ToField]);
+									finalmessage.Append(" "+			(ToField.Trim()!="" ? dtrow[ ToField] : ""));
 								else 
-									finalmessage.Append(dtrow[ ToField]);
+									finalmessage.Append(ToField.Trim()!="" ? dtrow[ ToField] : "");
 
 								finalmessage.Append(",\n" + SMSMessage+"\n");
 
@@ -329,7 +329,7 @@ namespace DeviceManager
 
 							case 2:
                                 finalmessage.Append(Salutation + " " +
-                                                           dtrow[ToField] + ",\n" +
+                                                           (ToField.Trim()!="" ? dtrow[ToField] : "") + ",\n" +
                                                            SMSMessage);
 								break;
 
@@ -482,7 +482,6 @@ namespace DeviceManager
 						LogWriter objLogWriter = new LogWriter();	
 						objLogWriter.WritePickedUpLog(SuccessCount,FailedCount);
 					}
-					UI.DmMainFrame.Event.Set();
 				}	
 				catch(Exception	e)
 				{
@@ -493,6 +492,7 @@ namespace DeviceManager
 				{
 					if(Myconnection!=null && Myconnection.State == System.Data.ConnectionState.Open)
 							Myconnection.Close();
+					UI.DmMainFrame.Event.Set();
 				}
 			}
 		}
