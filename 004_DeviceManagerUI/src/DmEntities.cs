@@ -212,7 +212,7 @@ namespace DeviceManager.UI
                             // For "Contacts" schedules, TemplateName holds a group id, and the
                             // group name from the first returned row is shown instead.
                             DataSet dsGroup = GroupManager.GetGroupNames(Convert.ToInt32(dsStatus.Tables[0].Rows[i]["TemplateName"]));
-                            item.SubItems.Add(dsGroup.Tables[0].Rows[0]["GroupName"].ToString());
+                            item.SubItems.Add(dsGroup.Tables[0].Rows.Count > 0 ? dsGroup.Tables[0].Rows[0]["GroupName"].ToString() : string.Empty);
                         }
                         else
                         {
@@ -255,7 +255,7 @@ namespace DeviceManager.UI
                         // For "Contacts" schedules, TemplateName holds a group id that is swapped
                         // for the group's name.
                         DataSet dsGroup = GroupManager.GetGroupNames(Convert.ToInt32(dsStatus.Tables[0].Rows[i]["TemplateName"]));
-                        item.SubItems.Add(dsGroup.Tables[0].Rows[0]["GroupName"].ToString());
+                        item.SubItems.Add(dsGroup.Tables[0].Rows.Count > 0 ? dsGroup.Tables[0].Rows[0]["GroupName"].ToString() : string.Empty);
                     }
                     else
                     {
