@@ -379,6 +379,10 @@ namespace DeviceManager.UI
 		{
 			// The selected node's Tag is the target group id, and the parent when a subgroup is
 			// created.
+			if(dataTreeView1.SelectedNode == null)
+			{
+				return;
+			}
 			int gid = Convert.ToInt32(dataTreeView1.SelectedNode.Tag);
 			bool exists = false;
 			int i=0;
