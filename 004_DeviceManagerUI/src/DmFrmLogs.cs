@@ -1250,7 +1250,6 @@ namespace DeviceManager.UI
 				if (e.Button ==MouseButtons.Right)
 				{
 					Point newMousePt = new Point(e.X,e.Y);
-					newMousePt=this.lstViewImpExp.PointToClient(newMousePt);
 					// The menu is offered only when the right-click lands on an item.
 					ListViewItem lstItem=lstViewImpExp.GetItemAt(e.X,e.Y);
 					if(lstItem!=null)
