@@ -374,8 +374,10 @@ namespace DeviceManager.UI
 
 		private void BtnImport_Click(object sender, System.EventArgs e)
 		{
-			// A node must be selected, because SelectedNode is used without a check. Its Tag is
+			// A node must be selected, otherwise the click does nothing. Its Tag is
 			// the parent for a new group, or the target group otherwise.
+			if(dataTreeView1.SelectedNode == null)
+				return;
 			int PGID = Convert.ToInt32(dataTreeView1.SelectedNode.Tag);
 			bool GpExists = false;
 			int GpAdded = 0;
