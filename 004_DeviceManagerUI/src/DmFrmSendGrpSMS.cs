@@ -1492,8 +1492,8 @@ namespace DeviceManager.UI
                         }
                         else
                         {
-                            schedule["Greetings"] = "None";
-                            schedule["GreetingsValue"] = "first name";
+                            schedule["Greetings"] = "";
+                            schedule["GreetingsValue"] = "";
                         }
 
                         if (chkSignature.Checked)
@@ -1503,8 +1503,8 @@ namespace DeviceManager.UI
                         }
                         else
                         {
-                            schedule["Signature"] = "None";
-                            schedule["SignatureValue"] = "eZSMS";
+                            schedule["Signature"] = "";
+                            schedule["SignatureValue"] = "";
                         }
 
                         schedule["Recursion"] = chkContacts.Checked ? "True" : "False";
