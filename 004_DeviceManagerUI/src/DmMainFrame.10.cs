@@ -712,6 +712,10 @@ namespace DeviceManager.UI
 							}
 							dsSelected.Tables[0].MinimumCapacity = noSelected;
 						}
+						else
+						{
+							dsSelected = ds.Clone();
+						}
 					}//end of if
 					else
 					{
