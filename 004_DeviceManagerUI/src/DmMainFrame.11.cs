@@ -71,9 +71,8 @@ namespace DeviceManager.UI
                 if (tnSelNode != null)
                 {
                     countOfItems = entities.ShowDevices(tnSelNode);
+                    pnlProps.Text = DmFlash.Rm.GetString("CodeNo:Txt295") + " " + tnSelNode.Text;
                 }
-
-                pnlProps.Text = DmFlash.Rm.GetString("CodeNo:Txt295") + " " + tnSelNode.Text;
                 statusBar.Text = countOfItems.ToString() + " " + DmFlash.Rm.GetString("CodeNo:Txt296");
                 lvDeviceInfo.EndUpdate();
             }
@@ -114,8 +113,8 @@ namespace DeviceManager.UI
             bool Flag = false;
             try
             {
-                // BeginUpdate is paired with EndUpdate only at the end of the try; an exception in
-                // any branch skips EndUpdate and the cursor reset.
+                // BeginUpdate is paired with EndUpdate in the finally block, which also resets the
+                // cursor, so both run even when a branch throws.
                 lvDeviceInfo.BeginUpdate();
 
 
@@ -294,12 +293,15 @@ namespace DeviceManager.UI
                 // Shows the row count after whichever section ran, including a count left from a
                 // section that did not reload the list.
                 statusBar.Text = lvDeviceInfo.Items.Count.ToString() + " " + DmFlash.Rm.GetString("CodeNo:Txt306a");
-                lvDeviceInfo.EndUpdate();
-                Cursor.Current = Cursors.Default;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + "\n" + ex.StackTrace + "\n");
+            }
+            finally
+            {
+                lvDeviceInfo.EndUpdate();
+                Cursor.Current = Cursors.Default;
             }
         }
 
