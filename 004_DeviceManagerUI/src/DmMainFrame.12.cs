@@ -398,7 +398,7 @@ namespace DeviceManager.UI
 										{
 											string strSender=e.Messages[j].Destination;
 											int n=strSender.Length;
-											int m=n-10;
+											int m=Math.Max(0,n-10);
 											sbUpdateQuery.AppendFormat(updateDetails.UpdateQuery,EscapeSqlText(((object)e.Messages[j].Body).ToString()),EscapeSqlText(strSender.Substring(m)));
 											updateDetails.UpdateQuery=sbUpdateQuery.ToString();
 											try
@@ -510,7 +510,7 @@ namespace DeviceManager.UI
 				if(((Control)officeNavBarAreaTree).Tag.ToString()=="SmsMessages")
 				{
 					// Before Unread SMS info refreshed, remove all items from List View
-					if(tvContacts.SelectedNode.Text.StartsWith(DmFlash.Rm.GetString("CodeNo:Txt234")))
+					if(tvContacts.SelectedNode!=null && tvContacts.SelectedNode.Text.StartsWith(DmFlash.Rm.GetString("CodeNo:Txt234")))
 					{
 						DataSet dsInbox=objDBUtilities.GetInboxItems();
 						lvDeviceInfo.Items.Clear();
