@@ -461,7 +461,7 @@ namespace DeviceManager.UI
                                     int interval = Convert.ToInt32(DsTempSchedules.Tables[0].Rows[i]["Interval"].ToString());
                                     DateTime DtNextInvoke = DmMainFrame.SetNextInvokeTime(strWeekDays, interval,
                                         Convert.ToDateTime(DsTempSchedules.Tables[0].Rows[i]["NextInvokeTime"]));
-                                    DsTempSchedules.Tables[0].Rows[i]["NextInvokeTime"] = DtNextInvoke;
+                                    DsTempSchedules.Tables[0].Rows[i]["NextInvokeTime"] = DtNextInvoke.ToString();
                                 }
                                 else if (DsTempSchedules.Tables[0].Rows[i]["ScheduleType"].ToString()
                                     == ScheduleType.DAILY.ToString())
