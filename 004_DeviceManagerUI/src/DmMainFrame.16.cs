@@ -350,6 +350,8 @@ namespace DeviceManager.UI
 			
 				while(AutoResetEventFlag==true)
 			{
+			try
+			{
 		
 				Event.WaitOne(AutoResetTimeInterval,false);
 
@@ -395,6 +397,15 @@ namespace DeviceManager.UI
 						}
 					}
 				}
+			}
+			catch(Exception)
+			{
+				ChildThreads = false;
+				lock (SmsManagerDemo.AutoResetTimeIntervalLock)
+				{
+					AutoResetTimeInterval = ConfigAutoResetTimeInterval;
+				}
+			}
 		    }
 			}
 			catch(Exception)
