@@ -153,6 +153,8 @@ namespace DeviceManager.UI
             lvDeviceInfo.SetHeaderImageList();
             fileNormalOps = new DmFileNormalOps(this);
 
+            officeNavBarAreaTree.NavBarItemClick += new OfficeNavBar.NavBarClickEventCallBack(officeNavBarAreaTree_NavBarItemClick);
+
             this.frmSplash = frmSplash;
 
             // A true version flag means trial mode. Only this path keeps the splash screen's CPUID

@@ -211,9 +211,6 @@ namespace DeviceManager.UI
 			SystemEvents.TimeChanged += new EventHandler(SystemEvents_TimeChanged);
 			SystemEvents.SessionEnding += new SessionEndingEventHandler(SystemEvents_SessionEnding);
 
-			// Only the parameterless constructor wires the nav bar: once, whichever built the form.
-			this.officeNavBarAreaTree.NavBarItemClick -= new OfficeNavBar.NavBarClickEventCallBack(officeNavBarAreaTree_NavBarItemClick);
-			this.officeNavBarAreaTree.NavBarItemClick += new OfficeNavBar.NavBarClickEventCallBack(officeNavBarAreaTree_NavBarItemClick);
 			if (this.officeNavBarAreaTree.NavBarItems != null && this.officeNavBarAreaTree.NavBarItems.Count > 3)
 				officeNavBarAreaTree_NavBarItemClick(this.officeNavBarAreaTree.NavBarItems[3], EventArgs.Empty);
 		}
