@@ -901,14 +901,13 @@ namespace DeviceManager.UI
                                     if (remoteversion != "" && appversion != "")
                                     {
                                         // Equal strings skip numeric parsing. Otherwise both
-                                        // strings are parsed as decimals, so "1.10" and "1.9"
-                                        // compare as 1.10 < 1.9, and version ordering follows
-                                        // decimal value, not dotted-part order.
+                                        // strings are parsed as versions and compared part by
+                                        // part, so "1.10" is newer than "1.9".
                                         if (string.Equals(appversion, remoteversion))
                                         {
                                             ObjAutoUpdate_Eevent_NoUpdates();
                                         }
-                                        else if (Convert.ToDecimal(remoteversion) > Convert.ToDecimal(appversion))
+                                        else if (ParseVersionString(remoteversion) > ParseVersionString(appversion))
                                         {
                                             ObjAutoUpdate_Eevent_NewUpdates();
                                         }
@@ -2371,6 +2370,16 @@ namespace DeviceManager.UI
             {
                 MessageBox.Show(ex.Message + "\n" + ex.StackTrace);
             }
+        }
+
+        private static Version ParseVersionString(string value)
+        {
+            string trimmed = value.Trim();
+            if (trimmed.IndexOf('.') < 0)
+            {
+                trimmed += ".0";
+            }
+            return new Version(trimmed);
         }
     }
 }
