@@ -288,11 +288,10 @@ namespace DeviceManager.UI
             {
                 if (e.Button == MouseButtons.Right)
                 {
-                    // The mouse position is passed through PointToClient before it is posted. Any
+                    // The mouse position, already relative to the list, is posted as it is. Any
                     // exception is swallowed, so a failed right-click shows no menu and raises no
                     // error.
                     Point point = new Point(e.X, e.Y);
-                    point = this.lvDeviceInfo.PointToClient(point);
                     ListViewItem itemAt = this.lvDeviceInfo.GetItemAt(e.X, e.Y);
                     base.BeginInvoke(this.OnShowListMenu, new object[] { point.X, point.Y });
                 }
@@ -314,7 +313,6 @@ namespace DeviceManager.UI
                 TreeView view = (TreeView)this.pnlTopGroups.Controls[0];
                 TreeNode nodeAt = view.GetNodeAt(x, y);
                 Point point = new Point(x, y);
-                point = view.PointToClient(point);
                 view.SelectedNode = nodeAt;
                 // "All Groups" is the root pseudo-group, so it cannot be renamed, deleted or used
                 // as a parent here. DirectAll depends on the list having any items.
@@ -361,7 +359,6 @@ namespace DeviceManager.UI
                 TreeView view = (TreeView)this.pnlTopGroups.Controls[0];
                 TreeNode nodeAt = view.GetNodeAt(x, y);
                 Point point = new Point(x, y);
-                point = view.PointToClient(point);
                 if (nodeAt != null)
                 {
                     view.SelectedNode = nodeAt;
