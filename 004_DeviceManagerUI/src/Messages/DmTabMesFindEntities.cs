@@ -183,7 +183,6 @@ namespace DeviceManager.UI.Messages
                 if (e.Button == MouseButtons.Right)
                 {
                     Point mousePos = new Point(e.X, e.Y);
-                    mousePos = lvFind.PointToClient(mousePos); 
 
                     // Clear is offered only when there is something to clear.
                     if (lvFind.Items.Count > 0)
