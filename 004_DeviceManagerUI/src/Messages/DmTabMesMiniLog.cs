@@ -236,10 +236,8 @@ namespace DeviceManager.UI.Messages
 			{
 				if(e.Button == MouseButtons.Right)
 				{
+					// e.X and e.Y are already relative to lbMsgs, where the menu is shown.
 					Point pt = new Point(e.X, e.Y);
-					// e.X and e.Y are already relative to lbMsgs, so converting them again shifts
-					// the point; the menu is shown at that converted point.
-					pt = lbMsgs.PointToClient(pt);
 
 					// Clear Log is greyed out while the list is empty.
 					if(lbMsgs.Items.Count > 0)
