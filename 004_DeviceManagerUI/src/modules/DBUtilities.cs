@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Windows.Forms;
 using System.IO;
 
@@ -413,10 +414,10 @@ namespace DeviceManager.UI.modules
         {
             try
             {
-                // Jet date literals are delimited by #. The value is formatted with the current
-                // culture by DateTime.ToString, and strDelMes is not used in the match.
+                // Jet date literals are delimited by #. The value is formatted month-first with
+                // the invariant culture, and strDelMes is not used in the match.
                 string strDelQry = "Delete from SentItems where [Date & Time]=#" +
-                    Convert.ToDateTime(strDelTime) + "#";
+                    Convert.ToDateTime(strDelTime).ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
                 myCommand.CommandText = strDelQry;
                 myCommand.Connection = myConnection;
                 int outval = myCommand.ExecuteNonQuery();
@@ -779,7 +780,7 @@ namespace DeviceManager.UI.modules
 
             try
             {
-                SQL = "select Top 1 * from Outbox where status=\"To Send\"  or  and Id >=" + Id + " order by Id";
+                SQL = "select Top 1 * from Outbox where status=1 and Id >=" + Id + " order by Id";
                 ds = new DataSet();
                 myConnection = DataManager.GetConnection();
 
@@ -847,7 +848,7 @@ namespace DeviceManager.UI.modules
                 AddParameter(mCommand, Convert.ToInt32(RecId));
                 mCommand.ExecuteNonQuery();
 
-                SQL = "select * from outbox order by priority and status <> 'failed'";
+                SQL = "select * from outbox order by priority and status <> 2";
 
                 mCommand = new OleDbCommand(SQL, myConnection);
                 myDataAdapter = new OleDbDataAdapter(mCommand);
