@@ -162,15 +162,15 @@ namespace DeviceManager.UI.modules
 						for(int i=0;i<strCommaSeprated.Length;i++)
 						{
 							// Each prefix becomes a pattern of any leading text, then the prefix,
-							// then exactly five more characters, written in the * and ? wildcard
+							// then exactly six more characters, written in the % and _ wildcard
 							// form.
-							strMobileNos = strMobileNos + "\"*" + strCommaSeprated[i].ToString() + "?????\" or Mobileno like ";
+							strMobileNos = strMobileNos + "\"%" + strCommaSeprated[i].ToString() + "______\" or Mobileno like ";
 						}
 
                         // The loop leaves a trailing " or Mobileno like " of 18 characters. This
                         // removes the 16 characters of "or Mobileno like" and keeps the spaces
-                        // around them. For prefixes "91,92" the result is "*91?????" or Mobileno
-                        // like "*92?????" followed by two spaces.
+                        // around them. For prefixes "91,92" the result is "%91______" or Mobileno
+                        // like "%92______" followed by two spaces.
                         strMobileNos = strMobileNos.Remove(strMobileNos.Length - 17, 16);//Remove the last OR from the string
 						
 						strGroupPhones = "select GID,Mobileno,FirstName,LastName from Phonebook where Mobileno like " + strMobileNos + "";
@@ -586,7 +586,7 @@ namespace DeviceManager.UI.modules
 			try
 			{
 				conn = DataManager.GetConnection();
-				string strIsGroupExists = "select GID from Groups where GroupName = '" + EscapeSql(GroupName.Trim()) + "'";
+				string strIsGroupExists = "select GID from Groups where GroupName = '" + EscapeSql(GroupName.Trim()) + "' and GroupName <> '" + EscapeSql(strOldGroup) + "'";
 				
 				OleDbCommand objCmd = new OleDbCommand(strIsGroupExists,conn);
 
