@@ -151,9 +151,8 @@ namespace DeviceManager.UI.modules
             // taken from the key/value rows of its second table.
             dsConfig.ReadXml(Application.ExecutablePath + ".config");
 
-            // Tables[1] is read although the check only ensures one table, so a config holding a
-            // single table throws before any row is imported.
-            if (dsConfig.Tables.Count >= 1)
+            // Tables[1] is read only when the config holds at least two tables.
+            if (dsConfig.Tables.Count > 1)
             {
                 for (int i = 0; i < dsConfig.Tables[1].Rows.Count; i++)
                 {
@@ -357,6 +356,7 @@ namespace DeviceManager.UI.modules
             }
             catch (Exception ex)
             {
+                DsSchema.Tables[0].Rows.Clear();
                 retval = 1;
                 return retval;
             }
@@ -392,11 +392,12 @@ namespace DeviceManager.UI.modules
         /// </summary>
         public void MainModule()
         {
+            System.Timers.Timer t = null;
             try
             {
                 // Fires every 10 ms on a thread-pool thread and raises the progress event with the
-                // current counts. It is never stopped or disposed in this method.
-                System.Timers.Timer t = new System.Timers.Timer();
+                // current counts. It is stopped and disposed when this method ends.
+                t = new System.Timers.Timer();
                 t.Interval = 10;
                 t.Start();
                 t.Enabled = true;
@@ -410,6 +411,14 @@ namespace DeviceManager.UI.modules
             catch (System.Threading.ThreadAbortException ex)
             {
                 this.bThreadState = false;
+            }
+            finally
+            {
+                if (t != null)
+                {
+                    t.Stop();
+                    t.Dispose();
+                }
             }
         }
 
