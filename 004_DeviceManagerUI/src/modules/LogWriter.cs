@@ -210,6 +210,8 @@ namespace DeviceManager.UI.modules
 							w = new StreamWriter(strLogFilePath);
 						}
 						
+						try
+						{
 						DataSet dsSent = new DataSet();
 						DataSet dsFailedII = new DataSet();
 						
@@ -343,9 +345,13 @@ namespace DeviceManager.UI.modules
 								}
 							}
 						}
-						// Reached only when no exception occurs; on an exception the writer is
-						// left open.
-						w.Close();
+						}
+						finally
+						{
+							// Closed in finally so the file is released even when an exception
+							// occurs.
+							w.Close();
+						}
 					}
 				}
 			}
