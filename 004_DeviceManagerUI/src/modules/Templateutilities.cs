@@ -164,10 +164,10 @@ public class Templateutilities
                 }
 
                 int intWhereIndex=0;
-                intWhereIndex=strTmpQuery.IndexOf("where");
+                intWhereIndex=strTmpQuery.ToLower().IndexOf("where");
                 if (intWhereIndex>0)
                 {
-                    strTmpQuery +=" and "+strNumbers;
+                    strTmpQuery +=" and ("+strNumbers+")";
 
                 }
                 else
@@ -243,7 +243,7 @@ public class WebSMS
             ToNumber=ToNumber.Remove(0,1);
         }
         StringBuilder myBuilder = new StringBuilder();
-        myBuilder.AppendFormat(strUrl,DmMainFrame.uid,DmMainFrame.pwd,"2",DmMainFrame.Sender,DmMainFrame.SenderNumber,ToNumber,Message);
+        myBuilder.AppendFormat(strUrl,DmMainFrame.uid,DmMainFrame.pwd,"2",DmMainFrame.Sender,DmMainFrame.SenderNumber,ToNumber,Uri.EscapeDataString(Message));
         HttpWebRequest myRequest = (HttpWebRequest)HttpWebRequest.Create(myBuilder.ToString());
         WebResponse myResponse = (HttpWebResponse)myRequest.GetResponse();
         Stream myStream = myResponse.GetResponseStream();
