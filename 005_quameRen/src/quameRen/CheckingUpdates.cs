@@ -59,6 +59,12 @@ namespace quameRen
             }
         }
 
+        private static Version ParseVersion(string strversion)
+        {
+            string strtrimmed = strversion.Trim();
+            return new Version(strtrimmed.Contains(".") ? strtrimmed : strtrimmed + ".0");
+        }
+
         //<summary>checking for version upadtes</summary>
         public void GettingFileVersions()
         {
@@ -81,7 +87,7 @@ namespace quameRen
                     }
                     else
                     {
-                        if (Convert.ToDecimal(strremotefileversion) > Convert.ToDecimal(strlocalfileversion))
+                        if (ParseVersion(strremotefileversion) > ParseVersion(strlocalfileversion))
                         {
                             Eevent_NewUpdates(Dsremoteversion);//New updates Event Trigger
                         }
