@@ -287,7 +287,7 @@ namespace DataGridLab
 				string ConnectionString = "Select ID_Person,Nama_Person,NoIC,NoPlat,Negeri,tarikhDaftar,Website From person";
 			
 				string ConnectionString2 = "Provider = Microsoft.Jet.OLEDB.4.0;";
-				ConnectionString2 += @"Data Source =C:\db\DatagridTest.mdb;";
+				ConnectionString2 += @"Data Source =C:\Documents and Settings\Administrator\Desktop\DataGridLab\DatagridTest.mdb;";
 				
 				betterDataAdapter = new System.Data.OleDb.OleDbDataAdapter(ConnectionString,ConnectionString2);
 				// Without this mapping, Update(ds) looks for a table named "Table" and fails.

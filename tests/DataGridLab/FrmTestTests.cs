@@ -14,12 +14,12 @@ namespace DeviceManager.Tests.DataGridLab
 {
     /// <summary>
     /// frmTest over the demo database the build puts under "C:" in the test's folder (the working
-    /// directory): it loads from the Desktop\DataGridLab copy and saves to C:\db.
+    /// directory): it loads from and saves to the Desktop\DataGridLab copy.
     /// </summary>
     [Collection("WinForms")]
     public class FrmTestTests
     {
-        const string SavedDb = "C:/db/DatagridTest.mdb";
+        const string LoadedDb = "C:/Documents and Settings/Administrator/Desktop/DataGridLab/DatagridTest.mdb";
 
         static frmTest Open(out DataGrid grid)
         {
@@ -64,32 +64,41 @@ namespace DeviceManager.Tests.DataGridLab
         [Fact]
         public void Button1_SavesAnEditedRow_ThatReadsBack()
         {
-            // The saved copy starts as the demo data, as the form loads it.
-            File.Copy("C:/Documents and Settings/Administrator/Desktop/DataGridLab/DatagridTest.mdb", SavedDb, true);
-            var form = Open(out DataGrid grid);
-            grid.CurrentCell = new DataGridCell(1, 0);  // the combo opens over the cell
-            var combo = grid.Controls.OfType<ComboBox>().Single(c => c.Visible);
-            combo.SelectedIndex = combo.FindStringExact("Melaka");
-            grid.CurrentCell = new DataGridCell(1, 1);  // the date picker opens over the cell
-            grid.Controls.OfType<DateTimePicker>().Single().Value = new DateTime(2006, 2, 3);
-            grid.CurrentCell = new DataGridCell(1, 5);
-            grid[1, 5] = "WKL 9";
-            grid.CurrentCell = new DataGridCell(2, 2);  // moving to another row ends the row's edit
-
-            form.Controls.OfType<Button>().Single().PerformClick();
-            form.Close();
-
-            using (var conn = new SqliteConnection("Data Source=" + SavedDb))
+            // The demo data is put back afterwards, for the other tests.
+            string demo = Path.GetTempFileName();
+            File.Copy(LoadedDb, demo, true);
+            try
             {
-                conn.Open();
-                var cmd = new SqliteCommand("select Negeri, TarikhDaftar, NoPlat from person where ID_Person = 2", conn);
-                using (var r = cmd.ExecuteReader())
+                var form = Open(out DataGrid grid);
+                grid.CurrentCell = new DataGridCell(1, 0);  // the combo opens over the cell
+                var combo = grid.Controls.OfType<ComboBox>().Single(c => c.Visible);
+                combo.SelectedIndex = combo.FindStringExact("Melaka");
+                grid.CurrentCell = new DataGridCell(1, 1);  // the date picker opens over the cell
+                grid.Controls.OfType<DateTimePicker>().Single().Value = new DateTime(2006, 2, 3);
+                grid.CurrentCell = new DataGridCell(1, 5);
+                grid[1, 5] = "WKL 9";
+                grid.CurrentCell = new DataGridCell(2, 2);  // moving to another row ends the row's edit
+
+                form.Controls.OfType<Button>().Single().PerformClick();
+                form.Close();
+
+                using (var conn = new SqliteConnection("Data Source=" + LoadedDb))
                 {
-                    Assert.True(r.Read());
-                    Assert.Equal(3L, r.GetInt64(0));
-                    Assert.Equal(new DateTime(2006, 2, 3), r.GetDateTime(1));
-                    Assert.Equal("WKL 9", r.GetString(2));
+                    conn.Open();
+                    var cmd = new SqliteCommand("select Negeri, TarikhDaftar, NoPlat from person where ID_Person = 2", conn);
+                    using (var r = cmd.ExecuteReader())
+                    {
+                        Assert.True(r.Read());
+                        Assert.Equal(3L, r.GetInt64(0));
+                        Assert.Equal(new DateTime(2006, 2, 3), r.GetDateTime(1));
+                        Assert.Equal("WKL 9", r.GetString(2));
+                    }
                 }
+            }
+            finally
+            {
+                File.Copy(demo, LoadedDb, true);
+                File.Delete(demo);
             }
         }
 
