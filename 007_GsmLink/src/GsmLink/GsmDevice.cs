@@ -951,6 +951,8 @@ namespace GsmLink {
 				mess.MessageEncoding = 3;
 				mess.ValidityPeriod = 8;
 				mess.StatusReport = false;
+				ArrayList partPdus = new ArrayList();
+				ArrayList partLens = new ArrayList();
 
 				#region Calculate Total Text Length
 				int myValue = 0, strlen;
@@ -978,25 +980,33 @@ namespace GsmLink {
 						}
 					}
 					stippedSmscLen = totalLen;
+					partPdus.Add(pdu);
+					partLens.Add(stippedSmscLen);
 				}
 
 				#endregion
 
 				string[] resultLines;
-				string[] cmd = new string[] {
-					ATCommands.CMGS(stippedSmscLen),
-					pdu + (char)26
-				};
-				string[][] tokens = new string[][] {
-					ATCommands.END_TOKENS,
-					ATCommands.END_TOKENS
-				};
-				string[] waitFor = new string[] {
-					">",
-					Comm.CommDriver.MODEM_OK
-				};
+				string result = "";
+				for (int ii = 0; ii < partPdus.Count; ii++)
+				{
+					string[] cmd = new string[] {
+						ATCommands.CMGS((int)partLens[ii]),
+						partPdus[ii].ToString() + (char)26
+					};
+					string[][] tokens = new string[][] {
+						ATCommands.END_TOKENS,
+						ATCommands.END_TOKENS
+					};
+					string[] waitFor = new string[] {
+						">",
+						Comm.CommDriver.MODEM_OK
+					};
 
-				string result = commDriver.Transact(cmd, tokens, waitFor, out resultLines, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(20));
+					result = commDriver.Transact(cmd, tokens, waitFor, out resultLines, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(20));
+					if (!Regex.IsMatch(result, Comm.CommDriver.MODEM_OK))
+						break;
+				}
 
 				if (Regex.IsMatch(result, Comm.CommDriver.MODEM_OK))
 				{
@@ -1098,6 +1108,8 @@ namespace GsmLink {
 				mess.ValidityPeriod = 8;
 				mess.FlashSms = true;
 				mess.StatusReport = false;
+				ArrayList partPdus = new ArrayList();
+				ArrayList partLens = new ArrayList();
 
 				#region Calculate Total Text Length
 				int myValue = 0, strlen;
@@ -1125,25 +1137,33 @@ namespace GsmLink {
 						}
 					}
 					stippedSmscLen = totalLen;
+					partPdus.Add(pdu);
+					partLens.Add(stippedSmscLen);
 				}
 
 				#endregion
 
 				string[] resultLines;
-				string[] cmd = new string[] {
-					ATCommands.CMGS(stippedSmscLen),
-					pdu + (char)26
-				};
-				string[][] tokens = new string[][] {
-					ATCommands.END_TOKENS,
-					ATCommands.END_TOKENS
-				};
-				string[] waitFor = new string[] {
-					">",
-					Comm.CommDriver.MODEM_OK
-				};
+				string result = "";
+				for (int ii = 0; ii < partPdus.Count; ii++)
+				{
+					string[] cmd = new string[] {
+						ATCommands.CMGS((int)partLens[ii]),
+						partPdus[ii].ToString() + (char)26
+					};
+					string[][] tokens = new string[][] {
+						ATCommands.END_TOKENS,
+						ATCommands.END_TOKENS
+					};
+					string[] waitFor = new string[] {
+						">",
+						Comm.CommDriver.MODEM_OK
+					};
 
-				string result = commDriver.Transact(cmd, tokens, waitFor, out resultLines, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(20));
+					result = commDriver.Transact(cmd, tokens, waitFor, out resultLines, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(20));
+					if (!Regex.IsMatch(result, Comm.CommDriver.MODEM_OK))
+						break;
+				}
 
 				if (Regex.IsMatch(result, Comm.CommDriver.MODEM_OK))
 				{
@@ -1198,6 +1218,8 @@ namespace GsmLink {
 				mess.ValidityPeriod = 8;
 				mess.FlashSms = true;
 				mess.StatusReport = false;
+				ArrayList partPdus = new ArrayList();
+				ArrayList partLens = new ArrayList();
 
 				#region Calculate Total Text Length
 				int myValue = 0, strlen;
@@ -1225,25 +1247,33 @@ namespace GsmLink {
 						}
 					}
 					stippedSmscLen = totalLen;
+					partPdus.Add(pdu);
+					partLens.Add(stippedSmscLen);
 				}
 
 				#endregion
 
 				string[] resultLines;
-				string[] cmd = new string[] {
-					ATCommands.CMGS(stippedSmscLen),
-					pdu + (char)26
-				};
-				string[][] tokens = new string[][] {
-					ATCommands.END_TOKENS,
-					ATCommands.END_TOKENS
-				};
-				string[] waitFor = new string[] {
-					">",
-					Comm.CommDriver.MODEM_OK
-				};
+				string result = "";
+				for (int ii = 0; ii < partPdus.Count; ii++)
+				{
+					string[] cmd = new string[] {
+						ATCommands.CMGS((int)partLens[ii]),
+						partPdus[ii].ToString() + (char)26
+					};
+					string[][] tokens = new string[][] {
+						ATCommands.END_TOKENS,
+						ATCommands.END_TOKENS
+					};
+					string[] waitFor = new string[] {
+						">",
+						Comm.CommDriver.MODEM_OK
+					};
 
-				string result = commDriver.Transact(cmd, tokens, waitFor, out resultLines, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(20));
+					result = commDriver.Transact(cmd, tokens, waitFor, out resultLines, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(20));
+					if (!Regex.IsMatch(result, Comm.CommDriver.MODEM_OK))
+						break;
+				}
 
 				if (Regex.IsMatch(result, Comm.CommDriver.MODEM_OK))
 				{
@@ -2175,8 +2205,16 @@ namespace GsmLink {
 							sendReceiveSignal.WaitOne(TimeSpan.FromSeconds(sendReceiveSleep), true);
 						}
 					}
+				} catch (ThreadAbortException) {
+					throw;
 				} catch (Exception e) {
 				   e.Message.ToString();
+					sendReceiveSignal.Reset();
+					if (sendReceiveSleep == -1) {
+						sendReceiveSignal.WaitOne(-1, true);
+					} else {
+						sendReceiveSignal.WaitOne(TimeSpan.FromSeconds(sendReceiveSleep), true);
+					}
 				}
 			}
 		}
@@ -2239,21 +2277,28 @@ namespace GsmLink {
 		}
 
 		private void EnqueueEvent(Delegate d, EventArgs e) {
-			notifyQueue.Enqueue(new object[] { d, e });
-			if (notifySignal != null) {
-				notifySignal.Set();
+			lock (notifyQueue.SyncRoot) {
+				notifyQueue.Enqueue(new object[] { d, e });
+				if (notifySignal != null) {
+					notifySignal.Set();
+				}
 			}
 		}
 
 		private void Notify() {
 			while (notifyThread == Thread.CurrentThread) {
 				try {
-					if (notifyQueue.Count > 0) {
-						object[] item = (object[])notifyQueue.Dequeue();
-						RaiseEvent((Delegate)item[0], (EventArgs)item[1]);
+					object[] item = null;
+					lock (notifyQueue.SyncRoot) {
+						if (notifyQueue.Count > 0) {
+							item = (object[])notifyQueue.Dequeue();
+						} else {
+							notifySignal.Reset();
+						}
 					}
-					if (notifyQueue.Count == 0) {
-						notifySignal.Reset();
+					if (item != null) {
+						RaiseEvent((Delegate)item[0], (EventArgs)item[1]);
+					} else {
 						notifySignal.WaitOne();
 					}
 				} catch {
