@@ -12,7 +12,7 @@ namespace GsmLink
 	public class Utilities
 	{
 		/// <summary>
-		/// Splits UTF-8 bytes into 153-byte chunks, each prefixed by a 6-byte concatenation header,
+		/// Splits UTF-8 bytes into 134-byte chunks, each prefixed by a 6-byte concatenation header,
 		/// returned as hex strings; tChars receives the payload byte total.
 		/// </summary>
 		public static ArrayList GetLongMessagePDUs(string Lmessage, ref int tChars)
@@ -20,8 +20,8 @@ namespace GsmLink
 			tChars = 0;
 			MemoryStream messageStream = new MemoryStream(Encoding.UTF8.GetBytes(Lmessage));
 			
-			// Always adds one part, so 306 bytes gives 3 parts, the last holding only the header.
-			int messages = (int) messageStream.Length / 153 + 1;
+			// Always adds one part, so 268 bytes gives 3 parts, the last holding only the header.
+			int messages = (int) messageStream.Length / 134 + 1;
 			int i = 0;
 
 			byte[] bytes;
@@ -38,11 +38,11 @@ namespace GsmLink
 
 			for (i = 1; i <= messages; i++)
 			{
-				len = 153;
-				// Last part takes the remainder, e.g. 400 bytes: 153, 153, then 94.
-				if (i * 153 > messageStream.Length)
+				len = 134;
+				// Last part takes the remainder, e.g. 400 bytes: 134, 134, then 132.
+				if (i * 134 > messageStream.Length)
 				{
-					len = (int) (messageStream.Length - 153 * (i - 1));
+					len = (int) (messageStream.Length - 134 * (i - 1));
 				}
 				bytes = new byte[len + 6];
 				bytes[0] = 5;
