@@ -105,7 +105,7 @@ namespace SMSLib
                             // A new request for a known subscriber gets its own RC, seeded with
                             // this part.
                             aSubscriber.RcHolder.Add(_requestID,aSubscriber.CreateRC(_requestID ,_totalMessages , _currentMessage, _message));                             
-                            return "";
+                            return _totalMessages==1 ? _message : "";
                         }
                     }
                     else
@@ -114,7 +114,7 @@ namespace SMSLib
                         SubscriberHolder.Add(_subscriberID, CreateSubscriber(_subscriberID));
                         // An empty return always means "nothing complete yet or the input was
                         // rejected"; callers cannot tell the two apart.
-                        return "";
+                        return _totalMessages==1 ? _message : "";
                     }
                 }
                 else//Error_1 the message holds fewer fields than expected
