@@ -102,6 +102,9 @@ namespace OfficeNavBar
 			set 
 			{
 				_navBarCollection  = value;
+				_mouseOnItemIndex = -1;
+				_mouseDownItemIndex = -1;
+				_mouseClickItemIndex = -1;
 				Invalidate();
 			}
 		}
@@ -197,17 +200,23 @@ namespace OfficeNavBar
 				{
 					LinearGradientBrush b = new LinearGradientBrush(barItemRect,startColor,endColor,90f,false);					
 					tempGraphics.FillRectangle(b,barItemRect);	
+					b.Dispose();
 				}
 				else if(_mouseClickItemIndex==i)
 				{
 					SolidBrush brush = new SolidBrush(MOUSE_CLICK_ITEM_BACK_COLOR);
 					tempGraphics.FillRectangle(brush,barItemRect);
+					brush.Dispose();
 				}
 				tempGraphics.DrawString(_navBarCollection[i].Text,this.Font,txtBrush,barItemRect.X + TEXT_X_OFFSET,barItemRect.Y + TEXT_Y_OFFSET);
 				DrawItemImage(barItemRect, _navBarCollection[i].ItemImage,tempGraphics);	
 				tempGraphics.DrawRectangle(p,barItemRect);
 			}
 			e.Graphics.DrawImage(_bufferImage,ClientRectangle);
+			tempGraphics.Dispose();
+			borderPen.Dispose();
+			p.Dispose();
+			_bufferImage.Dispose();
 		}
 		
 
@@ -237,22 +246,29 @@ namespace OfficeNavBar
 				{
 					System.Drawing.Brush b = new SolidBrush(MOUSE_ON_ITEM_BACK_COLOR);
 					tempGraphics.FillRectangle(b,barItemRect);
+					b.Dispose();
 				}
 				else if(repaintType == 1)
 				{
 					LinearGradientBrush b = new LinearGradientBrush(barItemRect,startColor,endColor,90f,false);					
 					tempGraphics.FillRectangle(b,barItemRect);
+					b.Dispose();
 				}
 			}
 			else if(!blMouseDown)
 			{
 				System.Drawing.Brush b = new SolidBrush(MOUSE_DOWN_ITEM_BACK_COLOR);
 				tempGraphics.FillRectangle(b,barItemRect);
+				b.Dispose();
 			}
 			tempGraphics.DrawRectangle(p,barItemRect);
 			tempGraphics.DrawString(_navBarCollection[rectIndex].Text,this.Font,txtBrush,barItemRect.X + TEXT_X_OFFSET,barItemRect.Y + TEXT_Y_OFFSET);
 			DrawItemImage(barItemRect, _navBarCollection[rectIndex].ItemImage,tempGraphics);
-			CreateGraphics().DrawImage(_bufferImage,ClientRectangle);
+			using (Graphics g = CreateGraphics())
+				g.DrawImage(_bufferImage,ClientRectangle);
+			tempGraphics.Dispose();
+			p.Dispose();
+			_bufferImage.Dispose();
 		}
 
 
@@ -281,11 +297,13 @@ namespace OfficeNavBar
 			{
 				System.Drawing.Brush b = new SolidBrush(MOUSE_DOWN_ITEM_BACK_COLOR);
 				tempGraphics.FillRectangle(b,barItemRect);
+				b.Dispose();
 			}
 			else 
 			{
 				LinearGradientBrush b = new LinearGradientBrush(barItemRect,startColor,endColor,90f,false);					
 				tempGraphics.FillRectangle(b,barItemRect);
+				b.Dispose();
 			}
 			else 
 			{
@@ -293,18 +311,24 @@ namespace OfficeNavBar
 			{
 				System.Drawing.Brush b = new SolidBrush(MOUSE_CLICK_ITEM_BACK_COLOR);
 				tempGraphics.FillRectangle(b,barItemRect);
+				b.Dispose();
 			}
 			else
 			{
 				System.Drawing.Brush b = new SolidBrush(MOUSE_DOWN_ITEM_BACK_COLOR);
 				tempGraphics.FillRectangle(b,barItemRect);
+				b.Dispose();
 			}
 			
 			}
 			tempGraphics.DrawRectangle(p,barItemRect);
 			tempGraphics.DrawString(_navBarCollection[rectIndex].Text,this.Font,txtBrush,barItemRect.X + TEXT_X_OFFSET,barItemRect.Y + TEXT_Y_OFFSET);
 			DrawItemImage(barItemRect, _navBarCollection[rectIndex].ItemImage,tempGraphics);
-			CreateGraphics().DrawImage(_bufferImage,ClientRectangle);
+			using (Graphics g = CreateGraphics())
+				g.DrawImage(_bufferImage,ClientRectangle);
+			tempGraphics.Dispose();
+			p.Dispose();
+			_bufferImage.Dispose();
 		}
 
 		private void RePaintMouseClickRectangle(int rectIndex)
@@ -323,10 +347,15 @@ namespace OfficeNavBar
 
 			System.Drawing.Brush b = new SolidBrush(MOUSE_CLICK_ITEM_BACK_COLOR);
 			tempGraphics.FillRectangle(b,barItemRect);
+			b.Dispose();
 			tempGraphics.DrawRectangle(p,barItemRect);
 			tempGraphics.DrawString(_navBarCollection[rectIndex].Text,this.Font,txtBrush,barItemRect.X + TEXT_X_OFFSET,barItemRect.Y + TEXT_Y_OFFSET);
 			DrawItemImage(barItemRect, _navBarCollection[rectIndex].ItemImage,tempGraphics);	
-			CreateGraphics().DrawImage(_bufferImage,ClientRectangle);
+			using (Graphics g = CreateGraphics())
+				g.DrawImage(_bufferImage,ClientRectangle);
+			tempGraphics.Dispose();
+			p.Dispose();
+			_bufferImage.Dispose();
 		}
 
 		/// <summary>
@@ -373,6 +402,7 @@ namespace OfficeNavBar
 			this.MouseMove +=new System.Windows.Forms.MouseEventHandler(this.OfficeNavBarArea_MouseMove);
 			this.MouseLeave +=new System.EventHandler(this.OfficeNavBarArea_MouseLeave);
 			this.MouseDown +=new System.Windows.Forms.MouseEventHandler(this.OfficeNavBarArea_MouseDown);
+			this.SizeChanged +=new System.EventHandler(this.OfficeNavBarArea_SizeChanged);
 		}
 
 		public virtual void OfficeNavBarArea_SizeChanged(object sender,EventArgs e)
@@ -425,6 +455,7 @@ namespace OfficeNavBar
 				Rectangle rect = _barItemRect[_mouseOnItemIndex];				
 				LinearGradientBrush b = new LinearGradientBrush(rect,startColor,endColor,90f,false);		
 				tempGraphics.FillRectangle(b,rect);
+				b.Dispose();
 				tempGraphics.DrawRectangle(p,rect);
 				tempGraphics.DrawString(_navBarCollection[_mouseOnItemIndex].Text,this.Font,txtBrush,rect.X + TEXT_X_OFFSET,rect.Y + TEXT_Y_OFFSET);
 				DrawItemImage(rect, _navBarCollection[_mouseOnItemIndex].ItemImage,tempGraphics);
@@ -436,11 +467,16 @@ namespace OfficeNavBar
 				Rectangle rect = _barItemRect[_mouseClickItemIndex];
 				System.Drawing.Brush b = new SolidBrush(MOUSE_CLICK_ITEM_BACK_COLOR);
 				tempGraphics.FillRectangle(b,rect);
+				b.Dispose();
 				tempGraphics.DrawRectangle(p,rect);
 				tempGraphics.DrawString(_navBarCollection[_mouseClickItemIndex].Text,this.Font,txtBrush,rect.X + TEXT_X_OFFSET,rect.Y + TEXT_Y_OFFSET);
 				DrawItemImage(rect, _navBarCollection[_mouseClickItemIndex].ItemImage,tempGraphics);
 			}
-			CreateGraphics().DrawImage(_bufferImage,ClientRectangle);
+			using (Graphics g = CreateGraphics())
+				g.DrawImage(_bufferImage,ClientRectangle);
+			tempGraphics.Dispose();
+			p.Dispose();
+			_bufferImage.Dispose();
 		}
 
 		private void OfficeNavBarArea_MouseMove(object sender,MouseEventArgs e)
