@@ -38,8 +38,12 @@ namespace TemplatWizard
             catch (Exception)
             {
 
-                // Returns null if the constructor fails, but an unopened connection if Open fails.
-                return SqlCon;
+                // Returns null if either the constructor or Open fails.
+                if (SqlCon != null)
+                {
+                    SqlCon.Dispose();
+                }
+                return null;
             }
         } 
         #endregion
