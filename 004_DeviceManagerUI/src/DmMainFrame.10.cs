@@ -814,7 +814,6 @@ namespace DeviceManager.UI
 			if (e.KeyCode.ToString() == "Apps")
 			{
 				componentpoint = new Point(this.xCoordinate, this.yCoordinate);
-				componentpoint = this.lvDeviceInfo.PointToClient(componentpoint);
 				if (this.lvDeviceInfo.SelectedItems.Count > 0)
 				{
 					// BeginInvoke defers showing the menu until the key handling has finished.

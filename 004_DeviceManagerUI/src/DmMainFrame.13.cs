@@ -239,12 +239,9 @@ namespace DeviceManager.UI
             try
             {
                 TreeView tvSchedules = (TreeView)this.pnlTopGroups.Controls[0];
-                // GetNodeAt takes client coordinates, but the menu point is converted with
-                // PointToClient. Both therefore have to be in the form the caller passes, which
-                // here is the mouse event's client coordinates.
+                // GetNodeAt and the menu both take the mouse event's client coordinates.
                 TreeNode nd = tvSchedules.GetNodeAt(x, y);
                 Point pt = new Point(x, y);
-                pt = tvSchedules.PointToClient(pt);
                 if (nd != null)
                 {
                     tvSchedules.SelectedNode = nd;
