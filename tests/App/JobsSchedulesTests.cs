@@ -16,8 +16,8 @@ namespace DeviceManager.Tests.App
 	[Collection("App")]
 	public class JobsSchedulesTests
 	{
-		/// <summary>A one-time schedule of a template's rows due at the given time, written as the schedule dialog has XMLWriter write it.</summary>
-		static string Schedule(string template, DateTime when)
+		/// <summary>A one-time schedule of a template's rows (or a group's, type "Contacts") due at the given time, written as the schedule dialog has XMLWriter write it.</summary>
+		static string Schedule(string template, DateTime when, string type = "Templates")
 		{
 			string name = Unique("Job Schedule");
 			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
@@ -29,7 +29,7 @@ namespace DeviceManager.Tests.App
 			writer.RunOnlyOn = "";
 			writer.Culture = culture.Name;
 			writer.DateTimeFormat = culture.DateTimeFormat.ShortDatePattern + " " + culture.DateTimeFormat.LongTimePattern;
-			writer.Type = "Templates";
+			writer.Type = type;
 			writer.TemplateName = template;
 			writer.PhoneNumaerField = "Mobileno";
 			writer.Message = "Scheduled reminder";
@@ -51,12 +51,15 @@ namespace DeviceManager.Tests.App
 		{
 			string file = Path.Combine(Application.StartupPath, "Templates.xml");
 			string shipped = File.ReadAllText(file);
+			// A group's schedule whose group is gone is listed too, and so are the schedules after it.
+			string orphan = Schedule("999999", DateTime.Now.AddDays(2), "Contacts");
 			try
 			{
 				string name = Schedule(JobsTemplatesTests.AccessTemplate(Group(Unique("Job Edit"))), DateTime.Now.AddDays(2));
 				using (JobsWindow w = new JobsWindow())
 				{
 					w.Module("Schedules");
+					Assert.Contains(orphan, w.Column(0));
 					Assert.Contains(name, w.Column(0));
 					w.Select(name);
 
@@ -79,6 +82,7 @@ namespace DeviceManager.Tests.App
 			}
 			finally
 			{
+				SchedulerUtilities.RemoveSchedule(orphan);
 				File.WriteAllText(file, shipped);
 			}
 		}

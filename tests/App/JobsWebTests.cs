@@ -137,6 +137,12 @@ namespace DeviceManager.Tests.App
 						w.Command("Command0");
 						Assert.Contains(w.Boxes, b => b.StartsWith("You are running the latest version"));
 
+						// A version of three parts is compared part by part, and is newer.
+						web.Updates("1.0.1");
+						w.Reply = "No";
+						w.Command("Command0");
+						Assert.Contains(w.Boxes, b => b.StartsWith("A Newer Version"));
+
 						web.Updates("1.1", "SMSSetUp.msi", "Setup.Exe", "Setup.Ini");
 						w.Reply = "Yes";
 						w.Command("Command0");

@@ -175,20 +175,22 @@ namespace DeviceManager.Tests.Gsm
                 GsmDevice device = new GsmDevice("Device", CommDriverFactory.GetCommDriver(modem.Link), modem.Link);
                 device.MessageReceived += (s, e) => { lock (received) received.AddRange(e.Messages); };
                 device.Start();
-                // SMSLib's MessageReceiver joins "SIL,subscriber,request,total,part,text" parts.
+                // SMSLib's MessageReceiver joins "SIL,subscriber,request,total,part,text" parts; a
+                // message of one part, from a sender not seen before, comes through as it is.
                 modem.Deliver(Number, "SIL,gateway,r7,3,3,world, again");
                 modem.Deliver(Number, "SIL,gateway,r7,3,1,Hello ");
                 modem.Deliver(Number, "SIL,gateway,r7,3,2,wide ");
+                modem.Deliver(Number, "SIL,alerts,r1,1,1,One part only");
                 try
                 {
-                    Assert.True(ModemStandIn.WaitFor(() => { lock (received) return received.Count > 0; }, 30));
+                    Assert.True(ModemStandIn.WaitFor(() => { lock (received) return received.Count > 1; }, 30));
                     Assert.True(ModemStandIn.WaitFor(() => modem.Sim().Length == 0, 10));
                 }
                 finally
                 {
                     device.Stop();
                 }
-                Assert.Equal("Hello wide world, again", Assert.Single(received).Body);
+                Assert.Equal(new[] { "Hello wide world, again", "One part only" }, received.Select(m => m.Body).OrderBy(b => b));
             }
         }
 
