@@ -1,4 +1,4 @@
-// Stands in for CompactDB.exe, the outside tool behind Compact and repair (D9). DeviceManager.exe starts
+// Stands in for CompactDB.exe, the outside tool behind Compact and repair. DeviceManager.exe starts
 // it from its own folder, without arguments, and exits so that the database is not held open. It waits
 // until no process has SMSDB.dat (in its own folder) open, compacts it through Mono.Data.Sqlite, the
 // SQLite that the OleDb stand-in uses (VACUUM), and ends.

@@ -10,8 +10,7 @@ using Xunit;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// The program's data layer over the shipped SMSDB.dat, its config and data files (jobs C1-C8,
-	/// N1-N6, S1, D6, I1).
+	/// The program's data layer over the shipped SMSDB.dat, its config and data files.
 	/// </summary>
 	[Collection("App")]
 	public class AppClassesTests

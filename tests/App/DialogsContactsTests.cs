@@ -12,7 +12,7 @@ using Xunit;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// The contact, group, search and import dialogs (jobs C2, C3, C5, C6, I1), driven through
+	/// The contact, group, search and import dialogs, driven through
 	/// their buttons. The main window is a bare DmMainFrame holding only the fields the dialogs
 	/// read: the groups tree in pnlTopGroups, the contacts list and the import DataSets (the CSV
 	/// import runs on the main window, whose tree it rebuilds).

@@ -12,8 +12,8 @@ using static DeviceManager.Tests.App.DialogsContactsTests;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// Greetings and signatures (T5), device and web settings (D4) and database backup and
-	/// restore (D8), driven through their buttons.
+	/// Greetings and signatures, device and web settings and database backup and
+	/// restore, driven through their buttons.
 	/// </summary>
 	[Collection("App")]
 	public class DialogsSettingsTests

@@ -11,7 +11,7 @@ using static DeviceManager.Tests.App.JobsWindow;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// Contacts and groups (C1, C3, C4, C7-C11) from the main window: tree selection, menu
+	/// Contacts and groups from the main window: tree selection, menu
 	/// command keys, the list's column click.
 	/// </summary>
 	[Collection("App")]
@@ -60,7 +60,7 @@ namespace DeviceManager.Tests.App
 				Assert.Equal(new[] { "Anil", "Bina" }, w.Column(1).OrderBy(n => n).ToArray());
 				Assert.Contains("919845110002", w.Column(3));
 
-				// C3: the edit command opens the contact in the dialog; OK stores it and refreshes the list.
+				// The edit command opens the contact in the dialog; OK stores it and refreshes the list.
 				SelectContacts(w, "Bina");
 				WhenShown<DmFrmNewPhoneBook>(f =>
 				{
@@ -225,7 +225,7 @@ namespace DeviceManager.Tests.App
 			}
 		}
 
-		/// <summary>C5: the toolbar search lists the contacts matching the text in the field chosen in its combo; a phone number with letters gets the code's message; the Search dialog searches all fields.</summary>
+		/// <summary>The toolbar search lists the contacts matching the text in the field chosen in its combo; a phone number with letters gets the code's message; the Search dialog searches all fields.</summary>
 		[Fact]
 		public void ToolbarSearchFindsContactsByTheChosenField()
 		{

@@ -11,9 +11,9 @@ using static DeviceManager.Tests.App.JobsWindow;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// Inbox: messages pulled from the SIM on connect (N2) and received while connected (N1) on
-	/// the GSM modem stand-in, the SIM emptied (N8); the inbox list with contact names and the
-	/// unread count (N3) and deleting from it (N5).
+	/// Inbox: messages pulled from the SIM on connect and received while connected on
+	/// the GSM modem stand-in, the SIM emptied; the inbox list with contact names and the
+	/// unread count and deleting from it.
 	/// </summary>
 	[Collection("App")]
 	public class JobsInboxTests
@@ -40,14 +40,14 @@ namespace DeviceManager.Tests.App
 				Assert.True(WaitFor(() => Inbox(arrived).Length == 1, 30));
 				Assert.Equal("No", Inbox(arrived)[0]["ReadStatus"].ToString());
 
-				// N8: a message read by the pull stays on the SIM until the delete-all command (when
+				// A message read by the pull stays on the SIM until the delete-all command (when
 				// the receive loop takes it first, that loop deletes it).
 				w.Command("mnudelsimmessages");
 				Assert.Empty(modem.Sim());
 			}
 		}
 
-		/// <summary>N3, N5, N6, N7: the SMS messages tree's Inbox (with the unread count; senders by contact name), Sent items and Outbox nodes list their tables' rows; a typed priority is set on an outbox row.</summary>
+		/// <summary>The SMS messages tree's Inbox (with the unread count; senders by contact name), Sent items and Outbox nodes list their tables' rows; a typed priority is set on an outbox row.</summary>
 		[Fact]
 		public void SmsMessagesTreeListsInboxSentItemsAndOutbox()
 		{

@@ -9,7 +9,7 @@ using static DeviceManager.Tests.App.JobsWindow;
 
 namespace DeviceManager.Tests.App
 {
-	/// <summary>The SMS logs window (L1) and the import/export logs window (L2) from the main window: list and delete.</summary>
+	/// <summary>The SMS logs window and the import/export logs window from the main window: list and delete.</summary>
 	[Collection("App")]
 	public class JobsLogsTests
 	{
@@ -54,7 +54,7 @@ namespace DeviceManager.Tests.App
 			File.Delete(Path.Combine(import, name));
 		}
 
-		/// <summary>L6: a mini log line is shown and, with the disk's free space checked, saved to the day's file.</summary>
+		/// <summary>A mini log line is shown and, with the disk's free space checked, saved to the day's file.</summary>
 		[Fact]
 		public void MiniLogShowsAndSavesALine()
 		{
@@ -70,7 +70,7 @@ namespace DeviceManager.Tests.App
 			Assert.Contains(line, File.ReadAllLines(file));
 		}
 
-		/// <summary>L4: the log timer's tick writes a finished group's summary to the day's SMS log, named with the month's text.</summary>
+		/// <summary>The log timer's tick writes a finished group's summary to the day's SMS log, named with the month's text.</summary>
 		[Fact]
 		public void LogTimerWritesTheDaysSmsLog()
 		{
@@ -86,7 +86,7 @@ namespace DeviceManager.Tests.App
 			}
 		}
 
-		/// <summary>L5: an error of the outbox sender is written to the day's error log under the program's folder.</summary>
+		/// <summary>An error of the outbox sender is written to the day's error log under the program's folder.</summary>
 		[Fact]
 		public void SenderErrorIsLoggedBesideTheProgram()
 		{

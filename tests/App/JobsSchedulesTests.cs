@@ -12,7 +12,7 @@ using static DeviceManager.Tests.App.JobsWindow;
 
 namespace DeviceManager.Tests.App
 {
-	/// <summary>Schedules from the main window: view (SC2), edit (SC3), delete (SC4), armed on start and on a clock change (SC6) and fired (SC5).</summary>
+	/// <summary>Schedules from the main window: view, edit, delete, armed on start and on a clock change and fired.</summary>
 	[Collection("App")]
 	public class JobsSchedulesTests
 	{
@@ -63,7 +63,7 @@ namespace DeviceManager.Tests.App
 					Assert.Contains(name, w.Column(0));
 					w.Select(name);
 
-					// SC3: the edit command opens the template send dialog on the schedule.
+					// The edit command opens the template send dialog on the schedule.
 					WhenShown<DmFrmSendTemplateSMS>(f =>
 					{
 						Get<TextBox>(f, "txtMessage").Text = "Edited reminder";

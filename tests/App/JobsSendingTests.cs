@@ -12,9 +12,9 @@ using static DeviceManager.Tests.App.JobsWindow;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// Sending from the main window: a group (S1) and a template (S3) by network from their
+	/// Sending from the main window: a group and a template by network from their
 	/// context menus, a picture SMS, and the outbox sender in device mode on the GSM modem
-	/// stand-in (S7).
+	/// stand-in.
 	/// </summary>
 	[Collection("App")]
 	public class JobsSendingTests
@@ -49,7 +49,7 @@ namespace DeviceManager.Tests.App
 			Assert.Empty(Outbox("9812180002"));
 		}
 
-		/// <summary>S3: the template menu's send-by-network popup queues the template's message to that network's rows only, and its caption counts them.</summary>
+		/// <summary>The template menu's send-by-network popup queues the template's message to that network's rows only, and its caption counts them.</summary>
 		[Fact]
 		public void TemplateSendByNetworkQueuesOnlyThatNetworksRows()
 		{
@@ -85,7 +85,7 @@ namespace DeviceManager.Tests.App
 			Assert.Empty(Outbox("9812190002"));
 		}
 
-		/// <summary>S1's Picture SMS option (device mode): the message is made into a picture in the program's Pictures folder.</summary>
+		/// <summary>The Picture SMS option (device mode): the message is made into a picture in the program's Pictures folder.</summary>
 		[Fact]
 		public void PictureSmsIsMadeFromTheMessage()
 		{

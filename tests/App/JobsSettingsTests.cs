@@ -12,9 +12,9 @@ using static DeviceManager.Tests.App.JobsWindow;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// Connecting the GSM modem in device mode from the settings (D1, D4) with its signal, battery,
-	/// operator and state on the status bar (D2), the password change (D6) and compact and repair
-	/// (D9), from the main window.
+	/// Connecting the GSM modem in device mode from the settings with its signal, battery,
+	/// operator and state on the status bar, the password change and compact and repair, from the
+	/// main window.
 	/// </summary>
 	[Collection("App")]
 	public class JobsSettingsTests
@@ -28,7 +28,7 @@ namespace DeviceManager.Tests.App
 				// Unregistered (trial), the program starts in web mode; the settings switch it to the modem.
 				Assert.False(DmMainFrame.SendingOption);
 				w.Frame.strComPort = modem.Link;
-				// D4: the settings dialog switches to the device, which needs no gateway login.
+				// The settings dialog switches to the device, which needs no gateway login.
 				WhenShown<DmFrmWebAppSettings>(f =>
 				{
 					Get<TextBox>(f, "txtUser").Text = Get<TextBox>(f, "txtPassword").Text = "";

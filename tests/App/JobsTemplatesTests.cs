@@ -10,7 +10,7 @@ using static DeviceManager.Tests.App.JobsWindow;
 
 namespace DeviceManager.Tests.App
 {
-	/// <summary>Templates from the main window: a template's rows (T1), exported (I3), and its deletion (T4).</summary>
+	/// <summary>Templates from the main window: a template's rows, exported, and its deletion.</summary>
 	[Collection("App")]
 	public class JobsTemplatesTests
 	{
@@ -50,7 +50,7 @@ namespace DeviceManager.Tests.App
 					Assert.Contains("Meena", cells);
 					Assert.Contains("919845170001", cells);
 
-					// I3: the listed rows are exported to the CSV file chosen.
+					// The listed rows are exported to the CSV file chosen.
 					string csv = Path.Combine(Path.GetTempPath(), "job-template-" + gid + ".csv");
 					SaveAs(csv);
 					w.Command("mnuFileExportToCSV");

@@ -13,8 +13,8 @@ namespace DeviceManager.Tests.App
 {
 	/// <summary>
 	/// The jobs that go over the web, from the main window, with the web servers' stand-in:
-	/// web sending through the gateway (S7), the credits poll (D3), Check for updates and the
-	/// updater (U1, U2) and registration (U3).
+	/// web sending through the gateway, the credits poll, Check for updates and the
+	/// updater and registration.
 	/// </summary>
 	[Collection("App")]
 	public class JobsWebTests
@@ -101,7 +101,7 @@ namespace DeviceManager.Tests.App
 			}
 		}
 
-		/// <summary>D3: when the gateway goes away while the program runs, the poll's thread has the window show "Offline".</summary>
+		/// <summary>When the gateway goes away while the program runs, the poll's thread has the window show "Offline".</summary>
 		[Fact]
 		public void GatewayGoingAwayShowsOffline()
 		{

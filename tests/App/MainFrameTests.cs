@@ -10,7 +10,7 @@ using Xunit;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// The program's start (P0), the module switch from the nav bar (P1) and the exit (P2), on
+	/// The program's start, the module switch from the nav bar and the exit, on
 	/// the main window built as Main builds it.
 	/// </summary>
 	[Collection("App")]

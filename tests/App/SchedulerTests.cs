@@ -6,7 +6,7 @@ using Xunit;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// The EventScheduler engine that fires the program's schedules (jobs SC1, SC5, SC6).
+	/// The EventScheduler engine that fires the program's schedules.
 	/// </summary>
 	public class SchedulerTests
 	{

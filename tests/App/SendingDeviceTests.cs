@@ -11,7 +11,7 @@ using Xunit;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// The dialogs that talk to the modem (jobs S8, D7) on the GSM modem stand-in: a call is
+	/// The dialogs that talk to the modem on the GSM modem stand-in: a call is
 	/// dialled (ATD) and hung up (ATH), and a USSD code (AT+CUSD) gets the network's answer.
 	/// </summary>
 	[Collection("App")]

@@ -12,7 +12,7 @@ using Xunit;
 namespace DeviceManager.Tests.App
 {
 	/// <summary>
-	/// The send, outbox and schedule dialogs (jobs S2, S3, S5, N7, SC1, SC3), driven through
+	/// The send, outbox and schedule dialogs, driven through
 	/// their buttons as the user presses them. The main window is a bare DmMainFrame without a
 	/// modem (its constructor builds the whole window); the dialogs read only its fields.
 	/// </summary>

@@ -11,7 +11,7 @@ namespace DeviceManager.Tests.OleDb
 {
 	/// <summary>
 	/// 009 TemplatWizard: DBConnection on an Access database and an Excel workbook, the Security
-	/// pair, and the Template wizard writing a Templates.xml row (job T2/T3). In the "App"
+	/// pair, and the Template wizard writing a Templates.xml row. In the "App"
 	/// collection because the wizard writes the Templates.xml the program's tests read.
 	/// </summary>
 	[Collection("App")]
