@@ -1,4 +1,4 @@
-// Example: DataGridLab's (006) lab form, frmTest, over its demo database.
+// Example: DataGridLab's lab form, frmTest, over its demo database.
 using System;
 using System.Windows.Forms;
 

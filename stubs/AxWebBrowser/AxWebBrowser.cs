@@ -1,6 +1,6 @@
 // Stands in for AxSHDocVw.AxWebBrowser (the ActiveX wrapper of Internet Explorer's WebBrowser
 // control, made by aximp). Mono cannot host ActiveX controls, so this is a plain Control with
-// the members the designer of 004 sets.
+// the members DeviceManager's designer code sets.
 using System.ComponentModel;
 using System.Windows.Forms;
 

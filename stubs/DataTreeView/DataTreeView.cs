@@ -1,5 +1,5 @@
 // Stands in for Chaliy.Windows.Forms.DataTreeView (a data-bound TreeView by Chaliy). Written
-// from the callers in 004: it builds its nodes from the rows of DataSource/DataMember, parented
+// from the callers in DeviceManager: it builds its nodes from the rows of DataSource/DataMember, parented
 // by IDColumn/ParentIDColumn, named by NameColumn, with ValueColumn in each node's Tag.
 using System.Collections.Generic;
 using System.Data;

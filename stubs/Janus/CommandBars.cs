@@ -1,5 +1,5 @@
 // Stands in for Janus.Windows.UI.CommandBars (Janus Systems' command bars: UICommandManager,
-// UICommand, UICommandBar, UIRebar, UIContextMenu). Written from the callers in 004: the commands
+// UICommand, UICommandBar, UIRebar, UIContextMenu). Written from the callers in DeviceManager: the commands
 // become WinForms MenuStrip/ToolStrip/ContextMenuStrip items; a click raises CommandClick with the
 // command; every command sharing a Key is one command, whose root (in the manager's Commands)
 // gives Text, Image, Enabled, Visible and Checked to instances that leave them unset (Default).

@@ -1,5 +1,5 @@
 // Stands in for Janus.Windows.UI.Dock (Janus Systems' docking panels: UIPanelManager, UIPanel,
-// UIPanelInnerContainer). Written from the callers in 001/004: a registered panel takes the dock
+// UIPanelInnerContainer). Written from the callers in CustomAction and DeviceManager: a registered panel takes the dock
 // side and size given by AddDockPanelInfo, shows its Text as a caption and is filled by its
 // InnerContainer.
 using System;

@@ -1,5 +1,5 @@
 // Stands in for Janus.Windows.EditControls (Janus Systems' UIButton and UIComboBox), over the
-// WinForms Button and ComboBox. Written from the callers in 004.
+// WinForms Button and ComboBox. Written from the callers in DeviceManager.
 using System.Drawing;
 using System.Windows.Forms;
 using Janus.Windows.UI;

@@ -1,5 +1,5 @@
 // Stands in for Janus.Windows.UI.Tab (Janus Systems' tab control: UITab, UITabPage), over the
-// WinForms TabControl and TabPage. Written from the callers in 004.
+// WinForms TabControl and TabPage. Written from the callers in DeviceManager.
 using System.ComponentModel;
 using System.Windows.Forms;
 

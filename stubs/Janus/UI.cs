@@ -1,5 +1,5 @@
 // Stands in for the shared types of Janus Systems' Janus.Windows.UI suite (InheritableBoolean,
-// VisualStyle and the style sub-objects its controls expose). Written from the callers in 001/004.
+// VisualStyle and the style sub-objects its controls expose). Written from the callers in CustomAction and DeviceManager.
 using System.Drawing;
 
 namespace Janus.Windows.UI

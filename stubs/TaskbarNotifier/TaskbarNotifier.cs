@@ -1,5 +1,5 @@
 // Stands in for TaskbarNotifier (an outside popup window that slides up near the taskbar to tell
-// of a new message). Written from the callers in 004 (DmMainFrame): Show(title, text, timestamp,
+// of a new message). Written from the callers in DeviceManager (DmMainFrame): Show(title, text, timestamp,
 // show, stay, hide ms) pops it at the bottom right of the screen; clicks on its title, text and
 // close box raise TitleClick, ContentClick and CloseClick when the matching *Clickable flag is set.
 using System;

@@ -4,7 +4,7 @@
 //   mono WebHost.exe PORT FOLDER
 // It answers by host and path, from its state in FOLDER:
 //   sms.example/websms/SendSMS.aspx, GetCredits.aspx
-//       The SMS gateway (004 SmsManagerDemo, NetConnectivity, Stopdevice, WebSMS). It sells
+//       The SMS gateway (DeviceManager's SmsManagerDemo, NetConnectivity, Stopdevice, WebSMS). It sells
 //       credits, so it holds only the accounts a caller wrote into accounts.txt, one a line:
 //       user, password, credits (tab-separated). A send on an account with a credit left takes
 //       one, writes a line to sent.log (number, sender, type, text; tab-separated, line breaks
@@ -13,14 +13,14 @@
 //       answers "Success:<credits>", or "Failed" for no such account or a wrong password.
 //       SendSMS's values arrive URL-encoded twice (SmsManagerDemo), GetCredits's once.
 //   updates.example/updateversioninfo.asmx
-//       The update service (SOAP 1.1; 005 quameRen.Updater.UpdateVersionInfo). NewversionInfo:
+//       The update service (SOAP 1.1; quameRen.Updater.UpdateVersionInfo). NewversionInfo:
 //       a DataSet of one row, Appversion (updates/version.txt), then one column per other file
 //       in updates/, holding its name; an empty DataSet when there is no updates/ folder.
 //       GetNewversionSize: the total size of those files in bytes.
 //   updates.example/downloads/NAME     the file NAME in updates/.
 //   shop.example/catalog/license.aspx  the licence server (RegUtil, RegForm): always "Failure".
 //   www.updatecheck.example, www.google.com
-//       the connectivity checks (005 InterNet, WebSMS.NetConnection): a plain page.
+//       the connectivity checks (quameRen's InterNet, WebSMS.NetConnection): a plain page.
 // Anything else is 404.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stands in for Framework.Controls.XpProgressBar (an owner-drawn XP-style progress bar). Written
-// from the callers in 004: a bar filled from PositionMin to Position out of PositionMax, with its
+// from the callers in DeviceManager: a bar filled from PositionMin to Position out of PositionMax, with its
 // Text drawn over it.
 using System;
 using System.Drawing;

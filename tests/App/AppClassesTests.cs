@@ -107,7 +107,7 @@ namespace DeviceManager.Tests.App
 			Assert.Equal("Sent", sent[5]);
 
 			// Deleting a sent item matches its date and time.
-			// (The OleDb types are named through 004's assembly, which carries the stand-in.)
+			// (The OleDb types are named through DeviceManager's assembly, which carries the stand-in.)
 			using (var conn = DataManager.GetConnection())
 			{
 				object command = conn.GetType().Assembly.CreateInstance("System.Data.OleDb.OleDbCommand");

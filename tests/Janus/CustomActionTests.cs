@@ -17,11 +17,11 @@ namespace DeviceManager.Tests.Janus
 	{
 	}
 
-	/// <summary>001's DefaultTemplates called as the installer calls it, answered through its dialog.</summary>
+	/// <summary>CustomAction's DefaultTemplates called as the installer calls it, answered through its dialog.</summary>
 	[Collection("Installer")]
 	public class CustomActionTests
 	{
-		/// <summary>001's Templates.xml, which the test project copies to CustomAction/ in its output.</summary>
+		/// <summary>CustomAction's Templates.xml, which the test project copies to CustomAction/ in its output.</summary>
 		static string ShippedTemplates()
 		{
 			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CustomAction", "Templates.xml");

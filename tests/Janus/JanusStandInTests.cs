@@ -12,7 +12,7 @@ using Xunit;
 
 namespace DeviceManager.Tests.Janus
 {
-	/// <summary>The outside controls' stand-ins, set up the way 004's designer code sets them up.</summary>
+	/// <summary>The outside controls' stand-ins, set up the way DeviceManager's designer code sets them up.</summary>
 	public class JanusStandInTests
 	{
 		/// <summary>A manager with a root menu mnuFile holding mnuOpen, a menu bar and a toolbar.</summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace DeviceManager.Tests.OleDb
 {
 	/// <summary>
-	/// 009 TemplatWizard: DBConnection on an Access database and an Excel workbook, the Security
+	/// TemplatWizard: DBConnection on an Access database and an Excel workbook, the Security
 	/// pair, and the Template wizard writing a Templates.xml row. In the "App"
 	/// collection because the wizard writes the Templates.xml the program's tests read.
 	/// </summary>

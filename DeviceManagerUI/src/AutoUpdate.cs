@@ -6,7 +6,7 @@ namespace DeviceManager.UI
 {
 	/// <summary>
 	/// Asks the update service for the newest version (Command0). It reads the two versions as
-	/// 005's quameRen.CheckingUpdates does, through the same UpdateVersionInfo proxy, and leaves
+	/// quameRen.CheckingUpdates does, through the same UpdateVersionInfo proxy, and leaves
 	/// the comparison to the caller.
 	/// </summary>
 	public class AutoUpdate

@@ -1,4 +1,4 @@
-// Example: the ALDAREX.Controls (003) controls on one form.
+// Example: the ALDAREX.Controls controls on one form.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Example: the DeviceManager.Controls (002) controls on one form.
+// Example: the DeviceManager.Controls controls on one form.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
