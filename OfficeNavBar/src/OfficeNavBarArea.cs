@@ -54,9 +54,10 @@ namespace OfficeNavBar
 		}
 		
 
-		#region 繩鑵?
+		#region Properties
 		/// <summary>
-		/// 縕繭摹瑩??/// </summary>
+		/// The colour of the border and of the item outlines.
+		/// </summary>
 		public System.Drawing.Color BorderColor
 		{
 			get {return _borderColor; }
@@ -69,7 +70,8 @@ namespace OfficeNavBar
 		}
 
 		/// <summary>
-		/// 縕繭摹瑣????/// </summary>
+		/// How the items are drawn.
+		/// </summary>
 		public BarItemsStyle NavBarItemStyle
 		{
 			get {return _barItemStyle; }
@@ -81,7 +83,7 @@ namespace OfficeNavBar
 		}
 
 		/// <summary>
-		/// 縕繭從輊膩撮??罕
+		/// Whether the items are laid out from the top or from the bottom.
 		/// </summary>
 		public BarItemStartFrom NavBarItemStartFrom
 		{
@@ -94,7 +96,7 @@ namespace OfficeNavBar
 		}
 
 		/// <summary>
-		/// 縕繭潛???
+		/// The items shown.
 		/// </summary>
 		public NavBarCollection NavBarItems
 		{
@@ -110,13 +112,13 @@ namespace OfficeNavBar
 		}
 		#endregion
 
-		#region 紊裰
+		#region Fields
 		
 		private NavBarClickEventCallBack callBackEvent = null; 
 		private System.ComponentModel.Container components = null;
 		#endregion
 
-		#region 遊扞
+		#region Constructor and Dispose
 		public OfficeNavBarArea()
 		{
 			InitializeComponent();
@@ -140,7 +142,7 @@ namespace OfficeNavBar
 		}
 		#endregion
 
-		#region 滾褻瞳賤?		
+		#region Drawing
 		/// <summary>
 		/// Any image is scaled to 16x16. At Y offset 8 it ends at 24, inside the 30-pixel item, and
 		/// at X offset 15 it ends at 31, left of the text at 40.
@@ -152,7 +154,7 @@ namespace OfficeNavBar
 					new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
 		}
 
-		#region 蚚遣
+		#region Painting
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
@@ -390,7 +392,7 @@ namespace OfficeNavBar
 		#endregion
 		#endregion
 		
-		#region 轔伎陔崝
+		#region Initialization
 
 		private void InitializeComponent()
 		{
@@ -411,7 +413,7 @@ namespace OfficeNavBar
 		}
 		#endregion
 
-		#region 渀楊
+		#region Mouse handling
 		/// <summary>
 		/// Returns the first item whose rectangle holds the point, or -1. Rectangle.Contains leaves
 		/// out the right and bottom edges, so a shared edge belongs to the lower item.
