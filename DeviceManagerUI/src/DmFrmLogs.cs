@@ -47,7 +47,7 @@ namespace DeviceManager.UI
 		private System.Windows.Forms.Button btnDelete;
 		private Janus.Windows.UI.CommandBars.UICommand mnuSelectAll;
 		private Janus.Windows.UI.CommandBars.UICommand mnuSelectAll1;
-		private DmFrmLogs.ShowMenu ak;
+		private DmFrmLogs.ShowMenu showListMenu;
 
 		/// <summary>
 		/// Fields are marshaled by position into the shell's execute-info structure, so their order
@@ -821,8 +821,8 @@ namespace DeviceManager.UI
 			lstViewImpExp.View = View.Details;
 			ChangeColumnsLogView();
 			DisplayLogs();
-			// MouseUp posts through ak, so it must be set before the user can right-click.
-			ak += new ShowMenu(DmFrmLogs_OnShowListMenu );
+			// MouseUp posts through showListMenu, so it must be set before the user can right-click.
+			showListMenu += new ShowMenu(DmFrmLogs_OnShowListMenu );
 			// The action buttons stay enabled only while the list holds at least one file.
 			if(lstViewImpExp.Items.Count==0)
 			{
@@ -1203,12 +1203,12 @@ namespace DeviceManager.UI
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add
 			{
-				ak += value;
+				showListMenu += value;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				ak -= value;
+				showListMenu -= value;
 			}
 		}
 
@@ -1255,7 +1255,7 @@ namespace DeviceManager.UI
 					if(lstItem!=null)
 					{
 						// BeginInvoke shows the menu after this mouse message has been handled.
-						this.BeginInvoke(ak,new object[]{newMousePt.X,newMousePt.Y});
+						this.BeginInvoke(showListMenu,new object[]{newMousePt.X,newMousePt.Y});
 					}				
 				}
 			}

@@ -817,7 +817,7 @@ namespace DeviceManager.UI
 				if (this.lvDeviceInfo.SelectedItems.Count > 0)
 				{
 					// BeginInvoke defers showing the menu until the key handling has finished.
-					this.BeginInvoke(an, new object[] { componentpoint.X, componentpoint.Y });
+					this.BeginInvoke(showListMenu, new object[] { componentpoint.X, componentpoint.Y });
 				}
 			}
 

@@ -21,9 +21,9 @@ namespace DeviceManager.UI
 	{
 		private System.Resources.ResourceManager res;
 		/// <summary>Context-menu delegates posted with BeginInvoke: group tree, list, schedules tree.</summary>
-		private ShowMenu am;
-		private ShowMenu an;
-		private ShowMenu ap;
+		private ShowMenu showTreeMenu;
+		private ShowMenu showListMenu;
+		private ShowMenu showScheduleMenu;
 
 		/// <summary>The form's own resources, read by InitializeComponentPart8.</summary>
 		private System.Resources.ResourceManager Res
@@ -136,17 +136,17 @@ namespace DeviceManager.UI
 			// 
 			// context menus
 			// 
-			this.showMenuHandler1 = new ShowMenu(this.DmMainFrame_OnShowTreeMenu);
-			this.showMenuHandler2 = new ShowMenu(this.DmMainFrame_OnShowListMenu);
-			this.showMenuHandler3 = new ShowMenu(this.DmMainFrame_OnShowTemplateTreeMenu);
-			this.showMenuHandler4 = new ShowMenu(this.DmMainFrame_OnShowScheduleMenu);
-			this.OnShowTreeMenu += this.showMenuHandler1;
-			this.OnShowListMenu += this.showMenuHandler2;
-			this.OnShowTemplateMenu += this.showMenuHandler3;
-			this.OnShowScheduleMenu += this.showMenuHandler4;
-			this.am = this.showMenuHandler1;
-			this.an = this.showMenuHandler2;
-			this.ap = this.showMenuHandler4;
+			this.treeMenuHandler = new ShowMenu(this.DmMainFrame_OnShowTreeMenu);
+			this.listMenuHandler = new ShowMenu(this.DmMainFrame_OnShowListMenu);
+			this.templateTreeMenuHandler = new ShowMenu(this.DmMainFrame_OnShowTemplateTreeMenu);
+			this.scheduleMenuHandler = new ShowMenu(this.DmMainFrame_OnShowScheduleMenu);
+			this.OnShowTreeMenu += this.treeMenuHandler;
+			this.OnShowListMenu += this.listMenuHandler;
+			this.OnShowTemplateMenu += this.templateTreeMenuHandler;
+			this.OnShowScheduleMenu += this.scheduleMenuHandler;
+			this.showTreeMenu = this.treeMenuHandler;
+			this.showListMenu = this.listMenuHandler;
+			this.showScheduleMenu = this.scheduleMenuHandler;
 			// The send-by-network popups, beside the send-to-all commands of the group and template menus.
 			this.tvSelGroupMenu.Commands.Insert(this.tvSelGroupMenu.Commands.IndexOf(this.DirectAll1) + 1, this.mnuSendSMS);
 			this.tvtemplatemenu.Commands.Insert(this.tvtemplatemenu.Commands.IndexOf(this.mnuTemplateAll2) + 1, this.mnuSendSMSTemplate);

@@ -587,7 +587,7 @@ namespace DeviceManager.UI
 				if(e.Button==MouseButtons.Right)
 				{
 					// BeginInvoke makes the context menu open after the mouse event has finished.
-					BeginInvoke(am,new object[]{e.X,e.Y});
+					BeginInvoke(showTreeMenu,new object[]{e.X,e.Y});
 				}
 			}
 			catch (System.Exception )

@@ -262,7 +262,7 @@ namespace DeviceManager.UI
                 {
                     // The menu is shown through BeginInvoke, which lets the mouse-up finish before
                     // the context menu opens.
-                    this.BeginInvoke(this.ap, new object[2] { e.X, e.Y });
+                    this.BeginInvoke(this.showScheduleMenu, new object[2] { e.X, e.Y });
                 }
             }
             catch (Exception)

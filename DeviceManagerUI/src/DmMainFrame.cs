@@ -440,9 +440,9 @@ namespace DeviceManager.UI
 		/// Four delegates of the nested ShowMenu type, kept as fields so that the same instance can
 		/// be used to unsubscribe later and so the delegate stays alive while it is attached.
 		/// </summary>
-		private DmMainFrame.ShowMenu showMenuHandler1;
-		private DmMainFrame.ShowMenu showMenuHandler2;
-		private DmMainFrame.ShowMenu showMenuHandler3;
-		private DmMainFrame.ShowMenu showMenuHandler4;
+		private DmMainFrame.ShowMenu treeMenuHandler;
+		private DmMainFrame.ShowMenu listMenuHandler;
+		private DmMainFrame.ShowMenu templateTreeMenuHandler;
+		private DmMainFrame.ShowMenu scheduleMenuHandler;
 	}
 }
