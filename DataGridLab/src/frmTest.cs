@@ -315,8 +315,7 @@ namespace DataGridLab
 		{
 			MessageBox.Show("Row = " + e.Row.ToString());
 			MessageBox.Show("Column = " + e.Column.ToString());
-			// The row goes through a string and back to the same integer.
-			MessageBox.Show(this.DataGrid1[Microsoft.VisualBasic.CompilerServices.IntegerType.FromString(e.Row.ToString()),2].ToString());
+			MessageBox.Show(this.DataGrid1[e.Row,2].ToString());
 		}
 	}
 }

@@ -122,7 +122,7 @@ namespace DeviceManager.UI
 				}
 			}
 
-			if(((Control)officeNavBarAreaTree).Tag.ToString()=="Delivery")
+			if(officeNavBarAreaTree.Tag.ToString()=="Delivery")
 			{
 				System.Windows.Forms.TreeView tvContacts1=(System.Windows.Forms.TreeView)((System.Windows.Forms.Panel)pnlTopGroups).Controls[0];
 				if(tvContacts1.SelectedNode!=null){
@@ -231,7 +231,7 @@ namespace DeviceManager.UI
 				try{
 					InboxAlert();
 				
-					if(((Control)officeNavBarAreaTree).Tag.ToString()=="SmsMessages")
+					if(officeNavBarAreaTree.Tag.ToString()=="SmsMessages")
 					{
 						if(tvContacts.SelectedNode.Text.StartsWith(DmFlash.Rm.GetString("CodeNo:Txt234")))
 						{
@@ -305,7 +305,7 @@ namespace DeviceManager.UI
 									}
 									if((dsTemp.Tables[0].Rows[i]["Update"].ToString()=="True") && (dsTemp.Tables[0].Rows[i]["KeyWord"].ToString().Trim()==""))
 									{
-										UpdateEmptyKeyWordTemplate(dsTemp.Tables[0].Rows[i],updateDetails,sbUpdateQuery,((object)e.Messages[j].Body).ToString(),e.Messages[j].Destination.ToString());
+										UpdateEmptyKeyWordTemplate(dsTemp.Tables[0].Rows[i],updateDetails,sbUpdateQuery,e.Messages[j].Body.ToString(),e.Messages[j].Destination.ToString());
 									}
 									if((dsTemp.Tables[0].Rows[i]["KeyWord"].ToString().Trim().ToLower()==strKeyWord.ToLower()))
 									{
@@ -331,7 +331,7 @@ namespace DeviceManager.UI
 										{
 											try{
 												objDBUtilities.InsertIntoInbox(e.Messages[j].Destination.ToString(),e.Messages[j].Sender.ToString(),szMessage,e.Messages[j].TimeStamp);
-												sbUpdateQuery.AppendFormat(updateDetails.UpdateQuery,EscapeSqlText(((object)e.Messages[j].Body).ToString()),EscapeSqlText(e.Messages[j].Destination));
+												sbUpdateQuery.AppendFormat(updateDetails.UpdateQuery,EscapeSqlText(e.Messages[j].Body.ToString()),EscapeSqlText(e.Messages[j].Destination));
 												updateDetails.UpdateQuery=sbUpdateQuery.ToString();
 												switch(updateDetails.DataSource)
 												{
@@ -348,7 +348,7 @@ namespace DeviceManager.UI
 															}
 														}
 														catch(Exception eSQL) {
-															InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+															InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 														}
 														break;
 													case "Oracle":
@@ -357,7 +357,7 @@ namespace DeviceManager.UI
 															updateDetails.ExecuteUpdateOracleQuery();
 														}
 														catch(Exception eOracle){
-															InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+															InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 														}
 														break;
 													case "MsAccess":
@@ -366,7 +366,7 @@ namespace DeviceManager.UI
 															updateDetails.ExecuteUpdateAccessQuery();											   
 														}
 														catch(Exception eAccess){
-															InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+															InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 														}
 														break;
 													case "MsExcel":
@@ -375,7 +375,7 @@ namespace DeviceManager.UI
 															updateDetails.ExecuteUpdateExcelQuery();											   
 														}
 														catch(Exception eExcel){
-															InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+															InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 														}
 														break;
 													case "Others":
@@ -384,14 +384,14 @@ namespace DeviceManager.UI
 															updateDetails.ExecuteUpdateODBCQuery();											   
 														}
 														catch(Exception eOthers){
-															InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);                     
+															InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);                     
 														}
 														break;                              
 												}
 											}
 											catch(Exception ex)
 											{
-												InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+												InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 											}
 										}
 										else
@@ -399,7 +399,7 @@ namespace DeviceManager.UI
 											string strSender=e.Messages[j].Destination;
 											int n=strSender.Length;
 											int m=Math.Max(0,n-10);
-											sbUpdateQuery.AppendFormat(updateDetails.UpdateQuery,EscapeSqlText(((object)e.Messages[j].Body).ToString()),EscapeSqlText(strSender.Substring(m)));
+											sbUpdateQuery.AppendFormat(updateDetails.UpdateQuery,EscapeSqlText(e.Messages[j].Body.ToString()),EscapeSqlText(strSender.Substring(m)));
 											updateDetails.UpdateQuery=sbUpdateQuery.ToString();
 											try
 											{
@@ -419,7 +419,7 @@ namespace DeviceManager.UI
 															}
 														}
 														catch(Exception eSQL) {
-															InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+															InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 														}
 														break;
 													case "Oracle":
@@ -428,7 +428,7 @@ namespace DeviceManager.UI
 															updateDetails.ExecuteUpdateOracleQuery();
 														}
 														catch(Exception eOracle){
-															InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+															InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 														}
 														break;
 													case "MsAccess":
@@ -437,7 +437,7 @@ namespace DeviceManager.UI
 															updateDetails.ExecuteUpdateAccessQuery();											   
 														}
 														catch(Exception eAccess){
-															InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+															InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 														}
 														break;
 													case "MsExcel":
@@ -446,7 +446,7 @@ namespace DeviceManager.UI
 															updateDetails.ExecuteUpdateExcelQuery();											   
 														}
 														catch(Exception eExcel){
-															InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+															InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 														}
 														break;
 													case "Others":
@@ -455,14 +455,14 @@ namespace DeviceManager.UI
 															updateDetails.ExecuteUpdateODBCQuery();											   
 														}
 														catch(Exception eOthers){
-															InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+															InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 														}
 														break;                              
 												}
 											}
 											catch(Exception ex)
 											{
-												InBoxLogWriter(e.Messages[j].Destination.ToString(),((object)e.Messages[j].Body).ToString(),updateDetails.Template,updateDetails.KeyWord);            
+												InBoxLogWriter(e.Messages[j].Destination.ToString(),e.Messages[j].Body.ToString(),updateDetails.Template,updateDetails.KeyWord);            
 											}
 										}
 									}								
@@ -507,7 +507,7 @@ namespace DeviceManager.UI
 					
 				}
 				statusBar.Text = "" + e.Messages.GetLength(0).ToString() + " Messages(s) Received";
-				if(((Control)officeNavBarAreaTree).Tag.ToString()=="SmsMessages")
+				if(officeNavBarAreaTree.Tag.ToString()=="SmsMessages")
 				{
 					// Before Unread SMS info refreshed, remove all items from List View
 					if(tvContacts.SelectedNode!=null && tvContacts.SelectedNode.Text.StartsWith(DmFlash.Rm.GetString("CodeNo:Txt234")))
@@ -763,7 +763,7 @@ namespace DeviceManager.UI
         }
         private void tvContacts_KeyDown(object sender, KeyEventArgs e)
         {
-			if(e.KeyCode.ToString()=="Delete" && ((Control)officeNavBarAreaTree).Tag.ToString()=="Contacts"){
+			if(e.KeyCode.ToString()=="Delete" && officeNavBarAreaTree.Tag.ToString()=="Contacts"){
 				System.Windows.Forms.TreeView tvContacts1=(System.Windows.Forms.TreeView)((System.Windows.Forms.Panel)pnlTopGroups).Controls[0];
 				if(lvDeviceInfo.SelectedItems.Count==0 && (tvContacts1.SelectedNode!=null)){
 					if(tvContacts1.SelectedNode.Tag.ToString().Trim()!="All Groups"){
