@@ -187,7 +187,7 @@ namespace OfficeNavBar
 			// The rectangles kept here are what hit testing and the partial repaints use, so both
 			// only match what was last painted. Before the first paint, hit testing finds nothing.
 			_barItemRect = new Rectangle[_navBarCollection.Count];
-			Pen p = new Pen(_borderColor,1);
+			Pen p = new Pen(_borderColor,SINGLE_LINE_WIDTH);
 			
 			Color startColor = LinearGradientStartColor();
 			Color endColor = LinearGradientEndColor();
@@ -200,7 +200,7 @@ namespace OfficeNavBar
 				// top-to-bottom gradient.
 				if (i!=_mouseClickItemIndex)
 				{
-					LinearGradientBrush b = new LinearGradientBrush(barItemRect,startColor,endColor,90f,false);					
+					LinearGradientBrush b = new LinearGradientBrush(barItemRect,startColor,endColor,ANGLE_VALUE,false);					
 					tempGraphics.FillRectangle(b,barItemRect);	
 					b.Dispose();
 				}
@@ -231,13 +231,12 @@ namespace OfficeNavBar
 			// this item's pixels and leaves the rest of the last full paint showing.
 			_bufferImage = new Bitmap(base.ClientRectangle.Width,base.ClientRectangle.Height);
 			Rectangle barItemRect = _barItemRect[rectIndex];
-			Bitmap tempImage = _bufferImage;
-			Graphics tempGraphics = Graphics.FromImage(tempImage);
+			Graphics tempGraphics = Graphics.FromImage(_bufferImage);
 
 
 			Color startColor = LinearGradientStartColor();
 			Color endColor = LinearGradientEndColor();
-			Pen p = new Pen(_borderColor,1);
+			Pen p = new Pen(_borderColor,SINGLE_LINE_WIDTH);
 			
 
 			// Type 0 is the hover colour and type 1 restores the gradient. The clicked item
@@ -252,7 +251,7 @@ namespace OfficeNavBar
 				}
 				else if(repaintType == 1)
 				{
-					LinearGradientBrush b = new LinearGradientBrush(barItemRect,startColor,endColor,90f,false);					
+					LinearGradientBrush b = new LinearGradientBrush(barItemRect,startColor,endColor,ANGLE_VALUE,false);					
 					tempGraphics.FillRectangle(b,barItemRect);
 					b.Dispose();
 				}
@@ -281,13 +280,12 @@ namespace OfficeNavBar
 			
 			_bufferImage = new Bitmap(base.ClientRectangle.Width,base.ClientRectangle.Height);
 			Rectangle barItemRect = _barItemRect[rectIndex];
-			Bitmap tempImage = _bufferImage;
-			Graphics tempGraphics = Graphics.FromImage(tempImage);
+			Graphics tempGraphics = Graphics.FromImage(_bufferImage);
 
 
 			Color startColor = LinearGradientStartColor();
 			Color endColor = LinearGradientEndColor();
-			Pen p = new Pen(_borderColor,1);
+			Pen p = new Pen(_borderColor,SINGLE_LINE_WIDTH);
 			
 
 			// The first else belongs to the type test and the second to the blMouseDown test.
@@ -303,7 +301,7 @@ namespace OfficeNavBar
 			}
 			else 
 			{
-				LinearGradientBrush b = new LinearGradientBrush(barItemRect,startColor,endColor,90f,false);					
+				LinearGradientBrush b = new LinearGradientBrush(barItemRect,startColor,endColor,ANGLE_VALUE,false);					
 				tempGraphics.FillRectangle(b,barItemRect);
 				b.Dispose();
 			}
@@ -340,12 +338,11 @@ namespace OfficeNavBar
 			
 			_bufferImage = new Bitmap(base.ClientRectangle.Width,base.ClientRectangle.Height);
 			Rectangle barItemRect = _barItemRect[rectIndex];
-			Bitmap tempImage = _bufferImage;
-			Graphics tempGraphics = Graphics.FromImage(tempImage);
+			Graphics tempGraphics = Graphics.FromImage(_bufferImage);
 
 			Color startColor = LinearGradientStartColor();
 			Color endColor = LinearGradientEndColor();
-			Pen p = new Pen(_borderColor,1);
+			Pen p = new Pen(_borderColor,SINGLE_LINE_WIDTH);
 
 			System.Drawing.Brush b = new SolidBrush(MOUSE_CLICK_ITEM_BACK_COLOR);
 			tempGraphics.FillRectangle(b,barItemRect);
@@ -425,7 +422,6 @@ namespace OfficeNavBar
 				return index;
 			for (int i =0 ; i<_barItemRect.Length;i++)
 			{
-				Rectangle rect = new Rectangle(new Point(x,y),new Size(1,1));
 				if (_barItemRect[i].Contains(new Point(x,y)))
 					{
 					index = i;
@@ -447,15 +443,14 @@ namespace OfficeNavBar
 			_bufferImage = new Bitmap(base.ClientRectangle.Width,base.ClientRectangle.Height);
 			Color startColor = LinearGradientStartColor();
 			Color endColor = LinearGradientEndColor();
-			Bitmap tempImage = _bufferImage;
-			Graphics tempGraphics = Graphics.FromImage(tempImage);
-			Pen p = new Pen(_borderColor,1);
+			Graphics tempGraphics = Graphics.FromImage(_bufferImage);
+			Pen p = new Pen(_borderColor,SINGLE_LINE_WIDTH);
 						
 		
 			if (_mouseOnItemIndex!=-1)
 			{
 				Rectangle rect = _barItemRect[_mouseOnItemIndex];				
-				LinearGradientBrush b = new LinearGradientBrush(rect,startColor,endColor,90f,false);		
+				LinearGradientBrush b = new LinearGradientBrush(rect,startColor,endColor,ANGLE_VALUE,false);		
 				tempGraphics.FillRectangle(b,rect);
 				b.Dispose();
 				tempGraphics.DrawRectangle(p,rect);
