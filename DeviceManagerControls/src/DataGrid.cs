@@ -295,7 +295,7 @@ namespace DeviceManager.Controls
 
         protected override bool Commit(System.Windows.Forms.CurrencyManager dataSource, int rowNum)
         {
-            // always commit because we will leave item unedited if leaving
+            // commit unless the value cannot be written, because we will leave item unedited if leaving
             // the rare occurance when nothing entered and we move off is negligable
             try
             {
