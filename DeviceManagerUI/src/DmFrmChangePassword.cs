@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.ComponentModel;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 
 namespace DeviceManager.UI
@@ -447,11 +448,11 @@ namespace DeviceManager.UI
 						{		
 							string pwd=DeviceManager.UI.modules.DBUtilities.GetPassword();
 
-							if(txtOldPwd.Text.Trim()==pwd)
+							if(PasswordMatches(txtOldPwd.Text.Trim(),pwd))
 							{
 								bool	flag=true;				
 	
-								string strSQL="update authentication set pword='"+txtNewPwd.Text.Trim().Replace("'","''")+"' where Id=1";
+								string strSQL="update authentication set pword='"+HashPassword(txtNewPwd.Text.Trim(),null).Replace("'","''")+"' where Id=1";
 								flag=DeviceManager.UI.modules.DataManager.UpdatePWD(strSQL);
 
 								if(flag==true)
@@ -494,6 +495,42 @@ namespace DeviceManager.UI
 		}
 		
 		#endregion // Janus Controls Events
+
+		/// <summary>
+		/// The stored form of a password: the salt and the password's PBKDF2 (SHA-256) hash, both
+		/// in Base64, as "salt:hash". A null salt gives a new random one.
+		/// </summary>
+		private static string HashPassword(string password, byte[] salt)
+		{
+			if(salt==null)
+			{
+				salt=new byte[16];
+				new RNGCryptoServiceProvider().GetBytes(salt);
+			}
+			Rfc2898DeriveBytes hash=new Rfc2898DeriveBytes(password,salt,10000,HashAlgorithmName.SHA256);
+			return Convert.ToBase64String(salt)+":"+Convert.ToBase64String(hash.GetBytes(32));
+		}
+
+		/// <summary>
+		/// True when the password matches the stored one. A password stored before it was hashed
+		/// (the shipped default among them) is compared as it stands.
+		/// </summary>
+		private static bool PasswordMatches(string password, string stored)
+		{
+			string[] parts=stored.Split(':');
+			try
+			{
+				byte[] salt=Convert.FromBase64String(parts[0]);
+				if(parts.Length==2 && salt.Length==16)
+				{
+					return HashPassword(password,salt)==stored;
+				}
+			}
+			catch(FormatException)
+			{
+			}
+			return password==stored;
+		}
 
 
 		private void DmFrmChangePassword_Load(object sender, System.EventArgs e)

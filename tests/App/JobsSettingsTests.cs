@@ -57,20 +57,28 @@ namespace DeviceManager.Tests.App
 			{
 				using (JobsWindow w = new JobsWindow())
 				{
-					foreach (string old in new[] { "wrong", "admin" })
+					// The shipped password is stored as it stands; a changed one as a salted hash,
+					// which the next change accepts as the old password.
+					string stored = "admin";
+					foreach (string old in new[] { "wrong", "admin", "s3cret" })
 					{
 						Form shown = null;
+						bool accepted = false;
 						WhenShown<DmFrmChangePassword>(f =>
 						{
 							shown = f;
 							Get<TextBox>(f, "txtOldPwd").Text = old;
 							Get<TextBox>(f, "txtNewPwd").Text = Get<TextBox>(f, "txtConfPwd").Text = "s3cret";
 							Get<Button>(f, "btnOk").PerformClick();
+							accepted = !f.Visible;
 							if (f.Visible) Get<Button>(f, "btnCancel").PerformClick();
 							return true;
 						});
 						w.Command("mnuChangePassword");
-						Assert.Equal(old == "wrong" ? "admin" : "s3cret", DBUtilities.GetPassword());
+						Assert.Equal(old != "wrong", accepted);
+						Assert.Equal(old != "wrong", stored != DBUtilities.GetPassword());
+						stored = DBUtilities.GetPassword();
+						Assert.DoesNotContain("s3cret", stored);
 						// Left to Mono's finalizer, the dialog that owns its message box would be laid
 						// out off the UI thread with its fonts freed, and the process would end. (The
 						// test host survives that, so the dialog's disposal is what is checked.)

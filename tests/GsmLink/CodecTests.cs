@@ -73,6 +73,17 @@ namespace DeviceManager.Tests.Gsm
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void ClusterNotifiesWhenItsLastPartArrives()
+        {
+            MessageReceiver receiver = new MessageReceiver();
+            Assert.Equal("", receiver.ReceivedMessage("gateway,r1,2,1,Hello "));
+            int raised = 0;
+            receiver.GetSubscriber("gateway").GetRC("r1").NotifiyEvent += (s, e) => raised++;
+            Assert.Equal("Hello world", receiver.ReceivedMessage("gateway,r1,2,2,world"));
+            Assert.Equal(1, raised);
+        }
     }
 
     static class Picture

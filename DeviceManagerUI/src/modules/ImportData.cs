@@ -229,6 +229,9 @@ namespace DeviceManager.UI.modules
             }
             catch (System.Exception ex)
             {
+                // The import stops at the failing row, and the caller reports the error in
+                // place of the counts.
+                throw;
             }
             finally
             {

@@ -127,6 +127,7 @@ namespace SMSLib
                     String FormatedMessage=ToString();
                     if (NotifiyEvent != null)
                     {
+                        NotifiyEvent(this, new packetInfo());
                         // The parts are cleared only when a handler is attached, which the
                         // constructor always ensures, so a finished RC holds no parts.
                         _messageHolder.Clear();//To make a fixup on memory leek on the MessageHolder

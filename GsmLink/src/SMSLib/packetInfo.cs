@@ -4,7 +4,7 @@ namespace SMSLib
 {
     /// <summary>
     /// The event data of the NotifyEventHandler chain (RC to Subscriber to MessageReceiver).
-    /// No link of the chain raises it yet, so it carries nothing of its own.
+    /// An RC raises it when its last part arrives; it carries nothing of its own.
     /// </summary>
     public class packetInfo : EventArgs
     {
